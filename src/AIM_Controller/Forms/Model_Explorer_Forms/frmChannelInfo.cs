@@ -1,0 +1,168 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using AIMController;
+using AIM_Controller.Classes;
+using AIMAPI.Classes.Data;
+
+namespace AIM_Controller.Forms
+{
+    public class frmChannelInfo : frmDisplayInfo
+    {
+        private System.ComponentModel.IContainer components;
+
+        public frmChannelInfo()
+            : base()
+        {
+            this.Text = DialogType.ReplacePlugin(11281);
+        }
+
+        public override void Populate()
+        {
+            if (_listview != null)
+            {
+                if (_api != null)
+                {
+                    Channel chn = null;
+                    foreach (var item in _api.Channels)
+                    {
+                        if (item.Id == _listview.SelectedItems[0].SubItems[1].Text)
+                        {
+                            chn = item;
+                            break;
+                        }
+                    }
+
+                    if (chn != null)
+                    {
+                        lvDetails.Items.Clear();
+                        ListViewGroup lvg = new ListViewGroup();
+                        lvg.Header = DialogType.ReplacePlugin(8311);
+                        lvDetails.Groups.Add(lvg);
+                        AddItem(lvg, DialogType.ReplacePlugin(2323), chn.Id);
+                        AddItem(lvg, DialogType.ReplacePlugin(2608), chn.Name);
+                        AddItem(lvg, DialogType.ReplacePlugin(2749), chn.Description);
+                        AddItem(lvg, DialogType.ReplacePlugin(10896), chn.Location);
+                        AddItem(lvg, DialogType.ReplacePlugin(10913), chn.Favourite);
+                        AddItem(lvg, DialogType.ReplacePlugin(10932), chn.Sensitive.ToString());
+                        AddItem(lvg, DialogType.ReplacePlugin(8347), chn.ChannelOnline.ToString());
+
+                        if (chn.Video1_TXId != string.Empty || chn.Video2_TXId != string.Empty)
+                        {
+                            lvg = new ListViewGroup();
+                            lvg.Header = DialogType.ReplacePlugin(10951);
+                            lvDetails.Groups.Add(lvg);
+                            AddItem(lvg, DialogType.ReplacePlugin(10974), FormatTransmitter(chn.Video1_TXId));
+                            AddItem(lvg, DialogType.ReplacePlugin(11001), chn.Video1_Head);
+                            AddItem(lvg, DialogType.ReplacePlugin(11026), FormatTransmitter(chn.Video2_TXId));
+                            AddItem(lvg, DialogType.ReplacePlugin(11053), chn.Video2_Head);
+                            AddItem(lvg, DialogType.ReplacePlugin(11078), FormatTransmitter(chn.Audio_TXId));
+                            AddItem(lvg, DialogType.ReplacePlugin(11101), FormatTransmitter(chn.USB_TXId));
+                            AddItem(lvg, DialogType.ReplacePlugin(11120), FormatTransmitter(chn.Serial_TXId));
+                        }
+
+                        rtbXML.Text = XMLTools.FormatXML(DialogType.ReplacePlugin(11145) + chn.Xml + DialogType.ReplacePlugin(11164));
+                        rtbXML.Rtf = XMLTools.FormatRTF(rtbXML.Rtf);
+                    }
+
+                    var devs = new List<Device>();
+                    foreach (var rx in _api.Receivers)
+                    {
+                        if (chn != null && rx.ChannelName == chn.Name)
+                        {
+                            if (rx.ConnnectionEndTime == string.Empty)
+                                devs.Add(rx);
+                        }
+                    }
+
+                    if (devs.Count > 0)
+                    {
+                        ListViewGroup lvg = new ListViewGroup();
+                        lvg.Header = DialogType.ReplacePlugin(11185);
+                        lvDetails.Groups.Add(lvg);
+                        foreach (var dev in devs)
+                        {
+                            AddItem(lvg, dev.Name, DialogType.ReplacePlugin(11218) + dev.ConnectionStartTime + DialogType.ReplacePlugin(11233) + dev.Username);
+                        }
+                    }
+
+                    SetNavigationButtonState();
+                }
+            }
+        }
+
+        private string FormatTransmitter(string text)
+        {
+            string dev = GetTransmitterName(text);
+            if (dev != string.Empty)
+                text += DialogType.ReplacePlugin(4199) + dev + DialogType.ReplacePlugin(4204);
+            return text;
+        }
+
+        private string GetTransmitterName(string text)
+        {
+            Device device = null;
+            foreach (var dev in _api.Transmitters)
+            {
+                if (dev.Id == text)
+                {
+                    device = dev;
+                    break;
+                }
+            }
+
+            if (device != null)
+                return device.Name;
+            return string.Empty;
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            ((System.ComponentModel.ISupportInitialize)(this.splitContainer1)).BeginInit();
+            this.splitContainer1.Panel1.SuspendLayout();
+            this.splitContainer1.Panel2.SuspendLayout();
+            this.splitContainer1.SuspendLayout();
+            this.tabControl1.SuspendLayout();
+            this.tabPage1.SuspendLayout();
+            this.tabPage2.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.splitContainer2)).BeginInit();
+            this.splitContainer2.Panel2.SuspendLayout();
+            this.splitContainer2.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // rtbXML
+            // 
+            this.rtbXML.ReadOnly = true;
+            // 
+            // frmChannelInfo
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.ClientSize = new System.Drawing.Size(544, 306);
+            this.Name = DialogType.ReplacePlugin(11252);
+            this.splitContainer1.Panel1.ResumeLayout(false);
+            this.splitContainer1.Panel2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.splitContainer1)).EndInit();
+            this.splitContainer1.ResumeLayout(false);
+            this.tabControl1.ResumeLayout(false);
+            this.tabPage1.ResumeLayout(false);
+            this.tabPage2.ResumeLayout(false);
+            this.splitContainer2.Panel2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.splitContainer2)).EndInit();
+            this.splitContainer2.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (components != null)
+                    components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,102 @@
+using System.Windows.Forms;
+using AIMController;
+using AIM_Controller.Classes;
+using AIMAPI.Classes.Data;
+
+namespace AIM_Controller.Forms
+{
+    public class frmPresetInfo : frmDisplayInfo
+    {
+        private System.ComponentModel.IContainer components;
+
+        public frmPresetInfo()
+            : base()
+        {
+            this.Text = DialogType.ReplacePlugin(10859);
+        }
+
+        public override void Populate()
+        {
+            if (_listview != null)
+            {
+                if (_api != null)
+                {
+                    Preset cart = null;
+                    foreach (var item in _api.Presets)
+                    {
+                        if (item.Id == _listview.SelectedItems[0].SubItems[1].Text)
+                        {
+                            cart = item;
+                            break;
+                        }
+                    }
+
+                    if (cart != null)
+                    {
+                        lvDetails.Items.Clear();
+                        ListViewGroup lvg = new ListViewGroup();
+                        lvg.Header = DialogType.ReplacePlugin(8311);
+                        lvDetails.Groups.Add(lvg);
+                        AddItem(lvg, DialogType.ReplacePlugin(2323), cart.Id);
+                        AddItem(lvg, DialogType.ReplacePlugin(2608), cart.Name);
+                        AddItem(lvg, DialogType.ReplacePlugin(2749), cart.Description);
+                        AddItem(lvg, DialogType.ReplacePlugin(10536), cart.Pairs.ToString());
+                        AddItem(lvg, DialogType.ReplacePlugin(10579), cart.ProblemPairs.ToString());
+                        AddItem(lvg, DialogType.ReplacePlugin(10630), cart.RXCount.ToString());
+                        AddItem(lvg, DialogType.ReplacePlugin(10671), cart.Active.ToString());
+
+                        lvg = new ListViewGroup();
+                        lvg.Header = DialogType.ReplacePlugin(10684);
+                        lvDetails.Groups.Add(lvg);
+                        AddItem(lvg, DialogType.ReplacePlugin(10711), cart.ViewButton.ToString());
+                        AddItem(lvg, DialogType.ReplacePlugin(10734), cart.SharedButton.ToString());
+                        AddItem(lvg, DialogType.ReplacePlugin(10761), cart.ExclusiveButton.ToString());
+                        AddItem(lvg, DialogType.ReplacePlugin(10794), cart.ControlButton.ToString());
+
+                        rtbXML.Text = XMLTools.FormatXML(DialogType.ReplacePlugin(10823) + cart.Xml + DialogType.ReplacePlugin(10840));
+                        rtbXML.Rtf = XMLTools.FormatRTF(rtbXML.Rtf);
+                    }
+                    SetNavigationButtonState();
+                }
+            }
+        }
+
+        private string FormatTransmitter(string text)
+        {
+            string dev = GetTransmitterName(text);
+            if (dev != string.Empty)
+                text += DialogType.ReplacePlugin(4199) + dev + DialogType.ReplacePlugin(4204);
+            return text;
+        }
+
+        private string GetTransmitterName(string text)
+        {
+            Device device = null;
+            foreach (var dev in _api.Transmitters)
+            {
+                if (dev.Id == text)
+                {
+                    device = dev;
+                    break;
+                }
+            }
+
+            if (device != null)
+                return device.Name;
+            return string.Empty;
+        }
+
+        #region Windows Form Designer generated code
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (components != null)
+                    components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        #endregion
+    }
+}

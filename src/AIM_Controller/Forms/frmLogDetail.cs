@@ -1,0 +1,863 @@
+#region Using Directives
+
+using AIM_Controller.Classes;
+using AIM_Controller.Controls;
+
+using AIMController;
+
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+#endregion
+
+namespace AIM_Controller.Forms
+{
+	/// <summary>
+	/// A form to display transmission data from a sample item.
+	/// </summary>
+	public class frmLogDetail : Form
+	{
+		#region Class Variables
+
+		private StoreWindowState windowState;
+		private ListViewExtended listView;
+		private string formName;
+
+		#endregion
+
+		#region Windows Forms Designer Generated Code
+
+		private System.ComponentModel.IContainer components;
+		private System.Windows.Forms.SplitContainer splitMain;
+		private System.Windows.Forms.TextBox txtLength;
+		private System.Windows.Forms.Label lblLength;
+		private System.Windows.Forms.Label lblContent;
+		private System.Windows.Forms.TextBox txtContent;
+		private System.Windows.Forms.Label lblRoot;
+		private System.Windows.Forms.TextBox txtRoot;
+		private System.Windows.Forms.SplitContainer splitBody;
+		private System.Windows.Forms.RichTextBox rtbMessage;
+		private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog;
+		private System.Windows.Forms.SplitContainer splitNavigation;
+		private System.Windows.Forms.Button btnClose;
+		private System.Windows.Forms.Label lblStatus;
+		private System.Windows.Forms.TextBox txtStatus;
+		private System.Windows.Forms.Button btnPrevious;
+		private System.Windows.Forms.Button btnNext;
+		private System.Windows.Forms.Label lblPosition;
+		private System.Windows.Forms.Button btnLast;
+		private System.Windows.Forms.Button btnFirst;
+		
+		#endregion
+
+		#region Construtor
+
+		/// <summary>
+		/// Class constructor
+		/// </summary>
+		public frmLogDetail()
+		{
+			InitializeComponent();
+
+			MinimumSize = Size;
+
+			formName = Name;
+			ActiveControl = btnClose;
+			windowState = StoreWindowState.Instance;
+
+			if (windowState.Set)
+			{
+				Top = windowState.PositionTop;
+				Left = windowState.PositionLeft;
+				Width = windowState.Width;
+				Height = windowState.Height;
+			}
+		}
+		
+		#endregion
+
+		/// <summary>
+		/// Gets and sets the listview data that the form bases itself off.
+		/// </summary>
+		public ListViewExtended ListView
+		{
+			get
+			{
+				return listView;
+			}
+			set
+			{
+				listView = value;
+				listView.ItemAdded += new ListViewExtended.ListViewItemDelegate(ListView_ItemAdded);
+				listView.ItemRangeAdded +=
+					new ListViewExtended.ListViewItemRangeDelegate(ListView_ItemRangeAdded);
+				LoadSelectedItem();
+			}
+		}
+
+		/// <summary>
+		/// Loads the selected item data into the form.
+		/// </summary>
+		private void LoadSelectedItem()
+		{
+			if (listView != null)
+			{
+				if (listView.SelectedItems.Count > 0)
+				{
+					try
+					{
+						ListViewItem item = listView.SelectedItems[0];
+
+						txtStatus.Text = item.SubItems[
+							ColumnIndex(DialogType.ReplacePlugin(2190))].Text;
+						txtRoot.Text = item.SubItems[
+							ColumnIndex(DialogType.ReplacePlugin(2199))].Text;
+						txtContent.Text = item.SubItems[
+							ColumnIndex(DialogType.ReplacePlugin(2208))].Text;
+						txtLength.Text = item.SubItems[
+							ColumnIndex(DialogType.ReplacePlugin(2221))].Text;
+						SetMessage(item.SubItems[
+							ColumnIndex(DialogType.ReplacePlugin(2230))].Text);
+						lblPosition.Text = DialogType.ReplacePlugin(18904)
+							+ (listView.SelectedItems[0].Index + 1).ToString()
+							+ DialogType.ReplacePlugin(18907)
+							+ listView.Items.Count.ToString() + DialogType.ReplacePlugin(4204);
+						listView.FocusedItem = listView.SelectedItems[0];
+						listView.EnsureVisible(listView.SelectedIndices[0]);
+						UpdateSelection();
+						UpdateNavigationButtons();
+					}
+					catch
+					{
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Updates the form after a new item has been selected in the ListView.
+		/// </summary>
+		private void UpdateSelection()
+		{
+			if (listView.SelectedItems.Count > 0)
+			{
+				int selectedIndex = listView.SelectedItems[0].Index + 1;
+
+				if (selectedIndex < 1)
+				{
+					selectedIndex = 1;
+				}
+
+				lblPosition.Text = DialogType.ReplacePlugin(18904) + selectedIndex.ToString()
+					+ DialogType.ReplacePlugin(18907) + listView.Items.Count.ToString()
+					+ DialogType.ReplacePlugin(4204);
+
+				UpdateNavigationButtons();
+			}
+			else
+			{
+				lblPosition.Text = DialogType.ReplacePlugin(18916);
+				btnPrevious.Enabled = false;
+				btnFirst.Enabled = false;
+				btnNext.Enabled = false;
+				btnLast.Enabled = false;
+			}
+		}
+
+		/// <summary>
+		/// Enables or disables the navigation buttons based on the current selection.
+		/// </summary>
+		private void UpdateNavigationButtons()
+		{
+			if (listView != null)
+			{
+				if (listView.Items.Count > 0)
+				{
+					if (listView.SelectedItems[0].Index == 0)
+					{
+						btnPrevious.Enabled = false;
+						btnFirst.Enabled = false;
+					}
+					else
+					{
+						btnPrevious.Enabled = true;
+						btnFirst.Enabled = true;
+					}
+
+					if (listView.SelectedItems[0].Index == listView.Items.Count - 1)
+					{
+						btnNext.Enabled = false;
+						btnLast.Enabled = false;
+					}
+					else
+					{
+						btnNext.Enabled = true;
+						btnLast.Enabled = true;
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Processes a string to be better looking based on its contents.
+		/// </summary>
+		/// <param name="message">
+		/// The text that we are going to process.
+		/// </param>
+		public void SetMessage(string message)
+		{
+			if (message.Contains(DialogType.ReplacePlugin(18951)))
+			{
+				rtbMessage.Text = XMLTools.FormatXML(message);
+				rtbMessage.Rtf = XMLTools.FormatRTF(rtbMessage.Rtf);
+			}
+			else if (message.StartsWith(DialogType.ReplacePlugin(18960)))
+			{
+				rtbMessage.Text = message;
+				rtbMessage.Rtf = FormatHTTPRTF(rtbMessage.Rtf);
+			}
+			else
+			{
+				rtbMessage.Rtf = String.Empty;
+				rtbMessage.Text = message;
+			}
+		}
+
+		#region Event Handler Methods
+
+		/// <summary>
+		/// When the ListView currently being used has a new item added, update the form
+		/// with a call to UpdateSelection().
+		/// </summary>
+		private void ListView_ItemAdded(ListViewItem item)
+		{
+			UpdateSelection();
+		}
+
+		/// <summary>
+		/// When the ListView currently being used has new items added, update the form
+		/// with a call to UpdateSelection().
+		/// </summary>
+		private void ListView_ItemRangeAdded(ListViewItem[] items)
+		{
+			UpdateSelection();
+		}
+
+		/// <summary>
+		/// When the Close button is clicked, close this form.
+		/// </summary>
+		private void btnClose_Click(object sender, EventArgs e)
+		{
+			Close();
+		}
+
+		/// <summary>
+		/// Formats a string with many tags to be displayable in a RichTextBox control.
+		/// </summary>
+		/// <param name="strRTF">The string to be formatted.</param>
+		/// <returns><see langword="String"/> formatted string.</returns>
+		public string FormatXMLRTF(string strRTF)
+		{
+			bool inDollar = false;
+			bool inHash = false;
+			bool inAt = false;
+
+			string colorTable = DialogType.ReplacePlugin(18969);
+			string colorReset = DialogType.ReplacePlugin(19211);
+			string tagColor = DialogType.ReplacePlugin(19222);
+			string declarationColor = DialogType.ReplacePlugin(19233);
+			string bracketColor = DialogType.ReplacePlugin(19244);
+			string atColor = DialogType.ReplacePlugin(19255);
+			string hashColor = DialogType.ReplacePlugin(19266);
+			int colorTableStart = strRTF.IndexOf(DialogType.ReplacePlugin(19277));
+			int colorTableEnd, headerIndex, insertIndex;
+
+			if (colorTableStart != -1)
+			{
+				colorTableEnd = strRTF.IndexOf('}', colorTableStart);
+				strRTF = strRTF.Remove(colorTableStart, colorTableEnd - colorTableStart);
+				strRTF = strRTF.Insert(colorTableStart, colorTable);
+			}
+			else
+			{
+				headerIndex = strRTF.IndexOf(DialogType.ReplacePlugin(19296));
+				insertIndex = strRTF.IndexOf('{', headerIndex);
+
+				if (insertIndex == -1)
+				{
+					insertIndex = strRTF.IndexOf('}', headerIndex) - 1;
+				}
+
+				strRTF = strRTF.Insert(insertIndex, DialogType.ReplacePlugin(19305) + colorTable);
+			}
+
+			strRTF += colorReset;
+
+			for (int i = 0; i < strRTF.Length; i++)
+			{
+				switch (strRTF[i])
+				{
+					case '<':
+						if (strRTF[i + 1] == '!' || strRTF[i + 1] == '?')
+						{
+							strRTF = strRTF.Insert(i + 1, declarationColor);
+						}
+						else
+						{
+							strRTF = strRTF.Insert(i + 1, tagColor);
+						}
+
+						strRTF = strRTF.Insert(i, bracketColor);
+						i += 6;
+						break;
+					case '>':
+						strRTF = strRTF.Insert(i + 1, colorReset);
+
+						if (strRTF[i - 1] == '-')
+						{
+							strRTF = strRTF.Insert(i - 2, bracketColor);
+							i += 8;
+						}
+						else
+						{
+							strRTF = strRTF.Insert(i, bracketColor);
+							i += 6;
+						}
+
+						break;
+					case '$':
+						if (!inDollar)
+						{
+							strRTF = strRTF.Insert(i, bracketColor);
+						}
+						else
+						{
+							strRTF = strRTF.Insert(i + 1, colorReset);
+						}
+
+						inDollar = !inDollar;
+						i += 5;
+						break;
+					case '@':
+						if (!inAt)
+						{
+							strRTF = strRTF.Insert(i, atColor);
+						}
+						else
+						{
+							strRTF = strRTF.Insert(i + 1, colorReset);
+						}
+
+						inAt = !inAt;
+						i += 5;
+						break;
+					case '#':
+						if (!inHash)
+						{
+							strRTF = strRTF.Insert(i, hashColor);
+						}
+						else
+						{
+							strRTF = strRTF.Insert(i + 1, colorReset);
+						}
+
+						inHash = !inHash;
+						i += 5;
+						break;
+					case '~':
+						strRTF = strRTF.Insert(i, declarationColor);
+						i += 5;
+						break;
+					case '|':
+						strRTF = strRTF.Insert(i + 1, colorReset);
+						strRTF = strRTF.Insert(i, bracketColor);
+						i += 6;
+						break;
+				}
+			}
+
+			return strRTF;
+		}
+
+		public string FormatHTTPRTF(string strRTF)
+		{
+			string colorTable = DialogType.ReplacePlugin(18969);
+			string colorReset = DialogType.ReplacePlugin(19211);
+			string tagColor = DialogType.ReplacePlugin(19222);
+			string declarationColor = DialogType.ReplacePlugin(19233);
+			string bracketColor = DialogType.ReplacePlugin(19244);
+			int colorTableStart = strRTF.IndexOf(DialogType.ReplacePlugin(19277));
+			string marker;
+			int markerIndex, colorTableEnd, headerIndex, insertIndex;
+
+			if (colorTableStart != -1)
+			{
+				colorTableEnd = strRTF.IndexOf('}', colorTableStart);
+				strRTF = strRTF.Remove(colorTableStart, colorTableEnd - colorTableStart);
+				strRTF = strRTF.Insert(colorTableStart, colorTable);
+			}
+			else
+			{
+				headerIndex = strRTF.IndexOf(DialogType.ReplacePlugin(19296));
+				insertIndex = strRTF.IndexOf('{', headerIndex);
+
+				if (insertIndex == -1)
+				{
+					insertIndex = strRTF.IndexOf('}', headerIndex) - 1;
+				}
+
+				strRTF = strRTF.Insert(insertIndex, DialogType.ReplacePlugin(19305) + colorTable);
+			}
+
+			marker = DialogType.ReplacePlugin(19310);
+			int markerStart, markerEnd;
+
+			if (strRTF.IndexOf(marker) > -1)
+			{
+				markerStart = strRTF.IndexOf(marker);
+				strRTF = strRTF.Insert(markerStart + marker.Length, declarationColor);
+				markerEnd = strRTF.IndexOf(DialogType.ReplacePlugin(19325), markerStart + marker.Length + declarationColor.Length);
+				strRTF = strRTF.Insert(markerEnd, colorReset);
+			}
+
+			markerIndex = strRTF.IndexOf(marker);
+			if (markerIndex > -1)
+			{
+				strRTF = strRTF.Insert(markerIndex, bracketColor);
+				strRTF = strRTF.Insert(markerIndex + marker.Length + bracketColor.Length, colorReset);
+			}
+
+			for (int i = strRTF.IndexOf(DialogType.ReplacePlugin(19328)); i < strRTF.Length; i++)
+			{
+				int valueEnd;
+				switch (strRTF[i])
+				{
+					case '&':
+						valueEnd = strRTF.IndexOf(DialogType.ReplacePlugin(19337), i);
+						strRTF = strRTF.Insert(i, tagColor);
+						strRTF = strRTF.Insert(valueEnd + 5, bracketColor);
+						strRTF = strRTF.Insert(valueEnd + 11, colorReset);
+						i = valueEnd + 6;
+						break;
+					case '?':
+						valueEnd = strRTF.IndexOf(DialogType.ReplacePlugin(19337), i);
+						strRTF = strRTF.Insert(i, tagColor);
+						strRTF = strRTF.Insert(valueEnd + 5, bracketColor);
+						strRTF = strRTF.Insert(valueEnd + 11, colorReset);
+						i = valueEnd + 6;
+						break;
+					case '/':
+						strRTF = strRTF.Insert(i + 1, colorReset);
+						strRTF = strRTF.Insert(i, bracketColor);
+						i += 6;
+						break;
+				}
+			}
+
+			return strRTF;
+		}
+
+		private void btnPrevious_Click(object sender, EventArgs e)
+		{
+			if (this.listView != null)
+			{
+				if (this.listView.SelectedItems.Count > 0)
+				{
+					int selectedIndex = this.listView.SelectedItems[0].Index;
+
+					if (selectedIndex > 0)
+					{
+						this.listView.Items[selectedIndex].Selected = false;
+						this.listView.Items[selectedIndex - 1].Selected = true;
+					}
+
+					LoadSelectedItem();
+				}
+			}
+		}
+
+		private void btnNext_Click(object sender, EventArgs e)
+		{
+			if (this.listView != null)
+			{
+				if (this.listView.SelectedItems.Count > 0)
+				{
+					int selectedIndex = this.listView.SelectedItems[0].Index;
+
+					if (selectedIndex < this.listView.Items.Count - 1)
+					{
+						this.listView.Items[selectedIndex].Selected = false;
+						this.listView.Items[selectedIndex + 1].Selected = true;
+					}
+
+					LoadSelectedItem();
+				}
+			}
+		}
+
+		public int ColumnIndex(string key)
+		{
+			if (listView.Columns.IndexOfKey(key) == -1)
+				return 0;
+			else
+				return listView.Columns[key].Index;
+		}
+
+		private void btnFirst_Click(object sender, EventArgs e)
+		{
+			if (this.listView != null)
+			{
+				if (this.listView.Items.Count > 0)
+				{
+					int selectedIndex = this.listView.SelectedItems[0].Index;
+
+					this.listView.Items[selectedIndex].Selected = false;
+					this.listView.Items[0].Selected = true;
+
+					LoadSelectedItem();
+				}
+			}
+		}
+
+		private void btnLast_Click(object sender, EventArgs e)
+		{
+			if (this.listView != null)
+			{
+				if (this.listView.Items.Count > 0)
+				{
+					int selectedIndex = this.listView.SelectedItems[0].Index;
+
+					this.listView.Items[selectedIndex].Selected = false;
+					this.listView.Items[this.listView.Items.Count - 1].Selected = true;
+
+					LoadSelectedItem();
+				}
+			}
+		}
+
+		private void frmLogDetail_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			if (this.listView != null)
+			{
+				this.listView.ItemAdded -= new ListViewExtended.ListViewItemDelegate(ListView_ItemAdded);
+				this.listView.ItemRangeAdded -= new ListViewExtended.ListViewItemRangeDelegate(ListView_ItemRangeAdded);
+			}
+
+			if (this.windowState != null)
+			{
+				this.windowState.PositionLeft = Left;
+				this.windowState.PositionTop = Top;
+				this.windowState.Height = Height;
+				this.windowState.Width = Width;
+			}
+		}
+
+		#endregion
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
+
+			base.Dispose(disposing);
+		}
+
+		#region Windows Forms Designer generated code
+		
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.splitMain = new System.Windows.Forms.SplitContainer();
+			this.lblStatus = new System.Windows.Forms.Label();
+			this.txtStatus = new System.Windows.Forms.TextBox();
+			this.txtLength = new System.Windows.Forms.TextBox();
+			this.lblLength = new System.Windows.Forms.Label();
+			this.lblContent = new System.Windows.Forms.Label();
+			this.txtContent = new System.Windows.Forms.TextBox();
+			this.lblRoot = new System.Windows.Forms.Label();
+			this.txtRoot = new System.Windows.Forms.TextBox();
+			this.splitBody = new System.Windows.Forms.SplitContainer();
+			this.rtbMessage = new System.Windows.Forms.RichTextBox();
+			this.splitNavigation = new System.Windows.Forms.SplitContainer();
+			this.lblPosition = new System.Windows.Forms.Label();
+			this.btnLast = new System.Windows.Forms.Button();
+			this.btnFirst = new System.Windows.Forms.Button();
+			this.btnPrevious = new System.Windows.Forms.Button();
+			this.btnNext = new System.Windows.Forms.Button();
+			this.btnClose = new System.Windows.Forms.Button();
+			this.folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
+			((System.ComponentModel.ISupportInitialize)(this.splitMain)).BeginInit();
+			this.splitMain.Panel1.SuspendLayout();
+			this.splitMain.Panel2.SuspendLayout();
+			this.splitMain.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.splitBody)).BeginInit();
+			this.splitBody.Panel1.SuspendLayout();
+			this.splitBody.Panel2.SuspendLayout();
+			this.splitBody.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.splitNavigation)).BeginInit();
+			this.splitNavigation.Panel1.SuspendLayout();
+			this.splitNavigation.Panel2.SuspendLayout();
+			this.splitNavigation.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// splitMain
+			// 
+			this.splitMain.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.splitMain.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
+			this.splitMain.IsSplitterFixed = true;
+			this.splitMain.Location = new System.Drawing.Point(0, 0);
+			this.splitMain.Name = DialogType.ReplacePlugin(5971);
+			this.splitMain.Orientation = System.Windows.Forms.Orientation.Horizontal;
+			// 
+			// splitMain.Panel1
+			// 
+			this.splitMain.Panel1.Controls.Add(this.lblStatus);
+			this.splitMain.Panel1.Controls.Add(this.txtStatus);
+			this.splitMain.Panel1.Controls.Add(this.txtLength);
+			this.splitMain.Panel1.Controls.Add(this.lblLength);
+			this.splitMain.Panel1.Controls.Add(this.lblContent);
+			this.splitMain.Panel1.Controls.Add(this.txtContent);
+			this.splitMain.Panel1.Controls.Add(this.lblRoot);
+			this.splitMain.Panel1.Controls.Add(this.txtRoot);
+			// 
+			// splitMain.Panel2
+			// 
+			this.splitMain.Panel2.Controls.Add(this.splitBody);
+			this.splitMain.Size = new System.Drawing.Size(544, 277);
+			this.splitMain.SplitterDistance = 36;
+			this.splitMain.TabIndex = 8;
+			// 
+			// lblStatus
+			// 
+			this.lblStatus.AutoSize = true;
+			this.lblStatus.Location = new System.Drawing.Point(9, 12);
+			this.lblStatus.Name = DialogType.ReplacePlugin(6118);
+			this.lblStatus.Size = new System.Drawing.Size(33, 13);
+			this.lblStatus.TabIndex = 15;
+			this.lblStatus.Text = DialogType.ReplacePlugin(19340);
+			// 
+			// txtStatus
+			// 
+			this.txtStatus.BackColor = System.Drawing.SystemColors.Window;
+			this.txtStatus.Location = new System.Drawing.Point(48, 9);
+			this.txtStatus.Name = DialogType.ReplacePlugin(19351);
+			this.txtStatus.ReadOnly = true;
+			this.txtStatus.Size = new System.Drawing.Size(68, 20);
+			this.txtStatus.TabIndex = 1;
+			// 
+			// txtLength
+			// 
+			this.txtLength.BackColor = System.Drawing.SystemColors.Window;
+			this.txtLength.Location = new System.Drawing.Point(496, 9);
+			this.txtLength.Name = DialogType.ReplacePlugin(19366);
+			this.txtLength.ReadOnly = true;
+			this.txtLength.Size = new System.Drawing.Size(37, 20);
+			this.txtLength.TabIndex = 4;
+			// 
+			// lblLength
+			// 
+			this.lblLength.AutoSize = true;
+			this.lblLength.Location = new System.Drawing.Point(456, 12);
+			this.lblLength.Name = DialogType.ReplacePlugin(19381);
+			this.lblLength.Size = new System.Drawing.Size(34, 13);
+			this.lblLength.TabIndex = 12;
+			this.lblLength.Text = DialogType.ReplacePlugin(9820);
+			// 
+			// lblContent
+			// 
+			this.lblContent.AutoSize = true;
+			this.lblContent.Location = new System.Drawing.Point(230, 12);
+			this.lblContent.Name = DialogType.ReplacePlugin(19396);
+			this.lblContent.Size = new System.Drawing.Size(40, 13);
+			this.lblContent.TabIndex = 11;
+			this.lblContent.Text = DialogType.ReplacePlugin(17173);
+			// 
+			// txtContent
+			// 
+			this.txtContent.BackColor = System.Drawing.SystemColors.Window;
+			this.txtContent.Location = new System.Drawing.Point(276, 9);
+			this.txtContent.Name = DialogType.ReplacePlugin(19415);
+			this.txtContent.ReadOnly = true;
+			this.txtContent.Size = new System.Drawing.Size(167, 20);
+			this.txtContent.TabIndex = 3;
+			// 
+			// lblRoot
+			// 
+			this.lblRoot.AutoSize = true;
+			this.lblRoot.Location = new System.Drawing.Point(128, 12);
+			this.lblRoot.Name = DialogType.ReplacePlugin(19434);
+			this.lblRoot.Size = new System.Drawing.Size(33, 13);
+			this.lblRoot.TabIndex = 9;
+			this.lblRoot.Text = DialogType.ReplacePlugin(19449);
+			// 
+			// txtRoot
+			// 
+			this.txtRoot.BackColor = System.Drawing.SystemColors.Window;
+			this.txtRoot.Location = new System.Drawing.Point(167, 9);
+			this.txtRoot.Name = DialogType.ReplacePlugin(19460);
+			this.txtRoot.ReadOnly = true;
+			this.txtRoot.Size = new System.Drawing.Size(52, 20);
+			this.txtRoot.TabIndex = 2;
+			// 
+			// splitBody
+			// 
+			this.splitBody.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.splitBody.FixedPanel = System.Windows.Forms.FixedPanel.Panel2;
+			this.splitBody.IsSplitterFixed = true;
+			this.splitBody.Location = new System.Drawing.Point(0, 0);
+			this.splitBody.Name = DialogType.ReplacePlugin(6031);
+			this.splitBody.Orientation = System.Windows.Forms.Orientation.Horizontal;
+			// 
+			// splitBody.Panel1
+			// 
+			this.splitBody.Panel1.Controls.Add(this.rtbMessage);
+			this.splitBody.Panel1.Padding = new System.Windows.Forms.Padding(5, 0, 5, 0);
+			// 
+			// splitBody.Panel2
+			// 
+			this.splitBody.Panel2.Controls.Add(this.splitNavigation);
+			this.splitBody.Size = new System.Drawing.Size(544, 237);
+			this.splitBody.SplitterDistance = 199;
+			this.splitBody.TabIndex = 2;
+			// 
+			// rtbMessage
+			// 
+			this.rtbMessage.BackColor = System.Drawing.SystemColors.Window;
+			this.rtbMessage.DetectUrls = false;
+			this.rtbMessage.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.rtbMessage.Location = new System.Drawing.Point(5, 0);
+			this.rtbMessage.Name = DialogType.ReplacePlugin(19475);
+			this.rtbMessage.ReadOnly = true;
+			this.rtbMessage.ScrollBars = System.Windows.Forms.RichTextBoxScrollBars.ForcedVertical;
+			this.rtbMessage.Size = new System.Drawing.Size(534, 199);
+			this.rtbMessage.TabIndex = 5;
+			this.rtbMessage.Text = "";
+			// 
+			// splitNavigation
+			// 
+			this.splitNavigation.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.splitNavigation.FixedPanel = System.Windows.Forms.FixedPanel.Panel2;
+			this.splitNavigation.IsSplitterFixed = true;
+			this.splitNavigation.Location = new System.Drawing.Point(0, 0);
+			this.splitNavigation.Name = DialogType.ReplacePlugin(19494);
+			// 
+			// splitNavigation.Panel1
+			// 
+			this.splitNavigation.Panel1.Controls.Add(this.lblPosition);
+			this.splitNavigation.Panel1MinSize = 0;
+			// 
+			// splitNavigation.Panel2
+			// 
+			this.splitNavigation.Panel2.Controls.Add(this.btnLast);
+			this.splitNavigation.Panel2.Controls.Add(this.btnFirst);
+			this.splitNavigation.Panel2.Controls.Add(this.btnPrevious);
+			this.splitNavigation.Panel2.Controls.Add(this.btnNext);
+			this.splitNavigation.Panel2.Controls.Add(this.btnClose);
+			this.splitNavigation.Size = new System.Drawing.Size(544, 34);
+			this.splitNavigation.SplitterDistance = 223;
+			this.splitNavigation.TabIndex = 2;
+			this.splitNavigation.TabStop = false;
+			// 
+			// lblPosition
+			// 
+			this.lblPosition.AutoSize = true;
+			this.lblPosition.Location = new System.Drawing.Point(7, 7);
+			this.lblPosition.Name = DialogType.ReplacePlugin(19525);
+			this.lblPosition.Size = new System.Drawing.Size(39, 13);
+			this.lblPosition.TabIndex = 0;
+			this.lblPosition.Text = DialogType.ReplacePlugin(19548);
+			// 
+			// btnLast
+			// 
+			this.btnLast.Image = GroupResolver.RightEnd6;
+			this.btnLast.Location = new System.Drawing.Point(159, 2);
+			this.btnLast.Name = DialogType.ReplacePlugin(11450);
+			this.btnLast.Size = new System.Drawing.Size(38, 23);
+			this.btnLast.TabIndex = 9;
+			this.btnLast.UseVisualStyleBackColor = true;
+			this.btnLast.Click += new System.EventHandler(this.btnLast_Click);
+			// 
+			// btnFirst
+			// 
+			this.btnFirst.Image = GroupResolver.LeftEnd3;
+			this.btnFirst.Location = new System.Drawing.Point(27, 2);
+			this.btnFirst.Name = DialogType.ReplacePlugin(11463);
+			this.btnFirst.Size = new System.Drawing.Size(38, 23);
+			this.btnFirst.TabIndex = 6;
+			this.btnFirst.UseVisualStyleBackColor = true;
+			this.btnFirst.Click += new System.EventHandler(this.btnFirst_Click);
+			// 
+			// btnPrevious
+			// 
+			this.btnPrevious.Image = GroupResolver.Left2;
+			this.btnPrevious.Location = new System.Drawing.Point(71, 2);
+			this.btnPrevious.Name = DialogType.ReplacePlugin(11488);
+			this.btnPrevious.Size = new System.Drawing.Size(38, 23);
+			this.btnPrevious.TabIndex = 7;
+			this.btnPrevious.UseVisualStyleBackColor = true;
+			this.btnPrevious.Click += new System.EventHandler(this.btnPrevious_Click);
+			// 
+			// btnNext
+			// 
+			this.btnNext.Image = GroupResolver.Right2;
+			this.btnNext.Location = new System.Drawing.Point(115, 2);
+			this.btnNext.Name = DialogType.ReplacePlugin(11503);
+			this.btnNext.Size = new System.Drawing.Size(38, 23);
+			this.btnNext.TabIndex = 8;
+			this.btnNext.UseVisualStyleBackColor = true;
+			this.btnNext.Click += new System.EventHandler(this.btnNext_Click);
+			// 
+			// btnClose
+			// 
+			this.btnClose.Location = new System.Drawing.Point(237, 2);
+			this.btnClose.Name = DialogType.ReplacePlugin(5943);
+			this.btnClose.Size = new System.Drawing.Size(75, 23);
+			this.btnClose.TabIndex = 10;
+			this.btnClose.Text = DialogType.ReplacePlugin(5960);
+			this.btnClose.UseVisualStyleBackColor = true;
+			this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
+			// 
+			// frmLogDetail
+			// 
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+			this.ClientSize = new System.Drawing.Size(544, 277);
+			this.ControlBox = false;
+			this.Controls.Add(this.splitMain);
+			this.MinimumSize = new System.Drawing.Size(557, 292);
+			this.Name = DialogType.ReplacePlugin(19565);
+			this.ShowIcon = false;
+			this.ShowInTaskbar = false;
+			this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Show;
+			this.Text = DialogType.ReplacePlugin(19590);
+			this.TopMost = true;
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmLogDetail_FormClosing);
+			this.splitMain.Panel1.ResumeLayout(false);
+			this.splitMain.Panel1.PerformLayout();
+			this.splitMain.Panel2.ResumeLayout(false);
+			((System.ComponentModel.ISupportInitialize)(this.splitMain)).EndInit();
+			this.splitMain.ResumeLayout(false);
+			this.splitBody.Panel1.ResumeLayout(false);
+			this.splitBody.Panel2.ResumeLayout(false);
+			((System.ComponentModel.ISupportInitialize)(this.splitBody)).EndInit();
+			this.splitBody.ResumeLayout(false);
+			this.splitNavigation.Panel1.ResumeLayout(false);
+			this.splitNavigation.Panel1.PerformLayout();
+			this.splitNavigation.Panel2.ResumeLayout(false);
+			((System.ComponentModel.ISupportInitialize)(this.splitNavigation)).EndInit();
+			this.splitNavigation.ResumeLayout(false);
+			this.ResumeLayout(false);
+		}
+		
+		#endregion
+	}
+}

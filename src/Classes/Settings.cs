@@ -1,0 +1,10 @@
+namespace AIM_Controller.Classes
+{
+    public enum ShowSeperators
+    {
+        None,
+        Above,
+        Below,
+        Both
+    }
+}
