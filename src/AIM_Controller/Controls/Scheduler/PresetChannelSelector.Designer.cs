@@ -30,7 +30,7 @@ namespace AIM_Controller.Controls.Scheduler
             this.btnAdd = new System.Windows.Forms.Button();
             this.btnRemove = new System.Windows.Forms.Button();
             this.cbReceiver = new System.Windows.Forms.ComboBox();
-            this.lvPresets = new AIM_Controller.Classes.ListViewExtended();
+            this.lvPresets = new AIM_Controller.Controls.ListViewExtended();
             this.colMode = new System.Windows.Forms.ColumnHeader();
             this.colPreset = new System.Windows.Forms.ColumnHeader();
             this.colReceiver = new System.Windows.Forms.ColumnHeader();
@@ -146,7 +146,7 @@ namespace AIM_Controller.Controls.Scheduler
         private System.Windows.Forms.Button btnUp;
         private System.Windows.Forms.Button btnAdd;
         private System.Windows.Forms.Button btnRemove;
-        private AIM_Controller.Classes.ListViewExtended lvPresets;
+        private AIM_Controller.Controls.ListViewExtended lvPresets;
         private System.Windows.Forms.ColumnHeader colMode;
         private System.Windows.Forms.ColumnHeader colPreset;
         private System.Windows.Forms.ColumnHeader colReceiver;

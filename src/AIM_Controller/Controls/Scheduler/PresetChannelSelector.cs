@@ -11,7 +11,7 @@ using AIMAPI.Classes.Data;
 using AIMController;
 using AIM_Controller.Classes;
 using ChannelType = AIMAPI.Classes.Data.ChannelType;
-using ListViewExtended = AIM_Controller.Classes.ListViewExtended;
+using ListViewExtended = AIM_Controller.Controls.ListViewExtended;
 
 #endregion
 
