@@ -40,7 +40,7 @@ namespace AIMAPI
         public int Socks5ProxyPort = 8080;
 
         /// <summary>The system file the stand-in server serves.</summary>
-        public static string DataFile = Path.Combine(Path.GetDirectoryName(typeof(API).Assembly.Location), "aim-system.xml");
+        public static string DataFile = Path.Combine(Path.GetDirectoryName(new Uri(typeof(API).Assembly.CodeBase).LocalPath), "aim-system.xml");
 
         private string _server = string.Empty;
         private string _user = string.Empty;

@@ -7,6 +7,7 @@ namespace AIM_Controller.Controls
     using System.Windows.Forms;
     using System.Management;
     using System.Collections.Generic;
+    using System.Reflection;
     
     
     public class ListViewExtended : System.Windows.Forms.ListView
@@ -90,6 +91,10 @@ namespace AIM_Controller.Controls
         {
             this.SetStyle(ControlStyles.EnableNotifyMessage, true);
             this.Items = new ListViewItemCollectionNewEvent(this);
+            // Mono gives each ListViewItemCollection a list of its own: share the control's list
+            FieldInfo list = typeof(ListView.ListViewItemCollection).GetField("list", BindingFlags.Instance | BindingFlags.NonPublic);
+            if (list != null)
+                list.SetValue(this.Items, list.GetValue(base.Items));
         }
         
         public event ListViewItemDelegate ItemAdded
@@ -411,14 +416,14 @@ namespace AIM_Controller.Controls
         {
             m_SIH.cbSize = Marshal.SizeOf(m_SIH);
             m_SIH.fMask = SIF_ALL;
-            GetScrollInfo(this.Handle, 0, ref m_SIH);
+            try { GetScrollInfo(this.Handle, 0, ref m_SIH); } catch (EntryPointNotFoundException) { } // no user32 under Mono
         }
 
         private void FetchVScrollInfo()
         {
             m_SI.cbSize = Marshal.SizeOf(m_SI);
             m_SI.fMask = SIF_ALL;
-            GetScrollInfo(this.Handle, 1, ref m_SI);
+            try { GetScrollInfo(this.Handle, 1, ref m_SI); } catch (EntryPointNotFoundException) { } // no user32 under Mono
         }
 
         protected override void WndProc(ref System.Windows.Forms.Message msg)

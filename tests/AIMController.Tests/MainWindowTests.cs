@@ -1,0 +1,47 @@
+using System.Linq;
+using System.Windows.Forms;
+using AIMController.Forms;
+using AIM_Controller.Controls;
+using Xunit;
+
+namespace AIMController.Tests
+{
+    public class MainWindowTests
+    {
+        [Fact]
+        public void MainWindowHasAPageWithAListForEachList()
+        {
+            using (frmMain main = new frmMain(false))
+            {
+                Assert.Equal(new[] { "Receivers", "Transmitters", "Channels", "Presets", "USB Extenders", "Schedule", "Log" },
+                    main.TabControl.TabPages.Cast<TabPage>().Select(p => p.Text).ToArray());
+                Assert.All(main.TabControl.TabPages.Cast<TabPage>(), p => Assert.IsType<ListViewExtended>(p.Controls[0]));
+                Assert.Equal("AIM Controller", main.Text);
+            }
+        }
+
+        [Fact]
+        public void ConnectingLoadsTheServersReceivers()
+        {
+            using (frmMain main = Ui.Connected())
+            {
+                ListView receivers = main.Receivers._lvlistview;
+                Assert.Equal(4, receivers.Items.Count);
+                Assert.Equal("Studio-RX1", Ui.Cell(Ui.Select(receivers, "ID", "1"), "Host Name"));
+                Assert.Equal("10", main.Api.APIVersion);
+            }
+        }
+
+        [Fact]
+        public void AWrongPasswordIsRefused()
+        {
+            using (frmMain main = new frmMain(false))
+            {
+                Assert.False(main.Connect(Ui.Server, Ui.User, "wrong", false));
+                Assert.False(main.Api.IsConnected);
+                Assert.Equal("Invalid username or password", main.Api.Error.Message);
+                Assert.Empty(main.Receivers._lvlistview.Items);
+            }
+        }
+    }
+}

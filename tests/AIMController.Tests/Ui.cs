@@ -1,0 +1,96 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AIMController.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace AIMController.Tests
+{
+    /// <summary>Drives the program's windows as a user does: menus, lists and the dialogs they open.</summary>
+    public static class Ui
+    {
+        public const string Server = "127.0.0.1", User = "admin", Password = "admin123";
+
+        /// <summary>The main window as Program.Main makes it, connected to the stand-in server.</summary>
+        public static frmMain Connected(bool supportMode = false)
+        {
+            frmMain main = new frmMain(supportMode);
+            Assert.True(main.Connect(Server, User, Password, false), main.Api.Error.Message);
+            return main;
+        }
+
+        /// <summary>Once a form of type T shows (a dialog opened by the next call), acts on it.</summary>
+        public static Func<bool> OnForm<T>(Action<T> act, Func<T, bool> which = null) where T : Form
+        {
+            bool done = false;
+            Timer timer = new Timer() { Interval = 30 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (which == null || which(f)));
+                if (form == null)
+                    return;
+                timer.Stop();
+                timer.Dispose();
+                done = true;
+                act(form);
+            };
+            timer.Start();
+            return () => done;
+        }
+
+        /// <summary>Once a message box shows, keeps its text and answers it.</summary>
+        public static Func<string> OnMessage(DialogResult answer = DialogResult.OK)
+        {
+            string text = null;
+            OnForm<Form>(form =>
+            {
+                text = Get<string>(form, "msgbox_text");
+                form.DialogResult = answer;
+            }, form => form.GetType().Name == "MessageBoxForm");
+            return () => text;
+        }
+
+        /// <summary>A field of the object or of its base classes, public or not.</summary>
+        public static T Get<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (field != null)
+                    return (T)field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        /// <summary>Calls a method of the object, public or not.</summary>
+        public static object Call(object owner, string name, params object[] args)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                MethodInfo method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                    .FirstOrDefault(m => m.Name == name && m.GetParameters().Length == args.Length);
+                if (method != null)
+                    return method.Invoke(owner, args);
+            }
+            throw new MissingMethodException(owner.GetType().Name, name);
+        }
+
+        /// <summary>Selects the row whose column has the text, as a click does.</summary>
+        public static ListViewItem Select(ListView list, string column, string text)
+        {
+            int index = list.Columns[column].Index;
+            foreach (ListViewItem item in list.Items)
+                item.Selected = item.SubItems[index].Text == text;
+            ListViewItem selected = list.Items.Cast<ListViewItem>().Single(i => i.Selected);
+            return selected;
+        }
+
+        public static string Cell(ListViewItem item, string column)
+        {
+            return item.SubItems[item.ListView.Columns[column].Index].Text;
+        }
+    }
+}
