@@ -41,6 +41,7 @@ namespace AIMController.Forms
             AcceptButton = btnOK;
             CancelButton = btnCancel;
             btnOK.Click += OK_Click;
+            Shown += (s, e) => (Address == string.Empty ? txtAddress : Username == string.Empty ? txtUsername : txtPassword).Focus();
         }
 
         public string Address { get { return txtAddress.Text.Trim(); } set { txtAddress.Text = value; } }

@@ -84,6 +84,13 @@ namespace AIMController.Forms
             ApplySettings();
             ShowStatus();
             Load += (s, e) => StartUp();
+            // Mono leaves the header of a list filled while its page was hidden undrawn until it is laid out again
+            TabControl.SelectedIndexChanged += (s, e) =>
+            {
+                ListView list = (ListView)TabControl.SelectedTab.Controls[0];
+                list.BeginUpdate();
+                list.EndUpdate();
+            };
             FormClosing += (s, e) =>
             {
                 TaskQueue.Stop();

@@ -287,6 +287,7 @@ namespace AIM_Controller.Classes.MangeListViews
 
         public void ListViewResize(object sender, EventArgs args)
         {
+            FillLastColumn();
         }
 
 
