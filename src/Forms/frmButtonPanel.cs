@@ -161,7 +161,7 @@ namespace AIM_Controller.Forms
             frmNewButtonPanel.API = api;
             frmNewButtonPanel.Tasks = widget.Tasks;
             frmNewButtonPanel.TextColor = widget.TextColor;
-            frmNewButtonPanel.BackgroundColor = widget.BackColor;
+            frmNewButtonPanel.BackgroundColor = widget.BackgroundColor;
             DialogResult result = frmNewButtonPanel.ShowDialog();
             if (frmNewButtonPanel.DialogResult == DialogResult.OK)
             {

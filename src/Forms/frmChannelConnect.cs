@@ -76,8 +76,8 @@ namespace AIM_Controller.Forms
 				if (this.listView.Items.Count > 0)
 				{
 					ListViewItem selectedItem = this.listView.SelectedItems[0];
-					this.txtId.Text = selectedItem.SubItems[this.ColumnIndex("deviceID")].Text;
-					this.txtName.Text = selectedItem.SubItems[this.ColumnIndex("DeviceName")].Text;
+					this.txtId.Text = selectedItem.SubItems[this.ColumnIndex("ID")].Text;
+					this.txtName.Text = selectedItem.SubItems[this.ColumnIndex("Host Name")].Text;
 					this.cboChannel.Sorted = true;
 
 

@@ -43,7 +43,7 @@ namespace AIM_Controller.Classes
             // Some local variables to remember the formatting state of the string
             bool SLASH = false, FONT = false, BOLD = false;
             const string HEADER_RTF = @"\b";
-            const string END_RTF = @"\cf0";
+            const string END_RTF = @"\cf0 ";
             const string RED_RTF = @"\cf1";
             const string BLUE_RTF = @"\cf2";
             const string BOLD_RTF = @"\b";
@@ -54,7 +54,7 @@ namespace AIM_Controller.Classes
             int iop = strRTF.IndexOf(@"\viewkind");
             if (iop != -1)
             {
-                int icl = strRTF.IndexOf('}', iop);
+                int icl = strRTF.IndexOf('\\', iop + 1);
                 strRTF = strRTF.Remove(iop, icl - iop);
                 strRTF = strRTF.Insert(iop, HEADER_RTF);
             }

@@ -107,7 +107,7 @@ namespace AIM_Controller.Controls
                 }
                 ret.Add(foo.ToString());
             }
-            return String.Join(";", ret);
+            return String.Join(",", ret);
         }
 
         public void SetVisiblePages(string tabindex)

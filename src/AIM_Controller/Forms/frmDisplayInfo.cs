@@ -91,8 +91,10 @@ namespace AIM_Controller.Forms
             _listview.SelectedItems.Clear();
             _listview.Items[index].Selected = true;
             _listview.Items[index].EnsureVisible();
+            lvDetails.BeginUpdate();
             lvDetails.Groups.Clear();
             Populate();
+            lvDetails.EndUpdate();
         }
 
         private int SelectedIndex()
@@ -120,6 +122,7 @@ namespace AIM_Controller.Forms
             lvDetails.FullRowSelect = true;
             lvDetails.HeaderStyle = ColumnHeaderStyle.Nonclickable;
             lvDetails.Name = "lvDetails";
+            lvDetails.Resize += (s, e) => FillLastColumn();
             rtbXML.Dock = DockStyle.Fill;
             rtbXML.ReadOnly = true;
             rtbXML.BackColor = SystemColors.Window;

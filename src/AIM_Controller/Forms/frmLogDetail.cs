@@ -429,7 +429,7 @@ namespace AIM_Controller.Forms
 				strRTF = strRTF.Insert(markerIndex + marker.Length + bracketColor.Length, colorReset);
 			}
 
-			for (int i = strRTF.IndexOf(DialogType.ReplacePlugin(19328)); i < strRTF.Length; i++)
+			for (int i = Math.Max(0, strRTF.IndexOf(DialogType.ReplacePlugin(19328))); i < strRTF.Length; i++)
 			{
 				int valueEnd;
 				switch (strRTF[i])

@@ -18,6 +18,8 @@ namespace AIM_Controller.Classes.MangeListViews
         private string _tabTitle = String.Empty;
         private ListViewColumnSorter _sorter = new ListViewColumnSorter();
         private bool _showCount;
+        // The column that holds each row's id
+        protected string _keyColumn = "ID";
 
         public Color _colorNormal = Color.FromArgb(255, 255, 255);
         public Color _colorShaded = Color.FromArgb(245, 245, 245);
@@ -138,7 +140,7 @@ namespace AIM_Controller.Classes.MangeListViews
 
             if (cc != null)
             {
-                RemoveItem("Key", cc.Id);
+                RemoveItem(_keyColumn, cc.Id);
             }
         }
 

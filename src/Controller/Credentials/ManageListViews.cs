@@ -23,6 +23,7 @@ namespace AIM_Controller.Classes.MangeListViews {
 		public ChannelsListView(TabPage tabpage, ListViewExtended listview, API api)
 			: base(tabpage, listview, api) {
 			this._lvlistview.HeaderStyle = ColumnHeaderStyle.Clickable;
+			this._keyColumn = "Channel ID";
 			// 
 			messageCountMenuItem.Size = new System.Drawing.Size(169, 22);
 			messageCountMenuItem.Text = "Message Count";
@@ -108,7 +109,7 @@ namespace AIM_Controller.Classes.MangeListViews {
 			item.SubItems[base.ColumnIndex("Type")].Text = channel.ChannelType.ToString();
 			
 			if (channel.ChannelOnline || channel.ChannelType == ChannelType.Internal) {
-				item.Font = new Font(item.Font, item.Font.Style | FontStyle.Regular);
+				item.Font = new Font(item.Font, item.Font.Style & ~FontStyle.Strikeout);
 			} else {
 				item.Font = new Font(item.Font, item.Font.Style | FontStyle.Strikeout);
 			}

@@ -38,6 +38,7 @@ namespace AIM_Controller.Classes.MangeListViews
         public CUSBListView(TabPage tabpage, ListViewExtended listview, API api)
             : base(tabpage, listview, api)
         {
+            this._keyColumn = "MAC Address";
             this.tsmHeader.Size = new System.Drawing.Size(169, 22);
             this.tsmHeader.Text = this.global.USBExtenderShortName + " Information";
             this.tsmHeader.Name = this.tsmHeader.Text;
@@ -202,7 +203,7 @@ namespace AIM_Controller.Classes.MangeListViews
             {
 
                 enable = true;
-                if (this._lvlistview.SelectedItems[0].SubItems[ColumnIndex("Type")].Text == "CUSB/LAN")
+                if (this._lvlistview.SelectedItems[0].SubItems[ColumnIndex("Type")].Text == DeviceType.CUSBLAN.ToString())
                 {
                     tsmSep2.Visible = enable;
                     tsmNewSelect.Visible = enable;

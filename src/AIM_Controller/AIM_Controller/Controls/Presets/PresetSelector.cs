@@ -198,10 +198,10 @@ namespace AIM_Controller.Controls.Presets
             ComboItem chanProxy = (ComboItem)this.cmbChannels.SelectedItem;
             ComboItem recvProxy = (ComboItem)this.cmbReceivers.SelectedItem;
 
-            newPair.SubItems[this.ColumnIndex("Channel")].Text = recvProxy.Text;
-            newPair.SubItems[this.ColumnIndex("Channel")].Tag = recvProxy.Value;
-            newPair.SubItems[this.ColumnIndex("Receiver")].Text = chanProxy.Text;
-            newPair.SubItems[this.ColumnIndex("Receiver")].Tag = chanProxy.Value;
+            newPair.SubItems[this.ColumnIndex("Channel")].Text = chanProxy.Text;
+            newPair.SubItems[this.ColumnIndex("Channel")].Tag = chanProxy.Value;
+            newPair.SubItems[this.ColumnIndex("Receiver")].Text = recvProxy.Text;
+            newPair.SubItems[this.ColumnIndex("Receiver")].Tag = recvProxy.Value;
 
             //Add new preset pair to list
             ListViewItem index = presetPairList.Items.Add(this.ColourItem(newPair));
