@@ -529,6 +529,13 @@ namespace AIM_Controller.Controls
                 return item;
             }
 
+            // Mono refuses to set an item at the index that already holds it
+            public override ListViewItem this[int index]
+            {
+                get { return base[index]; }
+                set { if (base[index] != value) base[index] = value; }
+            }
+
             public override ListViewItem Add(string text)
             {
                 return this.AddItem(new ListViewItem(text));
