@@ -36,6 +36,10 @@ namespace AIMController.Tests
                 timer.Dispose();
                 done = true;
                 act(form);
+                // a dialog the test left open fails the test instead of hanging it
+                Timer watchdog = new Timer() { Interval = 5000 };
+                watchdog.Tick += (s2, e2) => { watchdog.Dispose(); if (form.Visible) form.Close(); };
+                watchdog.Start();
             };
             timer.Start();
             return () => done;
@@ -51,6 +55,16 @@ namespace AIMController.Tests
                 form.DialogResult = answer;
             }, form => form.GetType().Name == "MessageBoxForm");
             return () => text;
+        }
+
+        /// <summary>Once a file dialog shows, enters the path and presses Save or Open.</summary>
+        public static Func<bool> OnFileDialog(string path)
+        {
+            return OnForm<Form>(form =>
+            {
+                form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                form.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+            }, form => form.GetType().Name == "DialogForm");
         }
 
         /// <summary>A field of the object or of its base classes, public or not.</summary>

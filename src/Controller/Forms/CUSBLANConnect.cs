@@ -162,7 +162,7 @@ namespace AIM_Controller.Forms
 
 		private void cbAIMd_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			if (cbAIMd.SelectedIndex > 0)
+			if (((ComboboxItem)cbAIMd.SelectedItem).Value != null)
 				connectButton.Enabled = true;
 			else
 				connectButton.Enabled = false;
