@@ -50,6 +50,13 @@ namespace AIM_Controller.Classes.Manage
             AcceptButton = btnOK;
             CancelButton = btnCancel;
             btnOK.Click += OK_Click;
+            Load += (s, e) =>
+            {
+                // the selector takes the size its font gives it: fit the form and its buttons around it
+                ClientSize = new Size(Math.Max(ClientSize.Width, selector.Right + 12), selector.Bottom + 42);
+                btnCancel.Location = new Point(ClientSize.Width - 87, selector.Bottom + 10);
+                btnOK.Location = new Point(btnCancel.Left - 81, btnCancel.Top);
+            };
         }
 
         private void AddRow(string label, Control control, int y, int width)
