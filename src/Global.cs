@@ -67,7 +67,7 @@ namespace Resources.Resources.AIM.ComponentModel
             texts[48] = "Error exporting: ";
             texts[49] = "Export CSV";
             texts[50] = "Export as CSV";
-            texts[51] = "CSV Files (*.csv)|*.csv|All Files|*.*";
+            texts[51] = string.Empty; // no filter: a filter's own '|' would split it
             texts[52] = "csv";
             texts[53] = "Exporting...";
             texts[54] = "Export complete.";
