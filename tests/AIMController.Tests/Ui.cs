@@ -12,6 +12,9 @@ namespace AIMController.Tests
     /// <summary>Drives the program's windows as a user does: menus, lists and the dialogs they open.</summary>
     public static class Ui
     {
+        /// <summary>What went wrong while acting on the last dialog, if anything did.</summary>
+        public static Exception Failure;
+
         public const string Server = "127.0.0.1", User = "admin", Password = "admin123";
 
         /// <summary>The main window as Program.Main makes it, connected to the stand-in server.</summary>
@@ -35,7 +38,16 @@ namespace AIMController.Tests
                 timer.Stop();
                 timer.Dispose();
                 done = true;
-                act(form);
+                try
+                {
+                    act(form);
+                }
+                catch (Exception ex)
+                {
+                    // the test's assertions after the dialog report it; keep what went wrong for them
+                    Failure = ex;
+                    form.Close();
+                }
                 // a dialog the test left open fails the test instead of hanging it
                 Timer watchdog = new Timer() { Interval = 5000 };
                 watchdog.Tick += (s2, e2) => { watchdog.Dispose(); if (form.Visible) form.Close(); };
