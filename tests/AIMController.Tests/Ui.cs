@@ -29,6 +29,7 @@ namespace AIMController.Tests
         public static Func<bool> OnForm<T>(Action<T> act, Func<T, bool> which = null) where T : Form
         {
             bool done = false;
+            Failure = null;
             Timer timer = new Timer() { Interval = 30 };
             timer.Tick += (s, e) =>
             {

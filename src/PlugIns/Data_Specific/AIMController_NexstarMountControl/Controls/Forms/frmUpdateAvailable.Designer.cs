@@ -157,7 +157,7 @@ namespace AIM_Controller.Forms
             {
                 if (fileName != String.Empty)
                 {
-                    String newPath = savePath + "\\" + fileName;
+                    String newPath = System.IO.Path.Combine(savePath, fileName);
                     System.Windows.Forms.DialogResult response = System.Windows.Forms.DialogResult.Yes;
                     // Does the file exist?
                     if (System.IO.File.Exists(newPath))
