@@ -290,7 +290,11 @@ namespace AIM_Controller.Classes
 
             if (File.Exists(path))
             {
-                Process.Start(path);
+                // the chosen web browser opens the page (Mono opens no document by itself)
+                if (File.Exists(RegistrySettings.WebBrowserPathNormal))
+                    Process.Start(RegistrySettings.WebBrowserPathNormal, "\"" + path + "\"");
+                else
+                    Process.Start(path);
             }
         }
 
