@@ -15,22 +15,17 @@ namespace AIMController.Tests
     /// <summary>The Button Panel window: tiles that run task lists.</summary>
     public class ButtonPanelTests
     {
-        private static void Pick(ComboBox box, string text)
-        {
-            box.SelectedIndex = box.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == text);
-        }
-
         /// <summary>Adds a task through the tile's task list and frmTestEdit.</summary>
         private static void AddTask(ManageTaskList tasks, string action, string item, string channel = null)
         {
             Ui.OnForm<frmTestEdit>(form =>
             {
                 TaskControl task = Ui.Get<TaskControl>(form, "tcTestInfo");
-                Pick(Ui.Get<ComboBox>(task, "actionComboBox"), action);
+                Ui.Pick(Ui.Get<ComboBox>(task, "actionComboBox"), action);
                 if (item != null)
-                    Pick(Ui.Get<ComboBox>(task, "itemComboBox"), item);
+                    Ui.Pick(Ui.Get<ComboBox>(task, "itemComboBox"), item);
                 if (channel != null)
-                    Pick(Ui.Get<ComboBox>(task, "channelComboBox"), channel);
+                    Ui.Pick(Ui.Get<ComboBox>(task, "channelComboBox"), channel);
                 Ui.Get<NumericUpDown>(task, "waitNumericUpDown").Value = 100;
                 Ui.Get<Button>(form, "btnOK").PerformClick();
             });
@@ -43,8 +38,7 @@ namespace AIMController.Tests
             RegistrySettings.ButtonPanelFile = string.Empty;
             if (showMain)
                 main.Show();
-            main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(i => i.Text == "&Tools").DropDownItems
-                .Cast<ToolStripItem>().Single(i => i.Text == "&Button Panel...").PerformClick();
+            Ui.MainMenu(main, "&Tools", "&Button Panel...");
             return Application.OpenForms.OfType<frmButtonPanel>().Single();
         }
 
@@ -71,17 +65,6 @@ namespace AIMController.Tests
             return Ui.Get<FlowLayoutPanel>(panel, "tilePanel").Controls.OfType<ButtonPanelTile>().ToArray();
         }
 
-        private static bool WaitFor(Func<bool> condition)
-        {
-            DateTime end = DateTime.Now.AddSeconds(8);
-            while (!condition() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(50);
-            }
-            return condition();
-        }
-
         [Fact]
         public void ATileRunsItsTasksFromTheToolbarTheMenuAndADoubleClick()
         {
@@ -94,7 +77,7 @@ namespace AIMController.Tests
 
                 Ui.Call(tile, "UserControl_SelectConfig", tile, EventArgs.Empty);
                 Ui.Get<ToolStripButton>(panel, "runButton").PerformClick();
-                Assert.True(WaitFor(() => Ui.Cell(Ui.Select(main.Receivers._lvlistview, "ID", "1"), "Linked To") == "Render"));
+                Assert.True(Ui.WaitFor(() => Ui.Cell(Ui.Select(main.Receivers._lvlistview, "ID", "1"), "Linked To") == "Render"));
 
                 foreach (Action run in new Action[] {
                     () => Ui.Get<ToolStripMenuItem>(tile, "m_Run").PerformClick(),
@@ -102,7 +85,7 @@ namespace AIMController.Tests
                 {
                     main.Api.DisconnectChannel("1");
                     run();
-                    Assert.True(WaitFor(() => main.Api.Receivers.Single(r => r.Id == "1").ChannelName == "Render"));
+                    Assert.True(Ui.WaitFor(() => main.Api.Receivers.Single(r => r.Id == "1").ChannelName == "Render"));
                 }
             }
         }

@@ -14,12 +14,6 @@ namespace AIMController.Tests
     {
         private const string Adapter = "00:1B:2C:00:43:01";
 
-        private static void Menu(ManageListView list, string item)
-        {
-            list.MouseUp(list._lvlistview, EventArgs.Empty);
-            list._csMenu.Items[item].PerformClick();
-        }
-
         [Fact]
         public void AttachAndDisconnectShowOnlyForACUSBLANAdapter()
         {
@@ -52,7 +46,7 @@ namespace AIMController.Tests
                     xml = Ui.Get<RichTextBox>(form, "rtbXML").Text;
                     form.Close();
                 });
-                Menu(main.USBExtenders, "CUSB Information");
+                Ui.Menu(main.USBExtenders, "CUSB Information");
                 Assert.Contains("IP Address=127.0.0.43", rows);
                 Assert.Contains("Type=CUSBLAN", rows);
                 Assert.Contains("<Name>LAN-Adapter1</Name>", xml);
@@ -70,7 +64,7 @@ namespace AIMController.Tests
                     Ui.Get<TextBox>(form, "name").Text = "Edit desk adapter";
                     Ui.Get<Button>(form, "updateButton").PerformClick();
                 });
-                Menu(main.USBExtenders, "Attach CUSB");
+                Ui.Menu(main.USBExtenders, "Attach CUSB");
                 Assert.Equal("Edit desk adapter", Ui.Select(main.USBExtenders._lvlistview, "MAC Address", Adapter).Text);
             }
         }
@@ -88,10 +82,10 @@ namespace AIMController.Tests
                     devices.SelectedIndex = devices.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == "Desk-CUSB1");
                     Ui.Get<Button>(form, "connectButton").PerformClick();
                 });
-                Menu(main.USBExtenders, "Interface USB Devices");
+                Ui.Menu(main.USBExtenders, "Interface USB Devices");
                 Assert.Equal("Desk-CUSB1", Ui.Cell(Ui.Select(list, "MAC Address", Adapter), "CC_Attached_to"));
 
-                Menu(main.USBExtenders, "Disconnect CUSB/LAN");
+                Ui.Menu(main.USBExtenders, "Disconnect CUSB/LAN");
                 Assert.Equal("Available", Ui.Cell(Ui.Select(list, "MAC Address", Adapter), "CC_Attached_to"));
             }
         }

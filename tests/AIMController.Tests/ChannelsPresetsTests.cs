@@ -13,12 +13,6 @@ namespace AIMController.Tests
     /// <summary>The Channels and Presets tabs.</summary>
     public class ChannelsPresetsTests
     {
-        private static void Menu(ManageListView list, string item)
-        {
-            list.MouseUp(list._lvlistview, EventArgs.Empty);
-            list._csMenu.Items[item].PerformClick();
-        }
-
         private static string[] Ids(ManageListView list, string column)
         {
             return list._lvlistview.Items.Cast<ListViewItem>().Select(i => Ui.Cell(i, column)).ToArray();
@@ -41,7 +35,7 @@ namespace AIMController.Tests
                     next = details.Items[0].SubItems[1].Text;
                     form.Close();
                 });
-                Menu(main.Channels, "Message Count");
+                Ui.Menu(main.Channels, "Message Count");
                 Assert.Contains("Name=Render", rows);
                 Assert.Contains("Video 1 TX=11 (Server-TX1)", rows);
                 Assert.Contains("<Name>Render</Name>", xml);
@@ -62,7 +56,7 @@ namespace AIMController.Tests
                     transmitters.SelectedItem = transmitters.Items.Cast<frmChannelConnect.ComboboxItem>().Single(i => i.Text == "Spare-TX3");
                     Ui.Get<Button>(form, "btnOK").PerformClick();
                 });
-                Menu(main.Channels, "Load Channel Value");
+                Ui.Menu(main.Channels, "Load Channel Value");
                 ListViewItem row = Ui.Select(main.Channels._lvlistview, "Channel Name", "Spare");
                 Assert.Equal("26", Ui.Cell(row, "Channel ID"));
                 Assert.Equal("13", main.Api.Channels.Single(c => c.Name == "Spare").Video1_TXId);
@@ -81,7 +75,7 @@ namespace AIMController.Tests
                     Ui.Get<Button>(form, "btnOK").PerformClick();
                     form.Close();
                 });
-                Menu(main.Channels, "Load Channel Value");
+                Ui.Menu(main.Channels, "Load Channel Value");
                 Assert.Contains("A channel needs a name", message());
                 Assert.Equal(5, main.Channels._lvlistview.Items.Count);
             }
@@ -94,7 +88,7 @@ namespace AIMController.Tests
             {
                 Ui.Select(main.Channels._lvlistview, "Channel ID", "22");
                 Ui.OnMessage(DialogResult.Yes);
-                Menu(main.Channels, "Delete Channel");
+                Ui.Menu(main.Channels, "Delete Channel");
                 Assert.DoesNotContain("22", Ids(main.Channels, "Channel ID"));
 
                 Ui.OnForm<frmChannelDelete>(form =>
@@ -133,7 +127,7 @@ namespace AIMController.Tests
                     rows = Ui.Get<ListView>(form, "lvDetails").Items.Cast<ListViewItem>().Select(i => i.Text + "=" + i.SubItems[1].Text).ToArray();
                     form.Close();
                 });
-                Menu(main.Presets, "Information");
+                Ui.Menu(main.Presets, "Information");
                 Assert.Contains("Name=Morning", rows);
                 Assert.Contains("Pairs=2", rows);
             }
@@ -160,15 +154,15 @@ namespace AIMController.Tests
                     AddPair(selector, "Media", "Studio-RX1");
                     Ui.Get<Button>(form, "buttonOk").PerformClick();
                 });
-                Menu(main.Presets, "Create Preset");
+                Ui.Menu(main.Presets, "Create Preset");
                 Ui.Select(main.Presets._lvlistview, "Name", "Evening");
-                Menu(main.Presets, "Connect");
+                Ui.Menu(main.Presets, "Connect");
                 ListView receivers = main.Receivers._lvlistview;
                 Assert.Equal("Render", Ui.Cell(Ui.Select(receivers, "ID", "3"), "Linked To"));
                 Assert.Equal("Media", Ui.Cell(Ui.Select(receivers, "ID", "1"), "Linked To"));
 
                 Ui.Select(main.Presets._lvlistview, "Name", "Evening");
-                Menu(main.Presets, "Disconnect");
+                Ui.Menu(main.Presets, "Disconnect");
                 Assert.Equal("UNUSED", Ui.Cell(Ui.Select(receivers, "ID", "3"), "Linked To"));
             }
         }
@@ -189,7 +183,7 @@ namespace AIMController.Tests
                     Ui.Get<Button>(form, "buttonOk").PerformClick();
                     form.Close();
                 });
-                Menu(main.Presets, "Create Preset");
+                Ui.Menu(main.Presets, "Create Preset");
                 Assert.Equal("A receiver can only be used once in a preset.", message());
                 Assert.Equal(new[] { "31", "32" }, Ids(main.Presets, "ID"));
             }
@@ -202,7 +196,7 @@ namespace AIMController.Tests
             {
                 Ui.Select(main.Presets._lvlistview, "ID", "32");
                 Func<string> question = Ui.OnMessage(DialogResult.Yes);
-                Menu(main.Presets, "Delete Preset");
+                Ui.Menu(main.Presets, "Delete Preset");
                 Assert.Equal("Are you sure you want to delete this preset?", question());
                 Assert.Equal(new[] { "31" }, Ids(main.Presets, "ID"));
             }

@@ -109,17 +109,6 @@ namespace AIMController.Tests
             return path;
         }
 
-        private static bool WaitFor(Func<bool> condition)
-        {
-            DateTime end = DateTime.Now.AddSeconds(10);
-            while (!condition() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            return condition();
-        }
-
         [Fact]
         public void InSupportModeTheDeviceMenuOpensPuTTYTheWebUIAndTheDebugPage()
         {
@@ -146,12 +135,12 @@ namespace AIMController.Tests
                     ToolStripItemCollection menu = main.Receivers._csMenu.Items;
                     ((ToolStripMenuItem)menu["WebUI"]).DropDownItems[0].PerformClick();
                     ((ToolStripMenuItem)menu["Web UI"]).DropDownItems[0].PerformClick();
-                    Assert.True(WaitFor(() => File.Exists(putty + ".args") && File.Exists(browser + ".args")));
+                    Assert.True(Ui.WaitFor(() => File.Exists(putty + ".args") && File.Exists(browser + ".args")));
                     Assert.Equal("-ssh 127.0.0.11", File.ReadAllText(putty + ".args").Trim());
                     Assert.Equal("http://127.0.0.11", File.ReadAllText(browser + ".args").Trim());
 
                     ((ToolStripMenuItem)menu["DVIX Debug"]).DropDownItems[0].PerformClick();
-                    Assert.True(WaitFor(() => File.ReadAllText(browser + ".args").Contains("dvix_debug_127.0.0.11")));
+                    Assert.True(Ui.WaitFor(() => File.ReadAllText(browser + ".args").Contains("dvix_debug_127.0.0.11")));
                     Assert.Contains("/cgi-bin/stats.cgi?", File.ReadAllText(File.ReadAllText(browser + ".args").Trim()));
                 }
             }

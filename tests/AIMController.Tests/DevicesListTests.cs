@@ -11,12 +11,6 @@ namespace AIMController.Tests
     /// <summary>The Receivers and Transmitters tabs.</summary>
     public class DevicesListTests
     {
-        private static void Menu(ManageListView list, string item)
-        {
-            list.MouseUp(list._lvlistview, System.EventArgs.Empty);
-            list._csMenu.Items[item].PerformClick();
-        }
-
         [Fact]
         public void ClickingAColumnSortsByItAndClickingAgainReverses()
         {
@@ -50,7 +44,7 @@ namespace AIMController.Tests
                     seen = new[] { first, next, last, lastDisablesForward.ToString(), Ui.Get<RichTextBox>(form, "rtbXML").Text };
                     form.Close();
                 });
-                Menu(main.Receivers, "&Device Information...");
+                Ui.Menu(main.Receivers, "&Device Information...");
                 Assert.Equal(new[] { "1", "2", "4", "True" }, seen.Take(4));
                 Assert.Contains("<Name>Store-RX4</Name>", seen[4]);
                 Assert.Contains("<SerialNumber>A1B2C304</SerialNumber>", seen[4]);
@@ -69,7 +63,7 @@ namespace AIMController.Tests
                     Ui.Get<TextBox>(form, "txtLocationAddress").Text = "Rack 4";
                     Ui.Get<Button>(form, "btnOK").PerformClick();
                 });
-                Menu(main.Transmitters, "&Update...");
+                Ui.Menu(main.Transmitters, "&Update...");
                 ListViewItem row = Ui.Select(main.Transmitters._lvlistview, "ID", "12");
                 Assert.Equal("Playout server", Ui.Cell(row, "Description"));
                 Assert.Equal("Rack 4", Ui.Cell(row, "Location"));
@@ -89,12 +83,12 @@ namespace AIMController.Tests
                     channels.SelectedItem = channels.Items.Cast<frmChannelConnect.ComboboxItem>().Single(i => i.Text == "Media");
                     Ui.Get<Button>(form, "btnConnect").PerformClick();
                 });
-                Menu(main.Receivers, "&Link Transmitter...");
+                Ui.Menu(main.Receivers, "&Link Transmitter...");
                 ListViewItem row = Ui.Select(list, "ID", "2");
                 Assert.Equal("Media", Ui.Cell(row, "Linked To"));
                 Assert.Equal("LINKED", row.Tag);
 
-                Menu(main.Receivers, "Unlink &Transmitter...");
+                Ui.Menu(main.Receivers, "Unlink &Transmitter...");
                 Assert.Equal("UNUSED", Ui.Cell(Ui.Select(list, "ID", "2"), "Linked To"));
             }
         }
@@ -108,12 +102,12 @@ namespace AIMController.Tests
                 main.Api.ConnectChannel("1", "21", AIMAPI.Classes.Data.ConnectionMode.Exclusive);
                 main.Api.ConnectChannel("3", "22", AIMAPI.Classes.Data.ConnectionMode.View);
                 Ui.Select(list, "ID", "1");
-                Menu(main.Receivers, "&Force Unlink Transmitter");
+                Ui.Menu(main.Receivers, "&Force Unlink Transmitter");
                 Assert.Equal("UNUSED", Ui.Cell(Ui.Select(list, "ID", "1"), "Linked To"));
                 Assert.Equal("Media", Ui.Cell(Ui.Select(list, "ID", "3"), "Linked To"));
 
                 Ui.OnMessage(DialogResult.Yes);
-                Menu(main.Receivers, "Unlin&k All");
+                Ui.Menu(main.Receivers, "Unlin&k All");
                 Assert.All(list.Items.Cast<ListViewItem>(), row => Assert.Equal("UNUSED", Ui.Cell(row, "Linked To")));
             }
         }
@@ -124,8 +118,8 @@ namespace AIMController.Tests
             using (frmMain main = Ui.Connected())
             {
                 Ui.Select(main.Transmitters._lvlistview, "ID", "11");
-                Menu(main.Transmitters, "E&mulate...");
-                Menu(main.Transmitters, "&Load For Update...");
+                Ui.Menu(main.Transmitters, "E&mulate...");
+                Ui.Menu(main.Transmitters, "&Load For Update...");
                 string[] actions = main.Log._lvlistview.Items.Cast<ListViewItem>().Select(i => Ui.Cell(i, "Log Action")).ToArray();
                 Assert.Contains("Identify device 11", actions);
                 Assert.Contains("Reboot device 11", actions);
@@ -140,7 +134,7 @@ namespace AIMController.Tests
                 ListViewItem row = Ui.Select(main.Receivers._lvlistview, "ID", "4");
                 row.SubItems[1].Text = "99";
                 Func<string> message = Ui.OnMessage();
-                Menu(main.Receivers, "&Force Unlink Transmitter");
+                Ui.Menu(main.Receivers, "&Force Unlink Transmitter");
                 Assert.Contains("Code: 10", message());
                 Assert.Contains("Unknown id 99", message());
             }

@@ -16,11 +16,6 @@ namespace AIMController.Tests
     /// <summary>The licence dialog and the check for updates.</summary>
     public class LicenceUpdateTests : IDisposable
     {
-        private static void Help(frmMain main, string item)
-        {
-            main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(i => i.Text == "&Help").DropDownItems
-                .Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
-        }
 
         [Fact]
         public void TheLicenceDialogShowsTheMachineCodeAndRefusesAWrongCode()
@@ -42,7 +37,7 @@ namespace AIMController.Tests
                     refused = licence.BackColor == Color.LightPink && Ui.Get<PictureBox>(form, "imgKO").Visible && form.Visible;
                     form.Close();
                 });
-                Help(main, "&Licence...");
+                Ui.MainMenu(main, "&Help", "&Licence...");
                 Assert.Matches("^[0-9A-F]{5}-[0-9A-F]{5}-[0-9A-F]{5}-[0-9A-F]{5}$", code);
                 Assert.Equal(code, Tools.Mlic());
                 Assert.False(okWhenShort);
@@ -96,17 +91,6 @@ namespace AIMController.Tests
                 + "<description>Faster lists</description><link>LINK</link></file></update></AIM-Controller>";
         }
 
-        private static bool WaitFor(Func<bool> condition)
-        {
-            DateTime end = DateTime.Now.AddSeconds(10);
-            while (!condition() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            return condition();
-        }
-
         [Fact]
         public void ANewerBuildIsListedAndItsFileDownloaded()
         {
@@ -125,11 +109,11 @@ namespace AIMController.Tests
                     done = Ui.OnMessage();
                     Ui.OnForm<Form>(folder => folder.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick(), f => f.Text == "Browse For Folder");
                     Ui.Get<Button>(form, "btnInstallUpdate").PerformClick();
-                    WaitFor(() => done() != null);
+                    Ui.WaitFor(() => done() != null);
                     form.Close();
                 });
-                Help(main, "Check for &Updates...");
-                Assert.True(WaitFor(() => available != null));
+                Ui.MainMenu(main, "&Help", "Check for &Updates...");
+                Assert.True(Ui.WaitFor(() => available != null));
                 Assert.Equal("9.1.0", available);
                 Assert.Contains("Faster lists", text);
                 Assert.Contains("Driver download complete.", done());
@@ -146,14 +130,14 @@ namespace AIMController.Tests
             using (frmMain main = new frmMain(false))
             {
                 Func<string> latest = Ui.OnMessage();
-                Help(main, "Check for &Updates...");
-                Assert.True(WaitFor(() => latest() != null));
+                Ui.MainMenu(main, "&Help", "Check for &Updates...");
+                Assert.True(Ui.WaitFor(() => latest() != null));
                 Assert.StartsWith("You have the latest version", latest());
 
                 SimpleRegistry.Write("UPDATEXMLURL", "http://127.0.0.1:1/updates.xml");
                 Func<string> error = Ui.OnMessage();
-                Help(main, "Check for &Updates...");
-                Assert.True(WaitFor(() => error() != null));
+                Ui.MainMenu(main, "&Help", "Check for &Updates...");
+                Assert.True(Ui.WaitFor(() => error() != null));
                 Assert.StartsWith("Could not check for updates.", error());
             }
         }

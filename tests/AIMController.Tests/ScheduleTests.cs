@@ -14,11 +14,6 @@ namespace AIMController.Tests
     /// <summary>The Schedule tab: schedules that connect channels and presets at their times.</summary>
     public class ScheduleTests
     {
-        private static void Pick(ComboBox box, string text)
-        {
-            box.SelectedIndex = box.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == text);
-        }
-
         /// <summary>Adds a schedule through the list's menu and frmSchedulerJob, one task of each (type, source, receiver).</summary>
         private static void AddSchedule(frmMain main, string description, DateTime start, params string[][] tasks)
         {
@@ -29,34 +24,17 @@ namespace AIMController.Tests
                 PresetChannelSelector selector = Ui.Get<PresetChannelSelector>(form, "selector");
                 foreach (string[] task in tasks)
                 {
-                    Pick(Ui.Get<ComboBox>(selector, "cbType"), task[0]);
-                    Pick(Ui.Get<ComboBox>(selector, "cbSource"), task[1]);
+                    Ui.Pick(Ui.Get<ComboBox>(selector, "cbType"), task[0]);
+                    Ui.Pick(Ui.Get<ComboBox>(selector, "cbSource"), task[1]);
                     if (task.Length > 2)
-                        Pick(Ui.Get<ComboBox>(selector, "cbReceiver"), task[2]);
+                        Ui.Pick(Ui.Get<ComboBox>(selector, "cbReceiver"), task[2]);
                     Ui.Get<Button>(selector, "btnAdd").PerformClick();
                 }
                 Ui.Get<Button>(form, "btnOK").PerformClick();
             });
-            Menu(main, "Add new schedule");
+            Ui.Menu(main.Schedules, "Add new schedule");
         }
 
-        private static void Menu(frmMain main, string text)
-        {
-            main.Schedules.MouseUp(main.Schedules._lvlistview, EventArgs.Empty);
-            main.Schedules._csMenu.Items.Cast<ToolStripItem>().Single(i => i.Text == text).PerformClick();
-        }
-
-        /// <summary>Lets the window handle what the scheduler and the task queue send it, until the condition holds.</summary>
-        private static bool WaitFor(Func<bool> condition, int seconds)
-        {
-            DateTime end = DateTime.Now.AddSeconds(seconds);
-            while (!condition() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(50);
-            }
-            return condition();
-        }
 
         [Fact]
         public void AChannelScheduleLinksTheReceiverWhenItTriggers()
@@ -67,8 +45,8 @@ namespace AIMController.Tests
                 AddSchedule(main, "Render to studio", DateTime.Now.AddSeconds(2), new[] { "Channel", "Render Feed", "Studio-RX2" });
                 ListViewItem row = main.Schedules._lvlistview.Items[0];
                 Assert.Equal("Render to studio", row.Text);
-                Assert.True(WaitFor(() => main.Api.Receivers.Single(r => r.Id == "2").ChannelName == "Render Feed", 8));
-                Assert.True(WaitFor(() => Ui.Cell(Ui.Select(main.Receivers._lvlistview, "ID", "2"), "Linked To") == "Render Feed", 2));
+                Assert.True(Ui.WaitFor(() => main.Api.Receivers.Single(r => r.Id == "2").ChannelName == "Render Feed", 8));
+                Assert.True(Ui.WaitFor(() => Ui.Cell(Ui.Select(main.Receivers._lvlistview, "ID", "2"), "Linked To") == "Render Feed", 2));
                 Assert.Equal("Never", Ui.Cell(main.Schedules._lvlistview.Items[0], "Next_Time"));
             }
         }
@@ -80,7 +58,7 @@ namespace AIMController.Tests
             {
                 main.Show();
                 AddSchedule(main, "Morning preset", DateTime.Now.AddSeconds(2), new[] { "Preset", "Morning" });
-                Assert.True(WaitFor(() => main.Api.Receivers.Single(r => r.Id == "1").ChannelName == "Render", 8));
+                Assert.True(Ui.WaitFor(() => main.Api.Receivers.Single(r => r.Id == "1").ChannelName == "Render", 8));
                 Assert.Equal("Media", main.Api.Receivers.Single(r => r.Id == "2").ChannelName);
             }
         }
@@ -101,20 +79,20 @@ namespace AIMController.Tests
                     Ui.Get<TextBox>(form, "txtDescription").Text = "Reception later";
                     Ui.Get<Button>(form, "btnOK").PerformClick();
                 });
-                Menu(main, "Edit Schedule");
+                Ui.Menu(main.Schedules, "Edit Schedule");
                 Assert.Equal("Reception later", list.Items[0].Text);
                 Assert.Single(main.Scheduler.Items);
 
-                Menu(main, "Disable");
+                Ui.Menu(main.Schedules, "Disable");
                 Assert.Equal("Disabled", Ui.Cell(list.Items[0], "Next_Time"));
                 main.Scheduler.Tick(start.AddMinutes(1));
                 Assert.Equal(string.Empty, main.Api.Receivers.Single(r => r.Id == "3").ChannelName);
 
-                Menu(main, "Enable");
+                Ui.Menu(main.Schedules, "Enable");
                 Assert.Equal(start.ToString("G"), Ui.Cell(list.Items[0], "Next_Time"));
 
                 Ui.OnMessage(DialogResult.Yes);
-                Menu(main, "Clear Output");
+                Ui.Menu(main.Schedules, "Clear Output");
                 Assert.Empty(list.Items);
                 Assert.Empty(main.Scheduler.Items);
             }

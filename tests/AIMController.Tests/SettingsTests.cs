@@ -21,8 +21,7 @@ namespace AIMController.Tests
                 act(form);
                 Ui.Get<Button>(form, "btnOK").PerformClick();
             });
-            main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(i => i.Text == "&File").DropDownItems
-                .Cast<ToolStripItem>().Single(i => i.Text == "&Settings...").PerformClick();
+            Ui.MainMenu(main, "&File", "&Settings...");
         }
 
         public void Dispose()

@@ -105,6 +105,38 @@ namespace AIMController.Tests
             throw new MissingMethodException(owner.GetType().Name, name);
         }
 
+        /// <summary>Lets the windows handle what other threads send them, until the condition holds.</summary>
+        public static bool WaitFor(Func<bool> condition, int seconds = 10)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!condition() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            return condition();
+        }
+
+        /// <summary>Chooses the combo box's item with the text.</summary>
+        public static void Pick(ComboBox box, string text)
+        {
+            box.SelectedIndex = box.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == text);
+        }
+
+        /// <summary>Right-clicks the list and clicks its menu's item.</summary>
+        public static void Menu(AIM_Controller.Classes.MangeListViews.ManageListView list, string item)
+        {
+            list.MouseUp(list._lvlistview, EventArgs.Empty);
+            list._csMenu.Items.Cast<ToolStripItem>().First(i => i.Name == item || i.Text == item).PerformClick();
+        }
+
+        /// <summary>Clicks an item of one of the main window's menus.</summary>
+        public static void MainMenu(frmMain main, string menu, string item)
+        {
+            main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(i => i.Text == menu).DropDownItems
+                .Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
+        }
+
         /// <summary>Selects the row whose column has the text, as a click does.</summary>
         public static ListViewItem Select(ListView list, string column, string text)
         {

@@ -15,11 +15,6 @@ namespace AIMController.Tests
     public class WindowsTests
     {
         /// <summary>Clicks an item of the main window's Tools menu.</summary>
-        private static void Tools(frmMain main, string item)
-        {
-            main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(i => i.Text == "&Tools").DropDownItems
-                .Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
-        }
 
         private static string[] Shown(frmActiveConnections form)
         {
@@ -50,7 +45,7 @@ namespace AIMController.Tests
                     Ui.Get<Button>(form, "btnSave").PerformClick();
                     form.Close();
                 });
-                Tools(main, "&Active Connections...");
+                Ui.MainMenu(main, "&Tools", "&Active Connections...");
                 Assert.Contains("RX:Studio-RX1", before);
                 Assert.Contains("TX:Server-TX1", before);
                 Assert.DoesNotContain("RX:Office-RX3", before);
@@ -76,7 +71,7 @@ namespace AIMController.Tests
                     Ui.Get<Button>(form, "btnSave").PerformClick();
                     form.Close();
                 });
-                Tools(main, "&Models...");
+                Ui.MainMenu(main, "&Tools", "&Models...");
                 Assert.Equal(new[] { "ALIF1002T=1", "ALIF2000R=4", "ALIF2000T=1", "ALIF2002T=1", "Total=7" }, rows);
                 Assert.Equal(new[] { "\"Model\",\"Count\"", "\"ALIF1002T\",\"1\"" }, File.ReadAllLines(path).Take(2));
                 File.Delete(path);
@@ -104,7 +99,7 @@ namespace AIMController.Tests
                     Ui.Get<Button>(form, "btnExport").PerformClick();
                     form.Close();
                 });
-                Tools(main, "&Export CSV...");
+                Ui.MainMenu(main, "&Tools", "&Export CSV...");
                 string[] lines = File.ReadAllLines(path);
                 File.Delete(path);
                 Assert.Equal("\"Id\",\"Name\"", lines[0]);
