@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Windows.Forms;
 using AIMController.Forms;
+using AIM_Controller.Classes;
 using AIM_Controller.Controls;
 using Xunit;
 
@@ -41,6 +42,29 @@ namespace AIMController.Tests
                 Assert.False(main.Api.IsConnected);
                 Assert.Equal("Invalid username or password", main.Api.Error.Message);
                 Assert.Empty(main.Receivers._lvlistview.Items);
+            }
+        }
+    
+        [Fact]
+        public void WithAutoConnectAndASavedPasswordTheProgramConnectsAtStart()
+        {
+            using (frmMain main = Ui.Connected())
+                main.Connect(Ui.Server, Ui.User, Ui.Password, true);
+            Assert.NotEqual(Ui.Password, RegistrySettings.Password);
+            RegistrySettings.AutoConnect = true;
+            try
+            {
+                using (frmMain main = new frmMain(false))
+                {
+                    main.Show();
+                    Assert.True(main.Api.IsConnected);
+                    Assert.Equal(4, main.Receivers._lvlistview.Items.Count);
+                }
+            }
+            finally
+            {
+                RegistrySettings.AutoConnect = false;
+                RegistrySettings.Password = string.Empty;
             }
         }
     }
