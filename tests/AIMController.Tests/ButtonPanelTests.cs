@@ -129,7 +129,7 @@ namespace AIMController.Tests
         [Fact]
         public void SaveThePanelClearItAndLoadItBack()
         {
-            string path = Path.Combine(Path.GetTempPath(), "aim-" + Guid.NewGuid().ToString("N") + ".cbl");
+            string path = Ui.NewFile(".cbl");
             using (frmMain main = Ui.Connected())
             using (frmButtonPanel panel = Open(main, false))
             {

@@ -136,7 +136,7 @@ namespace AIMController.Tests
         {
             using (frmMain main = Ui.Connected())
             {
-                string path = Path.Combine(Path.GetTempPath(), "aim-log-" + Guid.NewGuid().ToString("N") + ".csv");
+                string path = Ui.NewFile(".csv");
                 Ui.OnFileDialog(path);
                 main.Log._csMenu.Items.Cast<ToolStripItem>().Single(i => i.Text == "Save Log...").PerformClick();
                 string[] lines = File.ReadAllLines(path);

@@ -101,7 +101,7 @@ namespace AIMController.Tests
         [Fact]
         public void SaveTheSchedulesToAFileAndLoadThemBack()
         {
-            string path = Path.Combine(Path.GetTempPath(), "aim-" + Guid.NewGuid().ToString("N") + ".scheduler");
+            string path = Ui.NewFile(".scheduler");
             using (frmMain main = Ui.Connected())
             {
                 AddSchedule(main, "Saved", DateTime.Now.AddHours(2), new[] { "Channel", "Media Feed", "Office-RX3" }, new[] { "Preset", "Morning" });
@@ -124,7 +124,7 @@ namespace AIMController.Tests
         [Fact]
         public void TheLastScheduleIsNotLoadedAtStartWithoutALicence()
         {
-            string path = Path.Combine(Path.GetTempPath(), "aim-" + Guid.NewGuid().ToString("N") + ".scheduler");
+            string path = Ui.NewFile(".scheduler");
             File.WriteAllText(path, "<schedulelist><TaskScheduleItem><ScheduleItem><Description>Licensed</Description></ScheduleItem><Taskitems /></TaskScheduleItem></schedulelist>");
             RegistrySettings.LicCode = string.Empty;
             RegistrySettings.AutoLastSchedule = true;

@@ -70,6 +70,17 @@ namespace AIMController.Tests
             return () => text;
         }
 
+        /// <summary>
+        /// A new path in the tests' own folder. Mono's file dialog can hang when it closes while it makes
+        /// thumbnails of the pictures in the folder it shows, so the files the tests save stay out of /tmp.
+        /// </summary>
+        public static string NewFile(string extension)
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "aim-tests");
+            System.IO.Directory.CreateDirectory(folder);
+            return System.IO.Path.Combine(folder, Guid.NewGuid().ToString("N") + extension);
+        }
+
         /// <summary>Once a file dialog shows, enters the path and presses Save or Open.</summary>
         public static Func<bool> OnFileDialog(string path)
         {

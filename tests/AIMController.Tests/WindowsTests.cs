@@ -25,7 +25,7 @@ namespace AIMController.Tests
         [Fact]
         public void ActiveConnectionsShowsEachLinkRefreshesFiltersAndSavesAnImage()
         {
-            string path = Path.Combine(Path.GetTempPath(), "aim-" + Guid.NewGuid().ToString("N") + ".png");
+            string path = Ui.NewFile(".png");
             using (frmMain main = Ui.Connected())
             {
                 main.Api.ConnectChannel("1", "21", ConnectionMode.View);
@@ -60,7 +60,7 @@ namespace AIMController.Tests
         [Fact]
         public void ModelsCountsEachModelWithATotalAndExportsThemAsCsv()
         {
-            string path = Path.Combine(Path.GetTempPath(), "aim-" + Guid.NewGuid().ToString("N") + ".csv");
+            string path = Ui.NewFile(".csv");
             using (frmMain main = Ui.Connected())
             {
                 string[] rows = null;
@@ -81,7 +81,7 @@ namespace AIMController.Tests
         [Fact]
         public void ExportCsvWritesTheChosenFieldsOfEachObjectOfTheChosenType()
         {
-            string path = Path.Combine(Path.GetTempPath(), "aim-" + Guid.NewGuid().ToString("N") + ".csv");
+            string path = Ui.NewFile(".csv");
             using (frmMain main = Ui.Connected())
             {
                 Ui.OnForm<frmExportCSV>(form =>
