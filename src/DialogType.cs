@@ -38,7 +38,7 @@ namespace AIMController
             { 9680, "Fields to export" }, { 9717, "Selected fields:" }, { 9754, "Available:" },
             { 9775, "Type of item to export" }, { 9820, "Type:" }, { 9831, "cmbType" },
             { 10001, "Choose the type of item, then move the fields to export into the selected list." },
-            { 10202, "Machine ID" }, { 10223, "Courier New" }, { 10296, "Licence code for this machine ID:" },
+            { 10202, "Machine ID" }, { 10223, "Courier New" }, { 10296, "Licence code:" },
             { 10367, "OK" }, { 10432, "Licence Code" },
             { 10467, "Total" }, { 10478, "listView" }, { 10495, "Model" }, { 10506, "Count" }, { 10517, "frmModels" },
             { 10536, "Pairs" }, { 10579, "Problem Pairs" }, { 10630, "Receivers" }, { 10671, "Active" },
