@@ -141,5 +141,33 @@ namespace AIMController.Tests
                 Assert.StartsWith("Could not check for updates.", error());
             }
         }
+
+        [Fact]
+        public void AtStartTheCheckOpensTheUpdateWindowOnlyForANewerBuild()
+        {
+            SimpleRegistry.Write("UPDATEXMLURL", prefix + "updates.xml");
+            RegistrySettings.CheckForUpdates = true;
+            try
+            {
+                updateList = List("0.9.0");
+                using (frmMain main = new frmMain(false))
+                {
+                    Func<bool> opened = Ui.OnForm<Form>(form => form.Close(), form => !(form is frmMain), 2);
+                    main.Show();
+                    Assert.False(Ui.WaitFor(opened, 3));
+                }
+                updateList = List("9.1.0").Replace("LINK", prefix + "download");
+                using (frmMain main = new frmMain(false))
+                {
+                    Func<bool> opened = Ui.OnForm<frmUpdateAvailable>(form => form.Close());
+                    main.Show();
+                    Assert.True(Ui.WaitFor(opened));
+                }
+            }
+            finally
+            {
+                RegistrySettings.CheckForUpdates = false;
+            }
+        }
     }
 }

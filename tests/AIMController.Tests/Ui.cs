@@ -25,14 +25,20 @@ namespace AIMController.Tests
             return main;
         }
 
-        /// <summary>Once a form of type T shows (a dialog opened by the next call), acts on it.</summary>
-        public static Func<bool> OnForm<T>(Action<T> act, Func<T, bool> which = null) where T : Form
+        /// <summary>Once a form of type T shows (a dialog opened by the next call), acts on it; with seconds, only that long.</summary>
+        public static Func<bool> OnForm<T>(Action<T> act, Func<T, bool> which = null, int seconds = 0) where T : Form
         {
             bool done = false;
             Failure = null;
+            DateTime until = seconds > 0 ? DateTime.Now.AddSeconds(seconds) : DateTime.MaxValue;
             Timer timer = new Timer() { Interval = 30 };
             timer.Tick += (s, e) =>
             {
+                if (DateTime.Now > until)
+                {
+                    timer.Dispose();
+                    return;
+                }
                 T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (which == null || which(f)));
                 if (form == null)
                     return;
