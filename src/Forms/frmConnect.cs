@@ -46,8 +46,8 @@ namespace AIMController.Forms
 
         public string Address { get { return txtAddress.Text.Trim(); } set { txtAddress.Text = value; } }
         public string Username { get { return txtUsername.Text; } set { txtUsername.Text = value; } }
-        public string Password { get { return txtPassword.Text; } set { txtPassword.Text = value; } }
-        public bool SavePassword { get { return chkSavePassword.Checked; } set { chkSavePassword.Checked = value; } }
+        public string Password { get { return txtPassword.Text; } }
+        public bool SavePassword { get { return chkSavePassword.Checked; } }
 
         private void OK_Click(object sender, EventArgs e)
         {

@@ -53,13 +53,14 @@ namespace AIMController.Forms
             StartPosition = FormStartPosition.CenterScreen;
 
             TabControl.Dock = DockStyle.Fill;
-            Receivers = new DevicesListView(AddPage("Receivers"), lastList, Api, DeviceType.Receiver, supportMode);
-            Transmitters = new DevicesListView(AddPage("Transmitters"), lastList, Api, DeviceType.Transmitter, supportMode);
-            Channels = new ChannelsListView(AddPage("Channels"), lastList, Api);
-            Presets = new PresetsListView(AddPage("Presets"), lastList, Api);
-            USBExtenders = new CUSBListView(AddPage(ApplicationSettings.Instance.USBExtenderLongName), lastList, Api);
-            Schedules = new SchedulerListView(AddPage("Schedule"), lastList, Api, Scheduler, TaskQueue);
-            Log = new LogListView(AddPage("Log"), lastList, Api);
+            ListViewExtended lv;
+            Receivers = new DevicesListView(AddPage("Receivers", out lv), lv, Api, DeviceType.Receiver, supportMode);
+            Transmitters = new DevicesListView(AddPage("Transmitters", out lv), lv, Api, DeviceType.Transmitter, supportMode);
+            Channels = new ChannelsListView(AddPage("Channels", out lv), lv, Api);
+            Presets = new PresetsListView(AddPage("Presets", out lv), lv, Api);
+            USBExtenders = new CUSBListView(AddPage(ApplicationSettings.Instance.USBExtenderLongName, out lv), lv, Api);
+            Schedules = new SchedulerListView(AddPage("Schedule", out lv), lv, Api, Scheduler, TaskQueue);
+            Log = new LogListView(AddPage("Log", out lv), lv, Api);
 
             Join(Api.Receivers, Receivers);
             Join(Api.Transmitters, Transmitters);
@@ -99,14 +100,12 @@ namespace AIMController.Forms
             };
         }
 
-        private ListViewExtended lastList;
-
         /// <summary>Adds a page with a list to the tab control.</summary>
-        private TabPage AddPage(string title)
+        private TabPage AddPage(string title, out ListViewExtended list)
         {
             TabPage page = new TabPage(title) { Name = title };
-            lastList = new ListViewExtended() { Dock = DockStyle.Fill, View = View.Details, Name = "lv" + title.Replace(" ", "") };
-            page.Controls.Add(lastList);
+            list = new ListViewExtended() { Dock = DockStyle.Fill, View = View.Details, Name = "lv" + title.Replace(" ", "") };
+            page.Controls.Add(list);
             TabControl.TabPages.Add(page);
             return page;
         }

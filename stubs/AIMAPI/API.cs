@@ -227,7 +227,7 @@ namespace AIMAPI
         {
             string action = "Update device " + id;
             Device device;
-            ObservableCollection<Device> list = Receivers.Any(d => d.Id == id) ? Receivers : Transmitters;
+            ObservableCollection<Device> list = DevicesOf(id);
             if (!Find(action, list, id, out device))
                 return false;
             device.Description = description;
@@ -240,7 +240,7 @@ namespace AIMAPI
         {
             string action = "Reboot device " + id;
             Device device;
-            ObservableCollection<Device> list = Receivers.Any(d => d.Id == id) ? Receivers : Transmitters;
+            ObservableCollection<Device> list = DevicesOf(id);
             if (!Find(action, list, id, out device))
                 return false;
             if (device.Type == DeviceType.Receiver)
@@ -260,7 +260,7 @@ namespace AIMAPI
         {
             string action = "Identify device " + id;
             Device device;
-            ObservableCollection<Device> list = Receivers.Any(d => d.Id == id) ? Receivers : Transmitters;
+            ObservableCollection<Device> list = DevicesOf(id);
             if (!Find(action, list, id, out device))
                 return false;
             return Ok(action, "Device " + device.Name + " is flashing its lights");
@@ -357,6 +357,13 @@ namespace AIMAPI
                 if (index >= 0)
                     list[index] = item;
             }
+        }
+
+        /// <summary>The receivers when the id is a receiver's, else the transmitters.</summary>
+        private ObservableCollection<Device> DevicesOf(string id)
+        {
+            lock (Receivers)
+                return Receivers.Any(d => d.Id == id) ? Receivers : Transmitters;
         }
 
         private bool Delete<T>(string action, ObservableCollection<T> list, string id) where T : Base

@@ -2,6 +2,7 @@
 // server reports. Public fields, as the real library has them (frmExportCSV lists them by reflection).
 using System;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Xml;
@@ -38,7 +39,7 @@ namespace AIMAPI.Classes.Data
 
         private static void Read(object target, XmlElement element)
         {
-            foreach (XmlElement child in element.ChildNodes.OfType())
+            foreach (XmlElement child in element.ChildNodes.OfType<XmlElement>())
             {
                 FieldInfo field = target.GetType().GetField(child.Name);
                 if (field == null)
@@ -61,26 +62,12 @@ namespace AIMAPI.Classes.Data
                     continue;
                 object value = field.GetValue(source);
                 string text = value != null && value.GetType().IsClass && !(value is string)
-                    ? Write(value) : SecurityElementEscape(Convert.ToString(value));
+                    ? Write(value) : System.Security.SecurityElement.Escape(Convert.ToString(value) ?? string.Empty);
                 sb.Append("<" + field.Name + ">" + text + "</" + field.Name + ">");
             }
             return sb.ToString();
         }
 
-        private static string SecurityElementEscape(string text)
-        {
-            return System.Security.SecurityElement.Escape(text ?? string.Empty);
-        }
-    }
-
-    internal static class XmlNodeListExtensions
-    {
-        public static System.Collections.Generic.IEnumerable<XmlElement> OfType(this XmlNodeList nodes)
-        {
-            foreach (XmlNode node in nodes)
-                if (node is XmlElement)
-                    yield return (XmlElement)node;
-        }
     }
 
     public class DeviceInfo

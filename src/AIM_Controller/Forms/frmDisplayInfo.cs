@@ -66,7 +66,7 @@ namespace AIM_Controller.Forms
 
         public void SetNavigationButtonState()
         {
-            int index = _listview != null && _listview.SelectedIndices.Count > 0 ? _listview.SelectedIndices[0] : -1;
+            int index = SelectedIndex();
             int last = _listview != null ? _listview.Items.Count - 1 : -1;
             btnBeginning.Enabled = btnBack.Enabled = index > 0;
             btnFwd.Enabled = btnEnd.Enabled = index >= 0 && index < last;
