@@ -143,18 +143,26 @@ namespace AIMController.Tests
                 File.Delete(path);
                 Assert.Equal("\"Log Date\",\"Log Time\",\"Log Action\",\"Type\",\"Log Message\"", lines[0]);
                 Assert.Contains("\"Login admin\",\"Response\",\"Connected to 127.0.0.1, API version 10\"", lines[1]);
+                Assert.All(lines, line => Assert.Equal(5, line.Split(new[] { "\",\"" }, StringSplitOptions.None).Length));
             }
         }
 
         [Fact]
-        public void ClearEntriesEmptiesTheLogAfterItsConfirmation()
+        public void TheLogKeepsItsLimitAndItsTabCountsItsRowsUntilCleared()
         {
             using (frmMain main = Ui.Connected())
             {
+                main.Log.ShowCount = true;
+                main.Log.LogSizeLimit = 10;
+                for (int i = 0; i < 12; i++)
+                    main.Api.DisconnectChannel("99");
+                Assert.Equal(10, main.Log._lvlistview.Items.Count);
+                Assert.Equal("Log (10)", main.Log._lvlistview.Parent.Text);
                 Func<string> question = Ui.OnMessage(DialogResult.Yes);
                 main.Log._csMenu.Items.Cast<ToolStripItem>().Single(i => i.Text == "Clear Entries").PerformClick();
                 Assert.Equal("Are you sure you wish to clear all current log entries", question());
                 Assert.Empty(main.Log._lvlistview.Items);
+                Assert.Equal("Log", main.Log._lvlistview.Parent.Text);
             }
         }
     }

@@ -17,6 +17,10 @@ namespace AIMController.Tests
             using (frmMain main = Ui.Connected())
             {
                 ListView list = main.Receivers._lvlistview;
+                Assert.Equal(new[] { "Office-RX3", "Store-RX4", "Studio-RX1", "Studio-RX2" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                main.Receivers.Listview_ColumnClick(list, new ColumnClickEventArgs(0));
+                Assert.Equal("Studio-RX2", list.Items[0].Text);
+                Assert.EndsWith("\u25BC", list.Columns[0].Text);
                 main.Receivers.Listview_ColumnClick(list, new ColumnClickEventArgs(2 - 1));
                 Assert.Equal(new[] { "1", "2", "3", "4" }, list.Items.Cast<ListViewItem>().Select(i => Ui.Cell(i, "ID")));
                 main.Receivers.Listview_ColumnClick(list, new ColumnClickEventArgs(1));
@@ -30,7 +34,7 @@ namespace AIMController.Tests
         {
             using (frmMain main = Ui.Connected())
             {
-                Ui.Select(main.Receivers._lvlistview, "ID", "1");
+                Ui.Select(main.Receivers._lvlistview, "ID", "3");
                 string[] seen = null;
                 Ui.OnForm<frmDeviceInfo>(form =>
                 {
@@ -45,9 +49,9 @@ namespace AIMController.Tests
                     form.Close();
                 });
                 Ui.Menu(main.Receivers, "&Device Information...");
-                Assert.Equal(new[] { "1", "2", "4", "True" }, seen.Take(4));
-                Assert.Contains("<Name>Store-RX4</Name>", seen[4]);
-                Assert.Contains("<SerialNumber>A1B2C304</SerialNumber>", seen[4]);
+                Assert.Equal(new[] { "3", "4", "2", "True" }, seen.Take(4));
+                Assert.Contains("<Name>Studio-RX2</Name>", seen[4]);
+                Assert.Contains("<SerialNumber>A1B2C302</SerialNumber>", seen[4]);
             }
         }
 

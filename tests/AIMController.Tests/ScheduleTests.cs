@@ -42,9 +42,11 @@ namespace AIMController.Tests
             using (frmMain main = Ui.Connected())
             {
                 main.Show();
+                main.Schedules.ShowCount = true;
                 AddSchedule(main, "Render to studio", DateTime.Now.AddSeconds(2), new[] { "Channel", "Render Feed", "Studio-RX2" });
                 ListViewItem row = main.Schedules._lvlistview.Items[0];
                 Assert.Equal("Render to studio", row.Text);
+                Assert.Equal("Schedule (1)", row.ListView.Parent.Text);
                 Assert.True(Ui.WaitFor(() => main.Api.Receivers.Single(r => r.Id == "2").ChannelName == "Render Feed", 8));
                 Assert.True(Ui.WaitFor(() => Ui.Cell(Ui.Select(main.Receivers._lvlistview, "ID", "2"), "Linked To") == "Render Feed", 2));
                 Assert.Equal("Never", Ui.Cell(main.Schedules._lvlistview.Items[0], "Next_Time"));

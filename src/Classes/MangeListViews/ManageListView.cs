@@ -258,7 +258,7 @@ namespace AIM_Controller.Classes.MangeListViews
         {
             // Columns not pass in setting will remain empty.
             ListViewItem item = new ListViewItem();
-            for (int i = 0; i < _lvlistview.Columns.Count; i++)
+            for (int i = 1; i < _lvlistview.Columns.Count; i++)
                 item.SubItems.Add("");
 
             return item;
@@ -362,7 +362,7 @@ namespace AIM_Controller.Classes.MangeListViews
             }
         }
 
-        private void UpdateTitle()
+        protected void UpdateTitle()
         {
             String title;
 

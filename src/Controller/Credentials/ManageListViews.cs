@@ -264,6 +264,7 @@ namespace AIM_Controller.Classes.MangeListViews {
 								while (_lvlistview.Items.Count > LogSizeLimit) {
 									_lvlistview.Items.RemoveAt(0);
 								}
+								UpdateTitle();
 							}
 						}
 					}
@@ -342,7 +343,7 @@ namespace AIM_Controller.Classes.MangeListViews {
 		private void ClearEntries(object sender, EventArgs e) {
 			if (MessageBoxEx.Show(this._lvlistview.Parent,"Are you sure you wish to clear all current log entries", "Clear Entries", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
 				lock (_lvlistview) {
-					this._lvlistview.Items.Clear();
+					this.Clear();
 				}
 			}
 		}

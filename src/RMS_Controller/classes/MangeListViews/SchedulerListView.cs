@@ -115,7 +115,7 @@ namespace AIM_Controller.Classes.MangeListViews
                 {
                     TimeScheduler.ScheduleItem item = (TimeScheduler.ScheduleItem)sender;
 
-                    ListViewItem lvi = this._lvlistview.Items.Add(FillItem(item, null));
+                    this.AddItem(FillItem(item, null));
                 }
             }
         }
