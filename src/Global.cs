@@ -15,6 +15,21 @@ namespace AIM_Controller
         public const string COL_CUSB_LAN_CONNECTED_TO = "Attached to";
         public const string PSEUDO_ROOT_OPEN = "<CUSB>";
         public const string PSEUDO_ROOT_CLOSE = "</CUSB>";
+
+        /// <summary>True under Mono, whose Windows Forms draws some screens otherwise than Windows.</summary>
+        public static readonly bool Mono = System.Type.GetType("Mono.Runtime") != null;
+
+        /// <summary>Mono draws a right-aligned number box's digits under its buttons: there, align them left.</summary>
+        public static void ShowNumbersUnderMono(System.Windows.Forms.Control control)
+        {
+            foreach (System.Windows.Forms.Control child in control.Controls)
+            {
+                System.Windows.Forms.NumericUpDown box = child as System.Windows.Forms.NumericUpDown;
+                if (box != null && Mono)
+                    box.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
+                ShowNumbersUnderMono(child);
+            }
+        }
     }
 }
 

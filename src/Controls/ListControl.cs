@@ -15,6 +15,8 @@ namespace AIM_Controller.Controls
         public ListControl()
         {
             InitializeComponent();
+            // Mono scales the children to the font but not the control: let it grow to hold them
+            AutoSize = AIM_Controller.Global.Mono;
         }
         #endregion
         #region Public Properties

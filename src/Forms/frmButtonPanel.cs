@@ -216,6 +216,10 @@ namespace AIM_Controller.Forms
             {
                 ButtonPanelTile buttonTile = (
                     ButtonPanelTile)sender;
+                // Mono raises no Leave when another tile is clicked: unselect the others here
+                foreach (Control control in tilePanel.Controls)
+                    if (control != buttonTile && control.GetType() == typeof(ButtonPanelTile))
+                        ((ButtonPanelTile)control).UnSelect();
                 setButtonsEnabled(true);
                 if (buttonTile.Tasks.Count == 0)
                 {

@@ -465,13 +465,13 @@ namespace AIM_Controller.Forms
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 			this.ClientSize = new System.Drawing.Size(487, 201);
 			this.ControlBox = false;
 			this.Controls.Add(this.btnCancel);
 			this.Controls.Add(this.btnConnect);
 			this.Controls.Add(this.grpConnection);
 			this.Controls.Add(this.grpDevice);
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 			this.Name = "frmChannelConnect";
 			this.ShowInTaskbar = false;
 			this.Text = "Channel Connection";

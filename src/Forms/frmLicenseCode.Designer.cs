@@ -98,6 +98,7 @@ namespace AIM_Controller.Forms
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.ClientSize = new System.Drawing.Size(323, 108);
             this.ControlBox = false;
             this.Controls.Add(this.imgKO);
@@ -107,7 +108,6 @@ namespace AIM_Controller.Forms
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.lblMLIC);
             this.Controls.Add(this.lblMLICTitle);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Name = "frmLicenseCode";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;

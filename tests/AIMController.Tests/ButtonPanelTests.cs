@@ -106,8 +106,10 @@ namespace AIMController.Tests
                     form.Name = "Renamed";
                     Ui.Get<Button>(form, "buttonOk").PerformClick();
                 });
-                first.Select();
-                Ui.Get<ToolStripMenuItem>(first, "m_Edit").PerformClick();
+                // a click on the second tile, then on the first: the first is the one acted on
+                Ui.Call(second, "ButtonPanelTile_Click", second, EventArgs.Empty);
+                Ui.Call(first, "ButtonPanelTile_Click", first, EventArgs.Empty);
+                Ui.Get<ToolStripButton>(panel, "editButton").PerformClick();
                 Assert.Equal(Color.Orange.ToArgb(), shown.ToArgb());
                 Assert.Equal("Renamed", first.Name);
 

@@ -152,9 +152,13 @@ namespace AIMController.Tests
                     PresetSelector selector = Ui.Get<PresetSelector>(form, "presetSelector");
                     AddPair(selector, "Render", "Office-RX3");
                     AddPair(selector, "Media", "Studio-RX1");
-                    Ui.Get<Button>(form, "buttonOk").PerformClick();
+                    Button ok = Ui.Get<Button>(form, "buttonOk");
+                    Assert.True(ok.Parent.ClientSize.Height >= ok.Bottom, "the Create button is cut off");
+                    Assert.True(selector.Width >= Ui.Get<Button>(selector, "down").Right, "the pair buttons lie past the selector's edge");
+                    ok.PerformClick();
                 });
                 Ui.Menu(main.Presets, "Create Preset");
+                Assert.Null(Ui.Failure);
                 Ui.Select(main.Presets._lvlistview, "Name", "Evening");
                 Ui.Menu(main.Presets, "Connect");
                 ListView receivers = main.Receivers._lvlistview;

@@ -52,7 +52,9 @@ namespace AIMController.Tests
                 Assert.Contains("RX:Office-RX3", after);
                 Assert.Contains("Channel:Media", filtered);
                 Assert.DoesNotContain("RX:Studio-RX1", filtered);
-                Assert.True(new FileInfo(path).Length > 0);
+                // the device boxes are in the image, not only the lines between them
+                using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(path))
+                    Assert.Contains(Enumerable.Range(0, image.Width).Select(x => image.GetPixel(x, 20).ToArgb()), argb => argb == System.Drawing.Color.FromArgb(209, 255, 186).ToArgb());
                 File.Delete(path);
             }
         }
@@ -95,6 +97,10 @@ namespace AIMController.Tests
                         available.SelectedItem = field;
                         Ui.Get<Button>(fields, "btnRight").PerformClick();
                     }
+                    Button up = Ui.Get<Button>(fields, "btnUp");
+                    Assert.True(up.Right <= fields.Width, "the up button lies past the field lists' edge");
+                    Ui.Get<ListBox>(fields, "lbSelected").SelectedItem = "Name";
+                    up.PerformClick();
                     Ui.OnFileDialog(path);
                     Ui.Get<Button>(form, "btnExport").PerformClick();
                     form.Close();
@@ -102,8 +108,9 @@ namespace AIMController.Tests
                 Ui.MainMenu(main, "&Tools", "&Export CSV...");
                 string[] lines = File.ReadAllLines(path);
                 File.Delete(path);
-                Assert.Equal("\"Id\",\"Name\"", lines[0]);
-                Assert.Equal(new[] { "\"21\",\"Render\"", "\"22\",\"Media\"", "\"23\",\"Archive\"", "\"24\",\"Render Feed\"", "\"25\",\"Media Feed\"" }, lines.Skip(1));
+                Assert.Null(Ui.Failure);
+                Assert.Equal("\"Name\",\"Id\"", lines[0]);
+                Assert.Equal(new[] { "\"Render\",\"21\"", "\"Media\",\"22\"", "\"Archive\",\"23\"", "\"Render Feed\",\"24\"", "\"Media Feed\",\"25\"" }, lines.Skip(1));
             }
         }
     }

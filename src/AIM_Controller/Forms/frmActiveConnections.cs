@@ -441,6 +441,29 @@ namespace AIM_Controller.Forms
 			return Color.FromArgb(sourceColor.R, sourceColor.G, sourceColor.B);
 		}
 
+		/// <summary>
+		/// Mono's DrawToBitmap draws none of a control's children, nor their borders: draws each child
+		/// in its place, within its parent, with its own children and border.
+		/// </summary>
+		private static void DrawChildren(Control parent, Bitmap bitmap)
+		{
+			for (int i = parent.Controls.Count - 1; i >= 0; i--)
+			{
+				Control child = parent.Controls[i];
+				if (!child.Visible || child.Width == 0 || child.Height == 0)
+					continue;
+				using (Bitmap image = new Bitmap(child.Width, child.Height))
+				using (Graphics g = Graphics.FromImage(bitmap))
+				{
+					child.DrawToBitmap(image, new Rectangle(Point.Empty, child.Size));
+					DrawChildren(child, image);
+					g.DrawImage(image, child.Left, child.Top);
+					if (child is UserControl && ((UserControl)child).BorderStyle == BorderStyle.FixedSingle)
+						g.DrawRectangle(Pens.Black, child.Left, child.Top, child.Width - 1, child.Height - 1);
+				}
+			}
+		}
+
 		private void BtnSaveClick(object sender, EventArgs e)
 		{
 			SaveFileDialog dlgSave = new SaveFileDialog();
@@ -470,6 +493,8 @@ namespace AIM_Controller.Forms
 							Panel panel = (Panel)control;
 							Bitmap panelBitmap = new Bitmap(panel.Width, panel.Height);
 							panel.DrawToBitmap(panelBitmap, new Rectangle(new Point(0,0), panel.Size));
+							if (Global.Mono)
+								DrawChildren(panel, panelBitmap);
 							g.DrawImage(panelBitmap, new Rectangle(DEVICE_X_START, topPos , panelBitmap.Width, panelBitmap.Height));
 							topPos += DEVICE_Y_START + panelBitmap.Height + NAME_WIDTH;
 						}

@@ -471,6 +471,7 @@ namespace AIM_Controller.Forms
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.ClientSize = new System.Drawing.Size(412, 551);
             this.ControlBox = false;
             this.Controls.Add(this.groupBoxWindow);
@@ -481,7 +482,6 @@ namespace AIM_Controller.Forms
             this.Controls.Add(this.groupBoxStartup);
             this.Controls.Add(this.groupBoxSettings);
             this.Controls.Add(this.btnOK);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Name = "frmSettings";
             this.Text = "Settings";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmSettings_FormClosing);

@@ -24,6 +24,7 @@ namespace AIM_Controller.Forms
         public frmSettings(bool online):base()
         {
             InitializeComponent();
+            AIM_Controller.Global.ShowNumbersUnderMono(this);
 
             this.OnlineCategory = online;
             this.OptAutoUpdateTime.Maximum = 50000;

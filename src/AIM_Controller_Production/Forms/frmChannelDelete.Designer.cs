@@ -85,13 +85,13 @@ namespace AIM_Controller.Forms
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.ClientSize = new System.Drawing.Size(180, 91);
             this.ControlBox = false;
             this.Controls.Add(this.numericUpDown1);
             this.Controls.Add(this.labelId);
             this.Controls.Add(this.buttonOk);
             this.Controls.Add(this.buttonCancel);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Name = AIMController.DialogType.GetViewLabel(9142);
             this.ShowIcon = false;
             this.ShowInTaskbar = false;

@@ -16,6 +16,7 @@ namespace AIM_Controller.Forms
         public frmChannelDelete()
         {
             InitializeComponent();
+            AIM_Controller.Global.ShowNumbersUnderMono(this);
         }
         #endregion
 

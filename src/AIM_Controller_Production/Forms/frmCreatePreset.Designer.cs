@@ -201,6 +201,7 @@ namespace AIM_Controller.Forms
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.ClientSize = new System.Drawing.Size(583, 374);
             this.ControlBox = false;
             this.Controls.Add(this.buttonCancel);
@@ -208,7 +209,6 @@ namespace AIM_Controller.Forms
             this.Controls.Add(this.groupBoxReceivers);
             this.Controls.Add(this.groupBoxSettings);
             this.Controls.Add(this.groupBoxPreset);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = AIMController.DialogType.GetViewLabel(9033);

@@ -305,13 +305,13 @@ namespace AIM_Controller.Forms
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 			this.ClientSize = new System.Drawing.Size(487, 177);
 			this.ControlBox = false;
 			this.Controls.Add(this.cancelButton);
 			this.Controls.Add(this.connectButton);
 			this.Controls.Add(this.gbConnection);
 			this.Controls.Add(this.gbExistingCUSBLAN);
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 			this.Name = "frmCUSBLANConnect";
 			this.Text = "Connect CUSB-LAN";
 			this.Load += new System.EventHandler(this.Form_Load);

@@ -191,12 +191,12 @@ namespace AIM_Controller.Forms
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 			this.ClientSize = new System.Drawing.Size(323, 121);
 			this.ControlBox = false;
 			this.Controls.Add(this.gbIdentity);
 			this.Controls.Add(this.cancelButton);
 			this.Controls.Add(this.updateButton);
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
 			this.Name = "CUSBLANUpdate";

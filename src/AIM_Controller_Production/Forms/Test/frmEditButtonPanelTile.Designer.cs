@@ -151,13 +151,13 @@ namespace AIM_Controller.Forms
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.ClientSize = new System.Drawing.Size(562, 606);
             this.ControlBox = false;
             this.Controls.Add(this.groupBoxTile);
             this.Controls.Add(this.buttonCancel);
             this.Controls.Add(this.buttonOk);
             this.Controls.Add(this.manageTaskList1);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.Name = AIMController.DialogType.GetViewLabel(9442);
             this.Text = AIMController.DialogType.GetViewLabel(7196);

@@ -69,6 +69,7 @@ namespace AIM_Controller.Controls.TaskList
 		public TaskControl()
 		{
 			InitializeComponent();
+			AIM_Controller.Global.ShowNumbersUnderMono(this);
 			LoadActions();
 			actionComboBox.SelectedIndexChanged += ActionChanged;
 			actionComboBox.SelectedIndexChanged += UpdateSelection;

@@ -69,6 +69,8 @@ namespace AIM_Controller.Controls.Presets
         public PresetSelector()
         {
             InitializeComponent();
+            // Mono scales the children to the font but not the control: let it grow to hold them
+            AutoSize = AIM_Controller.Global.Mono;
 
             //Turn off PresetPair options
             delete.Enabled = false;

@@ -328,6 +328,7 @@ namespace AIM_Controller.Forms
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.ClientSize = new System.Drawing.Size(470, 372);
             this.ControlBox = false;
             this.Controls.Add(this.Progress);
@@ -339,7 +340,6 @@ namespace AIM_Controller.Forms
             this.Controls.Add(this.lblReleaseType);
             this.Controls.Add(this.btnInstallUpdate);
             this.Controls.Add(this.btnOK);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Name = "frmUpdateAvailable";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
