@@ -15,11 +15,12 @@ namespace AIMController.Tests
     public class ScheduleTests
     {
         /// <summary>Adds a schedule through the list's menu and frmSchedulerJob, one task of each (type, source, receiver).</summary>
-        private static void AddSchedule(frmMain main, string description, DateTime start, params string[][] tasks)
+        private static void AddSchedule(frmMain main, string description, DateTime start, string kind, params string[][] tasks)
         {
             Ui.OnForm<frmSchedulerJob>(form =>
             {
                 Ui.Get<TextBox>(form, "txtDescription").Text = description;
+                Ui.Pick(Ui.Get<ComboBox>(form, "cboTaskType"), kind);
                 Ui.Get<DateTimePicker>(form, "dtpStart").Value = start;
                 PresetChannelSelector selector = Ui.Get<PresetChannelSelector>(form, "selector");
                 foreach (string[] task in tasks)
@@ -43,10 +44,11 @@ namespace AIMController.Tests
             {
                 main.Show();
                 main.Schedules.ShowCount = true;
-                AddSchedule(main, "Render to studio", DateTime.Now.AddSeconds(2), new[] { "Channel", "Render Feed", "Studio-RX2" });
+                AddSchedule(main, "Render to studio", DateTime.Now.AddSeconds(2), "Basic", new[] { "Channel", "Render Feed", "Studio-RX2" });
                 ListViewItem row = main.Schedules._lvlistview.Items[0];
                 Assert.Equal("Render to studio", row.Text);
                 Assert.Equal("Schedule (1)", row.ListView.Parent.Text);
+                Assert.Equal("Basic", Ui.Cell(row, "Type"));
                 Assert.True(Ui.WaitFor(() => main.Api.Receivers.Single(r => r.Id == "2").ChannelName == "Render Feed", 8));
                 Assert.True(Ui.WaitFor(() => Ui.Cell(Ui.Select(main.Receivers._lvlistview, "ID", "2"), "Linked To") == "Render Feed", 2));
                 Assert.Equal("Never", Ui.Cell(main.Schedules._lvlistview.Items[0], "Next_Time"));
@@ -59,7 +61,8 @@ namespace AIMController.Tests
             using (frmMain main = Ui.Connected())
             {
                 main.Show();
-                AddSchedule(main, "Morning preset", DateTime.Now.AddSeconds(2), new[] { "Preset", "Morning" });
+                AddSchedule(main, "Morning preset", DateTime.Now.AddSeconds(2), "Advanced", new[] { "Preset", "Morning" });
+                Assert.Equal("Advanced", Ui.Cell(main.Schedules._lvlistview.Items[0], "Type"));
                 Assert.True(Ui.WaitFor(() => main.Api.Receivers.Single(r => r.Id == "1").ChannelName == "Render", 8));
                 Assert.Equal("Media", main.Api.Receivers.Single(r => r.Id == "2").ChannelName);
             }
@@ -71,18 +74,23 @@ namespace AIMController.Tests
             using (frmMain main = Ui.Connected())
             {
                 DateTime start = DateTime.Now.AddHours(1);
-                AddSchedule(main, "Later", start, new[] { "Preset", "Reception" });
+                AddSchedule(main, "Later", start, "Basic", new[] { "Preset", "Reception" });
                 ListView list = main.Schedules._lvlistview;
                 list.Items[0].Selected = true;
                 Ui.OnForm<frmSchedulerJob>(form =>
                 {
                     Assert.Equal("Later", Ui.Get<TextBox>(form, "txtDescription").Text);
                     Assert.Equal(1, Ui.Get<PresetChannelSelector>(form, "selector").Count);
+                    Assert.Equal(Ui.Cell(list.Items[0], "Next_Time"), Ui.Get<DateTimePicker>(form, "dtpStart").Text);
+                    Assert.True(Ui.Get<CheckBox>(form, "chkEnable").Left >= Ui.Get<TextBox>(form, "txtDescription").Right, "the Enabled box lies under the description");
                     Ui.Get<TextBox>(form, "txtDescription").Text = "Reception later";
+                    Ui.Get<NumericUpDown>(form, "nudRepeat").Text = "1";
                     Ui.Get<Button>(form, "btnOK").PerformClick();
                 });
                 Ui.Menu(main.Schedules, "Edit Schedule");
+                Assert.Null(Ui.Failure);
                 Assert.Equal("Reception later", list.Items[0].Text);
+                Assert.Equal(60, main.Scheduler.Items.Single().RepeatSeconds);
                 Assert.Single(main.Scheduler.Items);
 
                 Ui.Menu(main.Schedules, "Disable");
@@ -106,7 +114,7 @@ namespace AIMController.Tests
             string path = Ui.NewFile(".scheduler");
             using (frmMain main = Ui.Connected())
             {
-                AddSchedule(main, "Saved", DateTime.Now.AddHours(2), new[] { "Channel", "Media Feed", "Office-RX3" }, new[] { "Preset", "Morning" });
+                AddSchedule(main, "Saved", DateTime.Now.AddHours(2), "Basic", new[] { "Channel", "Media Feed", "Office-RX3" }, new[] { "Preset", "Morning" });
                 Assert.True(main.Schedules.tsmSave.Enabled);
                 Ui.OnFileDialog(path);
                 main.Schedules.tsmSave.PerformClick();

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using AIMAPI;
 using AIM_Controller.Controls;
@@ -20,7 +21,7 @@ namespace AIM_Controller.Classes.Manage
 
         private readonly TextBox txtDescription = new TextBox() { Name = "txtDescription" };
         private readonly CheckBox chkEnable = new CheckBox() { Name = "chkEnable", Text = "Enabled", Checked = true, AutoSize = true };
-        private readonly DateTimePicker dtpStart = new DateTimePicker() { Name = "dtpStart", Format = DateTimePickerFormat.Custom, CustomFormat = "dd/MM/yyyy HH:mm:ss" };
+        private readonly DateTimePicker dtpStart = new DateTimePicker() { Name = "dtpStart", Format = DateTimePickerFormat.Custom, CustomFormat = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern + " " + CultureInfo.CurrentCulture.DateTimeFormat.LongTimePattern };
         private readonly NumericUpDown nudRepeat = new NumericUpDown() { Name = "nudRepeat", Maximum = 100000 };
         private readonly ComboBox cboTaskType = new ComboBox() { Name = "cboTaskType", DropDownStyle = ComboBoxStyle.DropDownList };
         private readonly PresetChannelSelector selector = new PresetChannelSelector() { Name = "selector" };
@@ -35,13 +36,13 @@ namespace AIM_Controller.Classes.Manage
             ShowInTaskbar = false;
             ClientSize = new Size(740, 330);
             AddRow("Description:", txtDescription, 12, 400);
-            chkEnable.Location = new Point(530, 14);
+            chkEnable.Location = new Point(640, 14);
             AddRow("Starts at:", dtpStart, 40, 160);
             AddRow("Repeat every (minutes, 0 runs once):", nudRepeat, 68, 80);
             AddRow("Tasks run:", cboTaskType, 96, 160);
-            foreach (TaskItems.TaskType type in Enum.GetValues(typeof(TaskItems.TaskType)))
-                cboTaskType.Items.Add(type);
-            cboTaskType.SelectedItem = TaskItems.TaskType.LinerChannels;
+            // the two kinds of schedule the list shows: Basic (LinerChannels) and Advanced (LoopChannels)
+            cboTaskType.Items.AddRange(new object[] { "Basic", "Advanced" });
+            cboTaskType.SelectedIndex = 0;
             dtpStart.Value = DateTime.Now.AddMinutes(1);
             selector.Location = new Point(12, 124);
             btnOK.Location = new Point(572, 300);
@@ -94,7 +95,7 @@ namespace AIM_Controller.Classes.Manage
             TaskItems tasks = schedule.Payload as TaskItems;
             if (tasks != null)
             {
-                cboTaskType.SelectedItem = tasks.Task;
+                cboTaskType.SelectedIndex = tasks.Task == TaskItems.TaskType.LoopChannels ? 1 : 0;
                 selector.Items = tasks.Items;
             }
         }
@@ -111,9 +112,12 @@ namespace AIM_Controller.Classes.Manage
             schedule.Description = txtDescription.Text.Trim();
             schedule.Enable = chkEnable.Checked;
             schedule.StartTime = dtpStart.Value;
-            schedule.RepeatSeconds = (int)nudRepeat.Value * 60;
+            // Mono leaves the first character typed into an untouched number box out of its Value: read the text shown
+            int minutes;
+            int.TryParse(nudRepeat.Text, out minutes);
+            schedule.RepeatSeconds = minutes * 60;
             schedule.PayLoadIndex = 0;
-            schedule.Payload = new TaskItems() { Task = (TaskItems.TaskType)cboTaskType.SelectedItem, Items = selector.Items };
+            schedule.Payload = new TaskItems() { Task = cboTaskType.SelectedIndex == 1 ? TaskItems.TaskType.LoopChannels : TaskItems.TaskType.LinerChannels, Items = selector.Items };
             if (added)
                 scheduler.Add(schedule);
             else

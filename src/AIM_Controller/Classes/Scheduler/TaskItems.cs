@@ -10,11 +10,12 @@ namespace AIM_Controller.Classes
     {
         public enum TaskType
         {
-            /// <summary>Each trigger runs the next task, starting again after the last.</summary>
+            /// <summary>Advanced: each trigger runs the next task, starting again after the last.</summary>
             LoopChannels,
-            /// <summary>Each trigger runs every task in turn.</summary>
+            /// <summary>Basic: each trigger runs every task in turn.</summary>
             LinerChannels,
-            Endless
+            /// <summary>The schedule list's name for a basic schedule.</summary>
+            Endless = LinerChannels
         }
 
         public TaskType Task = TaskType.LinerChannels;
