@@ -60,8 +60,8 @@ namespace AIMController
 {
     public static class ToolbarEventArgs
     {
-        /// <summary>Shown in the update window until the list of updates has been read.</summary>
-        public static string UpdateXMLUrl = "Reading the list of updates...";
+        /// <summary>The update window's notes before frmAppInfo_Load appends each update: none.</summary>
+        public static string UpdateXMLUrl = string.Empty;
     }
 }
 

@@ -27,7 +27,7 @@ namespace AIMController
                 Console.WriteLine(Usage);
                 return 0;
             }
-            if (args.Length > 0 && !(opts.SupportMode && opts.Action == CmdLineOpts.ActionMode.none))
+            if (args.Length > 0 && !opts.SupportMode)
             {
                 if (!opts.Valid)
                 {

@@ -450,6 +450,7 @@ namespace AIM_Controller.Forms
                 DialogResult result = openConfig.ShowDialog();
                 if (openConfig.FileName != string.Empty)
                 {
+                    tilePanel.Controls.Clear();
                     loadConfig(openConfig.FileName);
                 }
             }

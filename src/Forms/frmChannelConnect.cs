@@ -397,7 +397,7 @@ namespace AIM_Controller.Forms
 			this.rdoControl.Name = "currentUserData";
 			this.rdoControl.Size = new System.Drawing.Size(70, 17);
 			this.rdoControl.TabIndex = 2;
-			this.rdoControl.Text = "Exclusive";
+			this.rdoControl.Text = "Control";
 			this.rdoControl.UseVisualStyleBackColor = true;
 			// 
 			// rdoShared

@@ -42,6 +42,7 @@ namespace AIMController.Forms
         private ToolStripMenuItem connectItem;
         private ToolStripMenuItem disconnectItem;
         private bool taskQueueRunning;
+        private bool startedUp;
 
         public frmMain(bool supportMode)
         {
@@ -69,8 +70,8 @@ namespace AIMController.Forms
             Join(Api.CUSB, USBExtenders);
             Api.OnLog += (s, e) => OnUI(() => Log.onAdd(Api, e));
             Api.OnConnected += (s, e) => OnUI(Connected);
-            Api.OnDisconnected += (s, e) => OnUI(ShowStatus);
-            Api.OnError += (s, e) => OnUI(ShowStatus);
+            Api.OnDisconnected += (s, e) => OnUI(() => ShowStatus());
+            Api.OnError += (s, e) => OnUI(() => ShowStatus(true));
             Scheduler.OnAdd += (s, e) => OnUI(() => Schedules.onAdd(s, e));
             Scheduler.OnUpdate += (s, e) => OnUI(() => Schedules.onUpdate(s, e));
             Scheduler.OnTrigger += (s, e) => OnUI(() => Schedules.onTrigger(s, e));
@@ -208,6 +209,10 @@ namespace AIMController.Forms
 
         private void StartUp()
         {
+            // Mono raises Load again when the window comes back from the tray: start up once
+            if (startedUp)
+                return;
+            startedUp = true;
             if (RegistrySettings.AutoLastSchedule && Tools.CkReg())
                 Schedules.LoadSchedule(RegistrySettings.ScheduleFile);
             if (RegistrySettings.AutoConnect && RegistrySettings.ServerAddress != String.Empty && RegistrySettings.Password != String.Empty)
@@ -254,11 +259,12 @@ namespace AIMController.Forms
             ShowStatus();
         }
 
-        private void ShowStatus()
+        /// <summary>Shows the connection; the API's error only when the connection failed or was lost.</summary>
+        private void ShowStatus(bool failed = false)
         {
             statusLabel.Text = Api.IsConnected
                 ? "Connected to " + Api.Server + " - API version " + Api.APIVersion
-                : "Not connected" + (Api.Error.Message != String.Empty ? " - " + Api.Error.Message : String.Empty);
+                : "Not connected" + (failed && Api.Error.Message != String.Empty ? " - " + Api.Error.Message : String.Empty);
             connectItem.Enabled = !Api.IsConnected;
             disconnectItem.Enabled = Api.IsConnected;
         }

@@ -138,11 +138,18 @@ namespace AIMController.Tests
                 AddTile(panel, "Saved", true);
                 Ui.OnFileDialog(path);
                 Ui.Get<ToolStripButton>(panel, "exportButton").PerformClick();
+                AddTile(panel, "Not saved", false);
                 Ui.OnMessage(DialogResult.Yes);
                 Ui.Get<ToolStripButton>(panel, "clearButton").PerformClick();
                 Assert.Empty(Tiles(panel));
 
-                Ui.OnFileDialog(path);
+                AddTile(panel, "Replaced", false);
+                // "Replace your current Button Panel?" Yes: the loaded tiles take the place of the others
+                Ui.OnForm<Form>(box =>
+                {
+                    box.DialogResult = DialogResult.Yes;
+                    Ui.OnFileDialog(path);
+                }, box => box.GetType().Name == "MessageBoxForm");
                 Ui.Get<ToolStripButton>(panel, "importButton").PerformClick();
                 File.Delete(path);
                 ButtonPanelTile tile = Tiles(panel).Single();

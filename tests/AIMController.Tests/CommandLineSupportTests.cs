@@ -87,7 +87,7 @@ namespace AIMController.Tests
         }
 
         [Fact]
-        public void SupportAloneStartsTheMainWindowInSupportMode()
+        public void SupportStartsTheMainWindowInSupportModeEvenWithAnAction()
         {
             bool support = false;
             Ui.OnForm<frmMain>(main =>
@@ -96,7 +96,7 @@ namespace AIMController.Tests
                 main.Close();
             });
             string printed;
-            Assert.Equal(0, Run(out printed, "-support"));
+            Assert.Equal(0, Run(out printed, "-support", "-cx", "2", "-tx", "22"));
             Assert.True(support);
         }
 
@@ -133,7 +133,7 @@ namespace AIMController.Tests
                     Ui.Select(main.Receivers._lvlistview, "ID", "1");
                     main.Receivers.MouseUp(main.Receivers._lvlistview, EventArgs.Empty);
                     ToolStripItemCollection menu = main.Receivers._csMenu.Items;
-                    ((ToolStripMenuItem)menu["WebUI"]).DropDownItems[0].PerformClick();
+                    ((ToolStripMenuItem)menu["PuTTY"]).DropDownItems[0].PerformClick();
                     ((ToolStripMenuItem)menu["Web UI"]).DropDownItems[0].PerformClick();
                     Assert.True(Ui.WaitFor(() => File.Exists(putty + ".args") && File.Exists(browser + ".args")));
                     Assert.Equal("-ssh 127.0.0.11", File.ReadAllText(putty + ".args").Trim());

@@ -83,11 +83,13 @@ namespace AIMController.Tests
                 Ui.Select(list, "ID", "2");
                 Ui.OnForm<frmChannelConnect>(form =>
                 {
+                    Assert.Equal("Control", Ui.Get<RadioButton>(form, "rdoControl").Text);
                     ComboBox channels = Ui.Get<ComboBox>(form, "cboChannel");
                     channels.SelectedItem = channels.Items.Cast<frmChannelConnect.ComboboxItem>().Single(i => i.Text == "Media");
                     Ui.Get<Button>(form, "btnConnect").PerformClick();
                 });
                 Ui.Menu(main.Receivers, "&Link Transmitter...");
+                Assert.Null(Ui.Failure);
                 ListViewItem row = Ui.Select(list, "ID", "2");
                 Assert.Equal("Media", Ui.Cell(row, "Linked To"));
                 Assert.Equal("LINKED", row.Tag);

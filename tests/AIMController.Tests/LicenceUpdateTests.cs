@@ -115,6 +115,7 @@ namespace AIMController.Tests
                 Ui.MainMenu(main, "&Help", "Check for &Updates...");
                 Assert.True(Ui.WaitFor(() => available != null));
                 Assert.Equal("9.1.0", available);
+                Assert.StartsWith("Driver Rev. 9.1.0", text.Trim());
                 Assert.Contains("Faster lists", text);
                 Assert.Contains("Driver download complete.", done());
                 Assert.Equal("new build", File.ReadAllText(saved));

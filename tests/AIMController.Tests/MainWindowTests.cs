@@ -41,6 +41,13 @@ namespace AIMController.Tests
                 Assert.False(main.Connect(Ui.Server, Ui.User, "wrong", false));
                 Assert.False(main.Api.IsConnected);
                 Assert.Equal("Invalid username or password", main.Api.Error.Message);
+                Assert.Equal("Not connected - Invalid username or password", Ui.Get<ToolStripStatusLabel>(main, "statusLabel").Text);
+
+                // an earlier call's error is not why the user is disconnected
+                Assert.True(main.Connect(Ui.Server, Ui.User, Ui.Password, false));
+                Assert.False(main.Api.DisconnectChannel("99"));
+                main.Api.Disconnect();
+                Assert.Equal("Not connected", Ui.Get<ToolStripStatusLabel>(main, "statusLabel").Text);
                 Assert.Empty(main.Receivers._lvlistview.Items);
             }
         }
@@ -59,6 +66,10 @@ namespace AIMController.Tests
                     main.Show();
                     Assert.True(main.Api.IsConnected);
                     Assert.Equal(4, main.Receivers._lvlistview.Items.Count);
+                    // Mono raises Load again when the window comes back from the tray: no second start-up
+                    main.Api.Disconnect();
+                    Ui.Call(main, "OnLoad", System.EventArgs.Empty);
+                    Assert.False(main.Api.IsConnected);
                 }
             }
             finally

@@ -38,7 +38,7 @@ namespace AIM_Controller.Classes
 
             if (currentDevice != null)
             {
-                mnuPuTTY.Text = "WebUI";
+                mnuPuTTY.Text = "PuTTY";
                 mnuDVIXDebug.Text = "DVIX Debug";
                 mnuWebUI.Text = "Web UI";
                 mnuWebStatistics.Text = "Web Statistics";
