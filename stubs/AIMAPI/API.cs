@@ -80,6 +80,7 @@ namespace AIMAPI
                 CountPairs(preset);
                 lock (Presets) Presets.Add(preset);
             }
+            Recount();
             Ok("Login " + username, "Connected to " + ipaddress + ", API version " + APIVersion);
             Raise(OnConnected);
             return true;
@@ -188,6 +189,7 @@ namespace AIMAPI
             preset.PairList.AddRange(pairs);
             CountPairs(preset);
             lock (Presets) Presets.Add(preset);
+            Recount();
             return Ok(action, "Preset " + name + " created with id " + preset.Id);
         }
 
@@ -213,8 +215,7 @@ namespace AIMAPI
             };
             channel.Refresh();
             lock (Channels) Channels.Add(channel);
-            tx.CountTransmitterChannels++;
-            Changed(Transmitters, tx);
+            Recount();
             return Ok(action, "Channel " + name + " created with id " + channel.Id);
         }
 
@@ -313,6 +314,7 @@ namespace AIMAPI
             rx.UserId = _userId;
             rx.CountUsers = 1;
             Changed(Receivers, rx);
+            Recount();
         }
 
         private void Unlink(Device rx)
@@ -322,6 +324,54 @@ namespace AIMAPI
             rx.ConnectionControl = "None";
             rx.CountUsers = 0;
             Changed(Receivers, rx);
+            Recount();
+        }
+
+        /// <summary>
+        /// Works out the counts the server reports from the system it holds: the channels each transmitter
+        /// feeds and the presets that use them, the presets each receiver is in, and each preset's pairs
+        /// whose channel is gone or whose receiver is gone or offline. Groups are not held: they stay 0.
+        /// </summary>
+        private void Recount()
+        {
+            Channel[] channels;
+            Preset[] presets;
+            Device[] receivers, transmitters;
+            lock (Channels) channels = Channels.ToArray();
+            lock (Presets) presets = Presets.ToArray();
+            lock (Receivers) receivers = Receivers.ToArray();
+            lock (Transmitters) transmitters = Transmitters.ToArray();
+            foreach (Device tx in transmitters)
+            {
+                string[] fed = channels.Where(c => new[] { c.Video1_TXId, c.Video2_TXId, c.Audio_TXId, c.USB_TXId, c.Serial_TXId }.Contains(tx.Id))
+                    .Select(c => c.Id).ToArray();
+                int inPresets = presets.Count(p => p.PairList.Any(pair => fed.Contains(pair.ChannelId)));
+                if (tx.CountTransmitterChannels != fed.Length || tx.CountTransmitterPresets != inPresets)
+                {
+                    tx.CountTransmitterChannels = fed.Length;
+                    tx.CountTransmitterPresets = inPresets;
+                    Changed(Transmitters, tx);
+                }
+            }
+            foreach (Device rx in receivers)
+            {
+                int inPresets = presets.Count(p => p.PairList.Any(pair => pair.ReceiverId == rx.Id));
+                if (rx.CountReceiverPresets != inPresets)
+                {
+                    rx.CountReceiverPresets = inPresets;
+                    Changed(Receivers, rx);
+                }
+            }
+            foreach (Preset preset in presets)
+            {
+                int problems = preset.PairList.Count(pair => !channels.Any(c => c.Id == pair.ChannelId)
+                    || !receivers.Any(d => d.Id == pair.ReceiverId && (d.Online1 || d.Online2)));
+                if (preset.ProblemPairs != problems)
+                {
+                    preset.ProblemPairs = problems;
+                    Changed(Presets, preset);
+                }
+            }
         }
 
         private static void CountPairs(Preset preset)
@@ -372,6 +422,7 @@ namespace AIMAPI
             if (!Find(action, list, id, out item))
                 return false;
             lock (list) list.Remove(item);
+            Recount();
             return Ok(action, "Id " + id + " removed");
         }
 

@@ -120,16 +120,26 @@ namespace AIMController.Tests
         {
             using (frmMain main = Ui.Connected())
             {
-                Ui.Select(main.Presets._lvlistview, "ID", "31");
-                string[] rows = null;
-                Ui.OnForm<frmPresetInfo>(form =>
+                Func<string[]> information = () =>
                 {
-                    rows = Ui.Get<ListView>(form, "lvDetails").Items.Cast<ListViewItem>().Select(i => i.Text + "=" + i.SubItems[1].Text).ToArray();
-                    form.Close();
-                });
-                Ui.Menu(main.Presets, "Information");
-                Assert.Contains("Name=Morning", rows);
-                Assert.Contains("Pairs=2", rows);
+                    string[] rows = null;
+                    Ui.Select(main.Presets._lvlistview, "ID", "31");
+                    Ui.OnForm<frmPresetInfo>(form =>
+                    {
+                        rows = Ui.Get<ListView>(form, "lvDetails").Items.Cast<ListViewItem>().Select(i => i.Text + "=" + i.SubItems[1].Text).ToArray();
+                        form.Close();
+                    });
+                    Ui.Menu(main.Presets, "Information");
+                    return rows;
+                };
+                string[] shown = information();
+                Assert.Contains("Name=Morning", shown);
+                Assert.Contains("Pairs=2", shown);
+                Assert.Contains("Problem Pairs=0", shown);
+
+                // a pair whose channel is gone is a problem pair
+                Assert.True(main.Api.DeleteChannel("22"));
+                Assert.Contains("Problem Pairs=1", information());
             }
         }
 

@@ -29,6 +29,11 @@ namespace AIMController.Tests
             }
         }
 
+        private static string Row(ListView details, string name)
+        {
+            return details.Items.Cast<ListViewItem>().Single(i => i.Text == name).SubItems[1].Text;
+        }
+
         [Fact]
         public void DeviceInformationShowsTheDeviceMovesThroughTheListAndShowsItsXml()
         {
@@ -39,7 +44,7 @@ namespace AIMController.Tests
                 Ui.OnForm<frmDeviceInfo>(form =>
                 {
                     ListView details = Ui.Get<ListView>(form, "lvDetails");
-                    string first = details.Items[0].SubItems[1].Text;
+                    string first = details.Items[0].SubItems[1].Text + " in " + Row(details, "Presets") + " preset";
                     Ui.Get<Button>(form, "btnFwd").PerformClick();
                     string next = details.Items[0].SubItems[1].Text;
                     Ui.Get<Button>(form, "btnEnd").PerformClick();
@@ -49,9 +54,20 @@ namespace AIMController.Tests
                     form.Close();
                 });
                 Ui.Menu(main.Receivers, "&Device Information...");
-                Assert.Equal(new[] { "3", "4", "2", "True" }, seen.Take(4));
+                Assert.Equal(new[] { "3 in 1 preset", "4", "2", "True" }, seen.Take(4));
                 Assert.Contains("<Name>Studio-RX2</Name>", seen[4]);
                 Assert.Contains("<SerialNumber>A1B2C302</SerialNumber>", seen[4]);
+
+                // a transmitter's channels and the presets that use them, worked out by the server
+                Ui.Select(main.Transmitters._lvlistview, "ID", "11");
+                Ui.OnForm<frmDeviceInfo>(form =>
+                {
+                    ListView details = Ui.Get<ListView>(form, "lvDetails");
+                    seen = new[] { Row(details, "Channels"), Row(details, "Presets") };
+                    form.Close();
+                });
+                Ui.Menu(main.Transmitters, "&Device Information...");
+                Assert.Equal(new[] { "2", "1" }, seen);
             }
         }
 
