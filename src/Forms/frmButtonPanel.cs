@@ -450,7 +450,6 @@ namespace AIM_Controller.Forms
                 DialogResult result = openConfig.ShowDialog();
                 if (openConfig.FileName != string.Empty)
                 {
-                    tilePanel.Controls.Clear();
                     loadConfig(openConfig.FileName);
                 }
             }
@@ -470,6 +469,7 @@ namespace AIM_Controller.Forms
                 readerSettings.XmlResolver = null;
                 data = (List<ButtonTile>)xmlSerializer.Deserialize(XmlReader.Create(memoryStream, readerSettings));
                 reader.Close();
+                tilePanel.Controls.Clear();
                 if (data != null)
                 {
                     foreach (ButtonTile tile in data)

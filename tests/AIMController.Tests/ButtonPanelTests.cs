@@ -144,6 +144,25 @@ namespace AIMController.Tests
                 Assert.Empty(Tiles(panel));
 
                 AddTile(panel, "Replaced", false);
+                // Yes, then a file that is not a panel: the error shows and the tiles stay
+                string wrong = Ui.NewFile(".cbl");
+                File.WriteAllText(wrong, "not a panel");
+                string error = null;
+                Ui.OnForm<Form>(box =>
+                {
+                    box.DialogResult = DialogResult.Yes;
+                    Ui.OnFileDialog(wrong);
+                }, box => box.GetType().Name == "MessageBoxForm");
+                Ui.OnForm<Form>(box =>
+                {
+                    error = Ui.Get<string>(box, "msgbox_text");
+                    box.DialogResult = DialogResult.OK;
+                }, box => box.GetType().Name == "MessageBoxForm" && Ui.Get<string>(box, "msgbox_text").StartsWith("Import"));
+                Ui.Get<ToolStripButton>(panel, "importButton").PerformClick();
+                File.Delete(wrong);
+                Assert.StartsWith("Import Configuration failed!", error);
+                Assert.Equal("Replaced", Tiles(panel).Single().Name);
+
                 // "Replace your current Button Panel?" Yes: the loaded tiles take the place of the others
                 Ui.OnForm<Form>(box =>
                 {
