@@ -240,8 +240,8 @@ namespace AIM_Controller.Controls
             this.BorderStyle = BorderStyle.None;
             Selected = true;
 
-            if (OnSelected != null)
-                OnSelected(this, new EventArgs());
+            if (OnRun != null)
+                OnRun(this, new EventArgs());
         }
 
         void UserControl_SelectConfig(object sender, EventArgs e)
@@ -280,6 +280,10 @@ namespace AIM_Controller.Controls
                 {
                     components.Dispose();
                 }
+                m_ContextMenu.Dispose();
+                m_Run.Font.Dispose();
+                m_Edit.Font.Dispose();
+                m_Delete.Font.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -311,7 +315,7 @@ namespace AIM_Controller.Controls
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.Aquamarine;
             this.Controls.Add(this.l_Caption);
-            this.Name = "ButtonPanelTile";
+            base.Name = "ButtonPanelTile";
             this.Size = new System.Drawing.Size(150, 91);
             this.Click += new System.EventHandler(this.ButtonPanelTile_Click);
             this.DoubleClick += new System.EventHandler(this.ButtonPanelTile_DoubleClick);

@@ -103,7 +103,7 @@ namespace AIM_Controller.Controls
 
                 while (fromLB.SelectedItems.Count > 0)
                 {
-                    fromLB.Items.Remove(fromLB.SelectedItems[0]);
+                    fromLB.Items.RemoveAt(fromLB.SelectedIndices[0]);
                 }
             }
             if (OnChange != null)

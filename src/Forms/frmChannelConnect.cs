@@ -73,7 +73,7 @@ namespace AIM_Controller.Forms
 			// make sure they have items in the list
 			if (this.listView != null)
 			{
-				if (this.listView.Items.Count > 0)
+				if (this.listView.SelectedItems.Count > 0)
 				{
 					ListViewItem selectedItem = this.listView.SelectedItems[0];
 					this.txtId.Text = selectedItem.SubItems[this.ColumnIndex("ID")].Text;
@@ -119,10 +119,9 @@ namespace AIM_Controller.Forms
 						}
 						if (this.cboChannel.Text == string.Empty)
 						{
-							if (this.api.Channels.Count > 0)
+							if (this.cboChannel.Items.Count > 0)
 							{
-								Channel firstChannel = this.api.Channels[0];
-								this.cboChannel.Text = firstChannel.Name;
+								this.cboChannel.SelectedIndex = 0;
 							}
 							else
 							{
@@ -153,6 +152,7 @@ namespace AIM_Controller.Forms
 				this.rdoShared.Enabled = true;
 				this.rdoControl.Enabled = true;
 				this.rdoExclusive.Enabled = true;
+				lock (this.api.Channels)
 				using (IEnumerator<Channel> enumerator = this.api.Channels.GetEnumerator())
 				{
 					while (enumerator.MoveNext())
@@ -183,6 +183,15 @@ namespace AIM_Controller.Forms
 				if (this.ParseVersion(this.api.APIVersion) < 4)
 				{
 					this.rdoControl.Enabled = false;
+				}
+
+				// a mode the channel forbids is not kept checked: the first mode it allows takes its place
+				RadioButton[] modes = { this.rdoShared, this.rdoView, this.rdoControl, this.rdoExclusive };
+				if (Array.Exists(modes, mode => mode.Checked && !mode.Enabled))
+				{
+					RadioButton allowed = Array.Find(modes, mode => mode.Enabled);
+					foreach (RadioButton mode in modes)
+						mode.Checked = mode == allowed;
 				}
 			}
 		}

@@ -199,6 +199,7 @@ namespace AIM_Controller.Forms
                     MessageBoxEx.Show(this, items[48] + ex.Message, items[49], MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
+            saveFileDialog1.Dispose();
             this.progressBar.Visible = false;
         }
 

@@ -28,16 +28,16 @@ namespace AIM_Controller.Forms
                 switch (radioButton.Tag.ToString())
                 {
                     case "Daily":
-                        this.tabPatterns.SelectedIndex = 0;
-                        return;
-                    case "Weekly":
                         this.tabPatterns.SelectedIndex = 1;
                         return;
-                    case "Monthly":
+                    case "Weekly":
                         this.tabPatterns.SelectedIndex = 2;
                         return;
-                    case "OneTime":
+                    case "Monthly":
                         this.tabPatterns.SelectedIndex = 3;
+                        return;
+                    case "OneTime":
+                        this.tabPatterns.SelectedIndex = 0;
                         return;
                     default:
                         this.tabPatterns.SelectedIndex = 0;

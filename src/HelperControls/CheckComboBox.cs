@@ -11,7 +11,7 @@ namespace AIM_Controller.Controls
         {
             this.DrawMode = DrawMode.OwnerDrawFixed;
             this.DrawItem += new DrawItemEventHandler(CheckComboBox_DrawItem);
-            this.SelectedIndexChanged += new EventHandler(CheckedComboBox_SelectedIndexChanged);
+            this.SelectionChangeCommitted += new EventHandler(CheckedComboBox_SelectedIndexChanged);
             this.SelectedText = "";
         }
 
@@ -21,6 +21,7 @@ namespace AIM_Controller.Controls
             if (item == null)
                 return;
             item.CheckState = !item.CheckState;
+            this.SelectedIndex = -1;
             if (CheckStateChanged != null)
                 CheckStateChanged(item, e);
         }
@@ -47,7 +48,7 @@ namespace AIM_Controller.Controls
                                         e.Bounds,
                                         comboItem.Text,
                                         this.Font,
-                                        ((e.State & DrawItemState.Focus) == 0),
+                                        ((e.State & DrawItemState.Focus) != 0),
                                         comboItem.CheckState ? System.Windows.Forms.VisualStyles.CheckBoxState.CheckedNormal : System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedNormal);
         }
 

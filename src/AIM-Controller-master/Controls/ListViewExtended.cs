@@ -635,7 +635,8 @@ namespace AIM_Controller.Controls
         {
             ColumnHeaderEx col;
             col = new ColumnHeaderEx(key, text, width, textAlign, imageIndex);
-            return base.Add(key, text, width, textAlign, imageIndex);
+            base.Add(col);
+            return col;
         }
         
         public override ColumnHeader Add(string text)
@@ -684,12 +685,14 @@ namespace AIM_Controller.Controls
         public ColumnHeaderEx(string key, string text) : 
                 base()
         {
+            this.Name = key;
             this.Text = text;
         }
         
         public ColumnHeaderEx(string key, string text, int width, HorizontalAlignment textAlign, int imageIndex) : 
                 base()
         {
+            this.Name = key;
             this.Text = text;
             this.Width = width;
             this.TextAlign = textAlign;
@@ -705,7 +708,7 @@ namespace AIM_Controller.Controls
         public ColumnHeaderEx(string key, string text, int width) : 
                 base()
         {
-            this.ImageKey = key;
+            this.Name = key;
             this.Text = text;
             this.Width = width;
         }
@@ -713,6 +716,7 @@ namespace AIM_Controller.Controls
         public ColumnHeaderEx(string key, string text, int width, HorizontalAlignment textAlign, string imageKey) : 
                 base()
         {
+            this.Name = key;
             this.ImageKey = imageKey;
             this.Text = text;
             this.Width = width;

@@ -136,8 +136,10 @@ namespace AIM_Controller.Classes
                 }
                 RaiseComplete(this, new EventArgs());
             }
-            catch
+            catch (Exception ex)
             {
+                error = ex.Message;
+                RaiseError(this, new EventArgs());
             }
         }
 

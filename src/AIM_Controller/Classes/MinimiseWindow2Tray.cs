@@ -28,6 +28,7 @@ namespace AIM_Controller.Classes
             this.form = form;
             lastState = this.form.WindowState;
             this.form.Resize += Form_Resize; // restore window if minimised to the windows system tray.
+            this.form.FormClosed += (s, e) => notifyIcon.Dispose(); // no dead icon left in the tray after exit.
             contextMenu = new ContextMenuStrip();
             ToolStripMenuItem openwindowitem = new ToolStripMenuItem();
             openwindowitem.Text = "Open Window";

@@ -37,7 +37,8 @@ namespace AIM_Controller.Classes
         {
             try
             {
-                baseKey.CreateSubKey(RegistryPath()).SetValue(key.ToUpper(), value);
+                using (RegistryKey rk = baseKey.CreateSubKey(RegistryPath()))
+                    rk.SetValue(key.ToUpper(), value);
                 return true;
             }
             catch (Exception)
@@ -56,10 +57,12 @@ namespace AIM_Controller.Classes
         {
             try
             {
-                RegistryKey rk = baseKey.OpenSubKey(RegistryPath());
-                if (rk == null) return null;
+                using (RegistryKey rk = baseKey.OpenSubKey(RegistryPath()))
+                {
+                    if (rk == null) return null;
 
-                return (String)rk.GetValue(key);
+                    return (String)rk.GetValue(key);
+                }
             }
             catch (Exception e)
             {

@@ -125,7 +125,7 @@ namespace AIM_Controller.Classes
         /// </summary>
         public static bool IsValidIP4(string strIPAddress)
         {
-            Regex regex = new Regex(@"\b(?:(?:2(?:[0-4][0-9]|5[0-5])|[0-1]?[0-9]?[0-9])\.){3}(?:(?:2([0-4][0-9]|5[0-5])|[0-1]?[0-9]?[0-9]))\b"); //optimal regular expression to validate IP                                                                                                      
+            Regex regex = new Regex(@"^(?:(?:2(?:[0-4][0-9]|5[0-5])|[0-1]?[0-9]?[0-9])\.){3}(?:(?:2([0-4][0-9]|5[0-5])|[0-1]?[0-9]?[0-9]))$"); //optimal regular expression to validate IP                                                                                                      
             return regex.IsMatch(strIPAddress);
         }
 

@@ -87,7 +87,7 @@ namespace AIM_Controller.Classes
                         if (strRTF[i - 1] == '-')
                         {
                             strRTF = strRTF.Insert(i - 2, BOLD_RTF);
-                            i += 8;
+                            i += 7;
                         }
                         else
                         {
@@ -101,7 +101,7 @@ namespace AIM_Controller.Classes
                         else
                             strRTF = strRTF.Insert(i + 1, END_RTF);
                         SLASH = !SLASH;
-                        i += 5;
+                        i += SLASH ? 2 : 5;
                         break;
                     case '@':
                         if (!FONT)
@@ -109,7 +109,7 @@ namespace AIM_Controller.Classes
                         else
                             strRTF = strRTF.Insert(i + 1, END_RTF);
                         FONT = !FONT;
-                        i += 5;
+                        i += FONT ? 4 : 5;
                         break;
                     case '#':
                         if (!BOLD)
@@ -117,11 +117,11 @@ namespace AIM_Controller.Classes
                         else
                             strRTF = strRTF.Insert(i + 1, END_RTF);
                         BOLD = !BOLD;
-                        i += 5;
+                        i += BOLD ? 4 : 5;
                         break;
                     case '~':
                         strRTF = strRTF.Insert(i, BLUE_RTF);
-                        i += 5;
+                        i += 4;
                         break;
                     case '|':
                         strRTF = strRTF.Insert(i + 1, END_RTF);

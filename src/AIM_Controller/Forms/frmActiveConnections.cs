@@ -62,7 +62,10 @@ namespace AIM_Controller.Forms
 		{
 			for (int i = 0; i < 30; i++)
 			{
-				sourceImage = ReplaceImageColors(sourceImage, Color.FromArgb(255 - i, 255 - i, 255 - i), Color.FromArgb(i, i, i));
+				Image replaced = ReplaceImageColors(sourceImage, Color.FromArgb(255 - i, 255 - i, 255 - i), Color.FromArgb(i, i, i));
+				if (i > 0)
+					sourceImage.Dispose();
+				sourceImage = replaced;
 			}
 
 			return sourceImage;
@@ -300,7 +303,7 @@ namespace AIM_Controller.Forms
 					{
 						int x1 = temp.Left + temp.Width;
 						int y1 = (temp.Height / 2) + temp.Top;
-						e.Graphics.DrawLine(new Pen(Color.Black, 1), new Point(x1, y1), new Point(x1 + length, y1));
+						e.Graphics.DrawLine(Pens.Black, new Point(x1, y1), new Point(x1 + length, y1));
 						if (temp.Type == DeviceControl.DeviceType.RX)
 						{
 							if (rxLocation == new Point(0, 0))
@@ -317,7 +320,7 @@ namespace AIM_Controller.Forms
 					{
 						int x2 = temp.Left;
 						int y2 = (temp.Height / 2) + temp.Top;
-						e.Graphics.DrawLine(new Pen(Color.Black, 1), new Point(x2, y2), new Point(x2 - length, y2));
+						e.Graphics.DrawLine(Pens.Black, new Point(x2, y2), new Point(x2 - length, y2));
 						if (temp.Type == DeviceControl.DeviceType.TX)
 						{
 							if (txLocation == new Point(0, 0))
@@ -336,14 +339,14 @@ namespace AIM_Controller.Forms
 			{
 				if (!object.Equals(rxEnd, new Point(0, 0)))
 				{
-					e.Graphics.DrawLine(new Pen(Color.Black, 1), rxLocation, rxEnd);
+					e.Graphics.DrawLine(Pens.Black, rxLocation, rxEnd);
 				}
 			}
 			if (!object.Equals(txLocation, txEnd))
 			{
 				if (!object.Equals(txEnd, new Point(0, 0)))
 				{
-					e.Graphics.DrawLine(new Pen(Color.Black, 1), txLocation, txEnd);
+					e.Graphics.DrawLine(Pens.Black, txLocation, txEnd);
 				}
 			}
 		}
@@ -496,11 +499,16 @@ namespace AIM_Controller.Forms
 							if (Global.Mono)
 								DrawChildren(panel, panelBitmap);
 							g.DrawImage(panelBitmap, new Rectangle(DEVICE_X_START, topPos , panelBitmap.Width, panelBitmap.Height));
+							panelBitmap.Dispose();
 							topPos += DEVICE_Y_START + panelBitmap.Height + NAME_WIDTH;
 						}
 					}
 
-					rectBmp.Save(dlgSave.FileName, ImageFormat.Png);
+					// in the format of the filter chosen: Png, Bmp, Jpeg or Gif
+					rectBmp.Save(dlgSave.FileName, new ImageFormat[] { ImageFormat.Png, ImageFormat.Bmp, ImageFormat.Jpeg, ImageFormat.Gif }[dlgSave.FilterIndex - 1]);
+					solidBrush.Dispose();
+					g.Dispose();
+					rectBmp.Dispose();
 				}
 				catch (Exception ex)
 				{
@@ -512,7 +520,8 @@ namespace AIM_Controller.Forms
 
 		private void BtnClearClick(object sender, EventArgs e)
 		{
-			this.pnlActiveChannels.Controls.Clear();
+			while (this.pnlActiveChannels.Controls.Count > 0)
+				this.pnlActiveChannels.Controls[0].Dispose();
 			this.GetConnections();
 		}
 
@@ -534,7 +543,8 @@ namespace AIM_Controller.Forms
 		{
 			if (e.KeyCode == Keys.Return)
 			{
-				this.pnlActiveChannels.Controls.Clear();
+				while (this.pnlActiveChannels.Controls.Count > 0)
+					this.pnlActiveChannels.Controls[0].Dispose();
 				this.GetConnections();
 			}
 		}

@@ -111,16 +111,17 @@ namespace AIM_Controller.Classes.Test
         public void Start()
         {
             _cts = new CancellationTokenSource();
-            _runThread = new Thread(new ThreadStart(Run));
-            _runThread.IsBackground = true;
-            _runThread.Name = "Thread - Run Tests " + DateTime.Now.ToLongTimeString();
-            _runThread.Start();
 
             // Repeat
             _currentItem = -1;
             _text = string.Empty;
             _complete = false;
             _isrunning = true;
+
+            _runThread = new Thread(new ThreadStart(Run));
+            _runThread.IsBackground = true;
+            _runThread.Name = "Thread - Run Tests " + DateTime.Now.ToLongTimeString();
+            _runThread.Start();
         }
 
 
@@ -131,7 +132,8 @@ namespace AIM_Controller.Classes.Test
         public void Stop()
         {
             _complete = true;
-            _cts.Cancel();
+            if (_cts != null)
+                _cts.Cancel();
         }
 
         /// <summary>

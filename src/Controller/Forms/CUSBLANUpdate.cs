@@ -199,7 +199,7 @@ namespace AIM_Controller.Forms
 			this.Controls.Add(this.updateButton);
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
-			this.Name = "CUSBLANUpdate";
+			base.Name = "CUSBLANUpdate";
 			this.ShowIcon = false;
 			this.ShowInTaskbar = false;
 			this.Text = "Update CUSB-LAN";

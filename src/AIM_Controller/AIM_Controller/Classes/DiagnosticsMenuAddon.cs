@@ -134,10 +134,19 @@ namespace AIM_Controller.Classes
             }
 
             //Dvix Debug
-            if (contextMenuStrip.Items.ContainsKey(mnuPuTTY.Text))
+            if (contextMenuStrip.Items.ContainsKey(mnuDVIXDebug.Text))
             {
                 int index = contextMenuStrip.Items.IndexOfKey(mnuDVIXDebug.Text);
                 ((ToolStripMenuItem)contextMenuStrip.Items[index]).Visible = visible;
+            }
+
+            //Web UI and Web Statistics
+            foreach (ToolStripMenuItem menu in new[] { mnuWebUI, mnuWebStatistics })
+            {
+                if (contextMenuStrip.Items.ContainsKey(menu.Text))
+                {
+                    ((ToolStripMenuItem)contextMenuStrip.Items[contextMenuStrip.Items.IndexOfKey(menu.Text)]).Visible = visible;
+                }
             }
 
             foreach (ToolStripSeparator separator in separators)
@@ -185,7 +194,7 @@ namespace AIM_Controller.Classes
         public void tsmPuTTY_Click(object sender, EventArgs e)
         {
             ToolStripMenuItem item = (ToolStripMenuItem)sender;
-            string connectionName = currentDevice.Type.ToString() + " - " + item.Text + " (" + currentDevice.Name;
+            string connectionName = currentDevice.Type.ToString() + " - " + item.Text + " (" + currentDevice.Name + ")";
 
             if (RegistrySettings.UseProxy)
             {

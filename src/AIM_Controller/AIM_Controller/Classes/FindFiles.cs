@@ -51,8 +51,11 @@ namespace AIM_Controller.Classes
         {
             set
             {
-                if (!directories.Contains(value)) {
-                    directories.Add(value);
+                lock (directories)
+                {
+                    if (!directories.Contains(value)) {
+                        directories.Add(value);
+                    }
                 }
             }
         }
@@ -101,7 +104,7 @@ namespace AIM_Controller.Classes
         /// </summary>
         public int Count
         {
-            get { return foundFiles.Count; }
+            get { lock (foundFiles) return foundFiles.Count; }
         }
 
         /// <summary>
@@ -110,7 +113,7 @@ namespace AIM_Controller.Classes
         /// </summary>
         public List<string> FileList
         {
-            get { return foundFiles; }
+            get { lock (foundFiles) return new List<string>(foundFiles); }
         }
 
         /// <summary>
@@ -129,7 +132,7 @@ namespace AIM_Controller.Classes
         public void FindAsync()
         {
             if (directories.Count > 0) {
-                if (findThread == null)
+                if (findThread == null || !findThread.IsAlive)
                 {
                     findThread = new Thread(Find);
                     findThread.IsBackground = true;
@@ -173,16 +176,21 @@ namespace AIM_Controller.Classes
         /// <param name="includesubdirs">Include subdirectories</param>
         public void Find(string directory, string filefilter, bool includesubdirs)
         {
-            if (directory != String.Empty) {
-                if (!directories.Contains(directory))
-                {
-                    directories.Add(directory);
+            string[] searchDirectories;
+            lock (directories)
+            {
+                if (directory != String.Empty) {
+                    if (!directories.Contains(directory))
+                    {
+                        directories.Add(directory);
+                    }
                 }
+                searchDirectories = directories.ToArray();
             }
 
             isRunning = true;
 
-            foreach (string paths in directories)
+            foreach (string paths in searchDirectories)
             {
                 if (Directory.Exists(paths))
                 {
@@ -210,7 +218,8 @@ namespace AIM_Controller.Classes
                     string[] fileList = Directory.GetFiles(searchpath, filefilter);
                     for (int i = 0; (i < fileList.Length); i++)
                     {
-                        foundFiles.Add(fileList[i]);
+                        lock (foundFiles)
+                            foundFiles.Add(fileList[i]);
                         if ((OnFoundFile != null & interval > 0)) {
                             currentTime = DateTime.Now;
                             if (currentTime.Subtract(lastFoundFileEvent).TotalMilliseconds > interval)
@@ -243,12 +252,16 @@ namespace AIM_Controller.Classes
         /// </summary>
         public void Clear()
         {
-            foundFiles.Clear();
+            lock (foundFiles)
+                foundFiles.Clear();
         }
 
         public void Stop()
         {
             isRunning = false;
+            // let a search in progress wind down, so that the next FindAsync does not run beside it
+            if (findThread != null && findThread != Thread.CurrentThread)
+                findThread.Join();
             findThread = null;
         }
 
@@ -268,7 +281,7 @@ namespace AIM_Controller.Classes
         {
             if (synchronizationContext != null)
             {
-                PostCallback(Error, e);
+                PostCallback(state => { if (OnError != null) OnError(sender, e); }, e);
             }
             else
             {

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -59,7 +60,7 @@ namespace AIM_Controller.Classes
         {
             using (TcpClient client = new TcpClient(ProxyIPAddress, ProxyPort))
             {
-                NetworkStream stream = client.GetStream();
+                Stream stream = client.GetStream();
                 stream.Write(new byte[] { 5, 1, 0 }, 0, 3);
                 byte[] reply = Read(stream, 2);
                 if (reply[0] != 5 || reply[1] != 0)
@@ -74,6 +75,12 @@ namespace AIM_Controller.Classes
                 if (reply[1] != 0)
                     throw new IOException("The proxy could not reach " + uri.Host + " (SOCKS5 error " + reply[1] + ")");
                 Read(stream, reply[3] == 1 ? 6 : reply[3] == 4 ? 18 : Read(stream, 1)[0] + 2);
+                if (uri.Scheme == Uri.UriSchemeHttps)
+                {
+                    SslStream ssl = new SslStream(stream);
+                    ssl.AuthenticateAsClient(uri.Host);
+                    stream = ssl;
+                }
 
                 byte[] get = Encoding.ASCII.GetBytes("GET " + uri.PathAndQuery + " HTTP/1.0\r\nHost: " + uri.Host + "\r\nConnection: close\r\n\r\n");
                 stream.Write(get, 0, get.Length);
@@ -119,7 +126,7 @@ namespace AIM_Controller.Classes
             }
             catch (Exception ex)
             {
-                Controls.MessageBoxEx.Show("Could not start PuTTY for " + sessionName + ")." + Environment.NewLine + ex.Message, "PuTTY", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                Controls.MessageBoxEx.Show("Could not start PuTTY for " + sessionName + "." + Environment.NewLine + ex.Message, "PuTTY", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
     }

@@ -70,7 +70,7 @@ namespace AIM_Controller.Classes
         {
             foreach (Browser browser in GetBrowsers())
             {
-                if (browser.Path.ToLower() == path.ToLower())
+                if (browser.Path != null && browser.Path.ToLower() == path.ToLower())
                 {
                     return browser;
                 }
@@ -95,9 +95,14 @@ namespace AIM_Controller.Classes
             {
                 Browser browser = new Browser();
                 RegistryKey key2 = registryKey.OpenSubKey(subKeyNames[i]);
-                browser.Name = (string)key2.GetValue(null);
+                browser.Name = (string)key2.GetValue(null, subKeyNames[i]);
                 RegistryKey key3 = key2.OpenSubKey("shell\\open\\command");
-                browser.Path = key3.GetValue(null).ToString().Trim(new char[] { '"' });
+                string command = key3 == null ? null : (string)key3.GetValue(null);
+                // the executable: the quoted part of the command, which may be followed by arguments
+                browser.Path = command == null ? null : command.StartsWith("\"") && command.IndexOf('"', 1) > 0 ? command.Substring(1, command.IndexOf('"', 1) - 1) : command.Trim(new char[] { '"' });
+                if (key3 != null)
+                    key3.Close();
+                key2.Close();
                 output.Add(browser);
                 if (browser.Path != null)
                 {
@@ -108,6 +113,7 @@ namespace AIM_Controller.Classes
                     browser.Version = "1.0.0.0";
                 }
             }
+            registryKey.Close();
             return output;
         }
 

@@ -53,6 +53,7 @@ namespace AIM_Controller.Classes.Scheduler
             if (queueThread != null)
             {
                 queueThread.Stop = true;
+                signal.Set();
             }
         }
         #endregion

@@ -98,6 +98,7 @@ namespace AIM_Controller.Controls.Scheduler
             }
             set
             {
+                lvPresets.Items.Clear();
                 if (value != null)
                 {
                     foreach (TaskItem item in value)

@@ -13,6 +13,7 @@ namespace AIM_Controller.Forms
         public frmChannelInfo()
             : base()
         {
+            InitializeComponent();
             this.Text = DialogType.ReplacePlugin(11281);
         }
 

@@ -159,7 +159,7 @@ namespace AIM_Controller.Forms
             this.Controls.Add(this.buttonOk);
             this.Controls.Add(this.manageTaskList1);
             this.MaximizeBox = false;
-            this.Name = AIMController.DialogType.GetViewLabel(9442);
+            base.Name = AIMController.DialogType.GetViewLabel(9442);
             this.Text = AIMController.DialogType.GetViewLabel(7196);
             this.groupBoxTile.ResumeLayout(false);
             this.groupBoxTile.PerformLayout();

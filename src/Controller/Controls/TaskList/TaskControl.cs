@@ -71,6 +71,7 @@ namespace AIM_Controller.Controls.TaskList
 			InitializeComponent();
 			AIM_Controller.Global.ShowNumbersUnderMono(this);
 			LoadActions();
+			Load += CheckApiVersion;
 			actionComboBox.SelectedIndexChanged += ActionChanged;
 			actionComboBox.SelectedIndexChanged += UpdateSelection;
 			itemComboBox.SelectedIndexChanged += UpdateSelection;

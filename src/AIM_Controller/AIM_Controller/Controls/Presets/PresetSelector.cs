@@ -427,6 +427,11 @@ namespace AIM_Controller.Controls.Presets
                 this.ReDraw();
 
                 this.presetPairList.Focus();
+
+                if (this.OnUpdate != null)
+                {
+                    this.OnUpdate(this, new EventArgs());
+                }
             }
         }
 
@@ -459,6 +464,11 @@ namespace AIM_Controller.Controls.Presets
                 this.ReDraw();
 
                 this.presetPairList.Focus();
+
+                if (this.OnUpdate != null)
+                {
+                    this.OnUpdate(this, new EventArgs());
+                }
             }
         }
         /// <summary>
