@@ -171,7 +171,8 @@ namespace AIM_Controller.Forms
                 widget.Tasks = frmNewButtonPanel.Tasks;
                 isModified = true;
             }
-            return frmNewButtonPanel.DialogResult;
+            frmNewButtonPanel.Dispose();
+            return result;
         }
         private Color getRandomColor()
         {
@@ -313,6 +314,7 @@ namespace AIM_Controller.Forms
                 {
                     tilePanel.Controls.SetChildIndex(
                         getSelectedControl(), index + 1);
+                    isModified = true;
                 }
                 tilePanel.ResumeLayout();
             }
@@ -327,6 +329,7 @@ namespace AIM_Controller.Forms
                 {
                     tilePanel.Controls.SetChildIndex(
                         getSelectedControl(), index - 1);
+                    isModified = true;
                 }
                 tilePanel.ResumeLayout();
             }
@@ -351,6 +354,7 @@ namespace AIM_Controller.Forms
                 if (remove)
                 {
                     tilePanel.Controls.Remove(selectedControl);
+                    isModified = true;
                 }
             }
             if (tilePanel.Controls.Count > 0)
@@ -462,14 +466,16 @@ namespace AIM_Controller.Forms
                 XmlSerializer xmlSerializer = new XmlSerializer(
                     typeof(List<ButtonTile>), new XmlRootAttribute("CONFIG"));
                 StreamReader reader = new StreamReader(sourcePath);
-                byte[] buffer = Convert.FromBase64String(reader.ReadToEnd().ToString());
+                string content = reader.ReadToEnd();
+                reader.Close();
+                byte[] buffer = Convert.FromBase64String(content);
                 MemoryStream memoryStream = new MemoryStream(buffer);
                 XmlReaderSettings readerSettings = new XmlReaderSettings();
                 readerSettings.DtdProcessing = DtdProcessing.Prohibit;
                 readerSettings.XmlResolver = null;
                 data = (List<ButtonTile>)xmlSerializer.Deserialize(XmlReader.Create(memoryStream, readerSettings));
-                reader.Close();
-                tilePanel.Controls.Clear();
+                while (tilePanel.Controls.Count > 0)
+                    tilePanel.Controls[0].Dispose();
                 if (data != null)
                 {
                     foreach (ButtonTile tile in data)
@@ -512,8 +518,10 @@ namespace AIM_Controller.Forms
                 "Clear Configuration", MessageBoxButtons.YesNo,
                 MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
-                tilePanel.Controls.Clear();
+                while (tilePanel.Controls.Count > 0)
+                    tilePanel.Controls[0].Dispose();
                 clearButton.Enabled = false;
+                isModified = true;
             }
         }
         private void formShown(object sender, EventArgs e)

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Drawing;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
 using AIMAPI;
 using AIMAPI.Classes.Data;
@@ -20,6 +22,7 @@ namespace AIMController.Forms
     /// </summary>
     public class frmMain : Form
     {
+        // reads a password saved with StringCipher before it was kept with the user's own key
         private const string PasswordKey = "AIM Controller saved password";
 
         public readonly API Api = new API();
@@ -216,7 +219,7 @@ namespace AIMController.Forms
             if (RegistrySettings.AutoLastSchedule && Tools.CkReg())
                 Schedules.LoadSchedule(RegistrySettings.ScheduleFile);
             if (RegistrySettings.AutoConnect && RegistrySettings.ServerAddress != String.Empty && RegistrySettings.Password != String.Empty)
-                Connect(RegistrySettings.ServerAddress, RegistrySettings.Username, StringCipher.Decrypt(RegistrySettings.Password, PasswordKey), true);
+                Connect(RegistrySettings.ServerAddress, RegistrySettings.Username, SavedPassword(), true);
             if (RegistrySettings.CheckForUpdates)
                 CheckForUpdates(false);
         }
@@ -245,8 +248,21 @@ namespace AIMController.Forms
                 return false;
             RegistrySettings.ServerAddress = address;
             RegistrySettings.Username = username;
-            RegistrySettings.Password = savePassword ? StringCipher.Encrypt(password, PasswordKey) : String.Empty;
+            RegistrySettings.Password = savePassword ? Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.CurrentUser)) : String.Empty;
             return true;
+        }
+
+        /// <summary>The saved password, kept with the user's own key (DPAPI), so that no key in the program opens it.</summary>
+        private static string SavedPassword()
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(RegistrySettings.Password), null, DataProtectionScope.CurrentUser));
+            }
+            catch (CryptographicException)
+            {
+                return StringCipher.Decrypt(RegistrySettings.Password, PasswordKey);
+            }
         }
 
         private void Connected()

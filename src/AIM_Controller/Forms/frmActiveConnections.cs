@@ -499,8 +499,8 @@ namespace AIM_Controller.Forms
 							if (Global.Mono)
 								DrawChildren(panel, panelBitmap);
 							g.DrawImage(panelBitmap, new Rectangle(DEVICE_X_START, topPos , panelBitmap.Width, panelBitmap.Height));
-							panelBitmap.Dispose();
 							topPos += DEVICE_Y_START + panelBitmap.Height + NAME_WIDTH;
+							panelBitmap.Dispose();
 						}
 					}
 

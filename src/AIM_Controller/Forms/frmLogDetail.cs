@@ -129,8 +129,9 @@ namespace AIM_Controller.Forms
 						UpdateSelection();
 						UpdateNavigationButtons();
 					}
-					catch
+					catch (Exception ex)
 					{
+						MessageBoxEx.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
 				}
 			}
@@ -436,6 +437,8 @@ namespace AIM_Controller.Forms
 				{
 					case '&':
 						valueEnd = strRTF.IndexOf(DialogType.ReplacePlugin(19337), i);
+						if (valueEnd == -1)
+							break;
 						strRTF = strRTF.Insert(i, tagColor);
 						strRTF = strRTF.Insert(valueEnd + 5, bracketColor);
 						strRTF = strRTF.Insert(valueEnd + 11, colorReset);
@@ -443,6 +446,8 @@ namespace AIM_Controller.Forms
 						break;
 					case '?':
 						valueEnd = strRTF.IndexOf(DialogType.ReplacePlugin(19337), i);
+						if (valueEnd == -1)
+							break;
 						strRTF = strRTF.Insert(i, tagColor);
 						strRTF = strRTF.Insert(valueEnd + 5, bracketColor);
 						strRTF = strRTF.Insert(valueEnd + 11, colorReset);
@@ -511,9 +516,8 @@ namespace AIM_Controller.Forms
 			{
 				if (this.listView.Items.Count > 0)
 				{
-					int selectedIndex = this.listView.SelectedItems[0].Index;
-
-					this.listView.Items[selectedIndex].Selected = false;
+					if (this.listView.SelectedItems.Count > 0)
+						this.listView.SelectedItems[0].Selected = false;
 					this.listView.Items[0].Selected = true;
 
 					LoadSelectedItem();
@@ -527,9 +531,8 @@ namespace AIM_Controller.Forms
 			{
 				if (this.listView.Items.Count > 0)
 				{
-					int selectedIndex = this.listView.SelectedItems[0].Index;
-
-					this.listView.Items[selectedIndex].Selected = false;
+					if (this.listView.SelectedItems.Count > 0)
+						this.listView.SelectedItems[0].Selected = false;
 					this.listView.Items[this.listView.Items.Count - 1].Selected = true;
 
 					LoadSelectedItem();

@@ -169,7 +169,8 @@ namespace AIM_Controller.Forms
 
             Classes.RegistrySettings.Interval = (int)OptAutoUpdateTime.Value;
             Classes.RegistrySettings.LogSizeLimit = (int)OptMaxLogMessages.Value;
-            Classes.RegistrySettings.ShowTabPages = MainTabControl.GetVisiblePageIndexes();
+            if (MainTabControl != null)
+                Classes.RegistrySettings.ShowTabPages = MainTabControl.GetVisiblePageIndexes();
             Classes.RegistrySettings.ShowTabItemCount=ChkShowTabItemCount.Checked;
             Classes.RegistrySettings.MinimiseToSystemTray = ChkSysTray.Checked;
             Classes.RegistrySettings.RememberWindowStates = ChkRememberWindowStates.Checked;

@@ -102,8 +102,11 @@ namespace AIM_Controller.Forms
                 webClient.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(DownloadComplete);
                 webClient.DownloadFileAsync(new Uri(url), TempDownloadName);
             }
-            catch (System.Net.WebException)
+            catch (Exception ex)
             {
+                btnOK.Enabled = true;
+                btnInstallUpdate.Visible = true;
+                AIM_Controller.Controls.MessageBoxEx.Show(this, ex.Message, @"Error!", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
 
@@ -117,7 +120,9 @@ namespace AIM_Controller.Forms
             double bytesIn = double.Parse(e.BytesReceived.ToString());
             double totalBytes = double.Parse(e.TotalBytesToReceive.ToString());
             double percentage = bytesIn / totalBytes * 100;
-            Progress.Value = int.Parse(Math.Truncate(percentage).ToString());
+            // no percentage while the server does not tell the length
+            if (totalBytes > 0)
+                Progress.Value = int.Parse(Math.Truncate(percentage).ToString());
         }
 
         private void DownloadComplete(Object sender, System.ComponentModel.AsyncCompletedEventArgs e)
@@ -125,6 +130,8 @@ namespace AIM_Controller.Forms
             btnOK.Enabled = true;
             if (e.Error != null) // The download failed.
             {
+                Progress.Visible = false;
+                btnInstallUpdate.Visible = true;
                 if (GetResponse(e.Error) == System.Net.HttpStatusCode.NotFound)
                 {
                     System.Windows.Forms.DialogResult q = AIM_Controller.Controls.MessageBoxEx.Show(this, "Resource Not Found : URI Incorrect.", @"Error!", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
@@ -147,6 +154,11 @@ namespace AIM_Controller.Forms
                     if (!String.IsNullOrEmpty(webClient.ResponseHeaders["Content-Disposition"]))
                     {
                         fileName = webClient.ResponseHeaders["Content-Disposition"].Substring(webClient.ResponseHeaders["Content-Disposition"].IndexOf("filename=") + 9).Replace("\"", "");
+                    }
+                    else
+                    {
+                        // no name from the server: the name that the download's address ends in
+                        fileName = System.IO.Path.GetFileName(new Uri(_latest.DownloadURL).LocalPath);
                     }
                 }
             }
