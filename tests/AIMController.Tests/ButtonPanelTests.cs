@@ -81,7 +81,8 @@ namespace AIMController.Tests
 
                 foreach (Action run in new Action[] {
                     () => Ui.Get<ToolStripMenuItem>(tile, "m_Run").PerformClick(),
-                    () => Ui.Call(tile, "UserControl_UnselectConfig", tile, EventArgs.Empty) })
+                    () => Ui.Call(tile, "UserControl_UnselectConfig", tile, EventArgs.Empty),
+                    () => Ui.Call(tile, "ButtonPanelTile_DoubleClick", tile, EventArgs.Empty) })
                 {
                     main.Api.DisconnectChannel("1");
                     run();
@@ -175,6 +176,38 @@ namespace AIMController.Tests
                 Assert.Equal("Saved", tile.Name);
                 Assert.Equal(2, tile.Tasks.Count);
                 RegistrySettings.ButtonPanelFile = string.Empty;
+
+                // a tile deleted from the loaded panel is a change: closing asks to save it
+                tile.Select();
+                Ui.OnMessage(DialogResult.Yes);
+                Ui.Get<ToolStripMenuItem>(tile, "m_Delete").PerformClick();
+                Func<string> save = Ui.OnMessage(DialogResult.No);
+                panel.Close();
+                Assert.Equal("Save your Button Panel configuration?", save());
+            }
+        }
+
+        [Fact]
+        public void BelowApiVersion7ATaskCannotRebootADevice()
+        {
+            using (frmMain main = Ui.Connected())
+            using (frmButtonPanel panel = Open(main))
+            {
+                typeof(AIMAPI.API).GetProperty("APIVersion").SetValue(main.Api, "6");
+                string[] actions = null;
+                Ui.OnForm<frmEditButtonPanelTile>(form =>
+                {
+                    Ui.OnForm<frmTestEdit>(edit =>
+                    {
+                        actions = Ui.Get<ComboBox>(Ui.Get<TaskControl>(edit, "tcTestInfo"), "actionComboBox").Items.Cast<object>().Select(i => i.ToString()).ToArray();
+                        edit.Close();
+                    });
+                    Ui.Get<Button>(Ui.Get<ManageTaskList>(form, "manageTaskList1"), "btnAdd").PerformClick();
+                    form.Close();
+                });
+                Ui.Get<ToolStripButton>(panel, "addButton").PerformClick();
+                Assert.Contains("Switch Channel", actions);
+                Assert.DoesNotContain("Reboot Device", actions);
             }
         }
 

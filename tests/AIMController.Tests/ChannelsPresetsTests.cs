@@ -162,6 +162,12 @@ namespace AIMController.Tests
                     PresetSelector selector = Ui.Get<PresetSelector>(form, "presetSelector");
                     AddPair(selector, "Render", "Office-RX3");
                     AddPair(selector, "Media", "Studio-RX1");
+                    // moving a pair tells the form, as adding and removing do
+                    int updates = 0;
+                    selector.OnUpdate += (s, e) => updates++;
+                    Ui.Get<ListView>(selector, "presetPairList").Items[1].Selected = true;
+                    Ui.Get<Button>(selector, "up").PerformClick();
+                    Assert.Equal(1, updates);
                     Button ok = Ui.Get<Button>(form, "buttonOk");
                     Assert.True(ok.Parent.ClientSize.Height >= ok.Bottom, "the Create button is cut off");
                     Assert.True(selector.Width >= Ui.Get<Button>(selector, "down").Right, "the pair buttons lie past the selector's edge");

@@ -142,6 +142,11 @@ namespace AIMController.Tests
                     ((ToolStripMenuItem)menu["DVIX Debug"]).DropDownItems[0].PerformClick();
                     Assert.True(Ui.WaitFor(() => File.ReadAllText(browser + ".args").Contains("dvix_debug_127.0.0.11")));
                     Assert.Contains("/cgi-bin/stats.cgi?", File.ReadAllText(File.ReadAllText(browser + ".args").Trim()));
+
+                    // with two devices selected the device menus are hidden, all four of them
+                    main.Receivers._lvlistview.Items.Cast<ListViewItem>().ToList().ForEach(i => i.Selected = true);
+                    main.Receivers.MouseUp(main.Receivers._lvlistview, EventArgs.Empty);
+                    Assert.All(new[] { "PuTTY", "DVIX Debug", "Web UI", "Web Statistics" }, name => Assert.False(menu[name].Available));
                 }
             }
             finally

@@ -97,11 +97,15 @@ namespace AIMController.Tests
             {
                 ListView list = main.Receivers._lvlistview;
                 Ui.Select(list, "ID", "2");
+                // Media forbids the Shared mode that the dialog starts with
+                main.Api.Channels.Single(c => c.Name == "Media").SharedButton = AIMAPI.Classes.Data.ViewType.Disabled;
+                bool sharedChecked = true;
                 Ui.OnForm<frmChannelConnect>(form =>
                 {
                     Assert.Equal("Control", Ui.Get<RadioButton>(form, "rdoControl").Text);
                     ComboBox channels = Ui.Get<ComboBox>(form, "cboChannel");
                     channels.SelectedItem = channels.Items.Cast<frmChannelConnect.ComboboxItem>().Single(i => i.Text == "Media");
+                    sharedChecked = Ui.Get<RadioButton>(form, "rdoShared").Checked;
                     Ui.Get<Button>(form, "btnConnect").PerformClick();
                 });
                 Ui.Menu(main.Receivers, "&Link Transmitter...");
@@ -109,6 +113,7 @@ namespace AIMController.Tests
                 ListViewItem row = Ui.Select(list, "ID", "2");
                 Assert.Equal("Media", Ui.Cell(row, "Linked To"));
                 Assert.Equal("LINKED", row.Tag);
+                Assert.False(sharedChecked);
 
                 Ui.Menu(main.Receivers, "Unlink &Transmitter...");
                 Assert.Equal("UNUSED", Ui.Cell(Ui.Select(list, "ID", "2"), "Linked To"));

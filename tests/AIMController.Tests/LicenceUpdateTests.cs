@@ -68,7 +68,7 @@ namespace AIMController.Tests
                 {
                     HttpListenerContext context = server.GetContext();
                     byte[] body = Encoding.UTF8.GetBytes(context.Request.Url.AbsolutePath.EndsWith(".xml") ? updateList : "new build");
-                    if (!context.Request.Url.AbsolutePath.EndsWith(".xml"))
+                    if (context.Request.Url.AbsolutePath.EndsWith("/download"))
                         context.Response.AddHeader("Content-Disposition", "attachment; filename=\"AIMController-9.1.0.zip\"");
                     context.Response.OutputStream.Write(body, 0, body.Length);
                     context.Response.Close();
@@ -91,10 +91,12 @@ namespace AIMController.Tests
                 + "<description>Faster lists</description><link>LINK</link></file></update></AIM-Controller>";
         }
 
-        [Fact]
-        public void ANewerBuildIsListedAndItsFileDownloaded()
+        [Theory]
+        [InlineData("download")]
+        [InlineData("files/AIMController-9.1.0.zip")] // no file name from the server: the link's
+        public void ANewerBuildIsListedAndItsFileDownloaded(string link)
         {
-            updateList = List("9.1.0").Replace("LINK", prefix + "download");
+            updateList = List("9.1.0").Replace("LINK", prefix + link);
             SimpleRegistry.Write("UPDATEXMLURL", prefix + "updates.xml");
             string saved = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "AIMController-9.1.0.zip");
             File.Delete(saved);
@@ -137,6 +139,14 @@ namespace AIMController.Tests
 
                 SimpleRegistry.Write("UPDATEXMLURL", "http://127.0.0.1:1/updates.xml");
                 Func<string> error = Ui.OnMessage();
+                Ui.MainMenu(main, "&Help", "Check for &Updates...");
+                Assert.True(Ui.WaitFor(() => error() != null));
+                Assert.StartsWith("Could not check for updates.", error());
+
+                // a list that is not one is an error too
+                updateList = List("not a build");
+                SimpleRegistry.Write("UPDATEXMLURL", prefix + "updates.xml");
+                error = Ui.OnMessage();
                 Ui.MainMenu(main, "&Help", "Check for &Updates...");
                 Assert.True(Ui.WaitFor(() => error() != null));
                 Assert.StartsWith("Could not check for updates.", error());

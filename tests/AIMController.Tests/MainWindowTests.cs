@@ -58,6 +58,10 @@ namespace AIMController.Tests
             using (frmMain main = Ui.Connected())
                 main.Connect(Ui.Server, Ui.User, Ui.Password, true);
             Assert.NotEqual(Ui.Password, RegistrySettings.Password);
+            // no key in the program opens the saved password
+            string opened = null;
+            Record.Exception(() => opened = StringCipher.Decrypt(RegistrySettings.Password, "AIM Controller saved password"));
+            Assert.NotEqual(Ui.Password, opened);
             RegistrySettings.AutoConnect = true;
             try
             {

@@ -35,6 +35,7 @@ namespace AIMController.Tests
             RegistrySettings.HTTPRetries = 3;
             RegistrySettings.UseProxy = false;
             Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Clients\StartMenuInternet\testbrowser", false);
+            Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Clients\StartMenuInternet\bare", false);
         }
 
         [Fact]
@@ -70,6 +71,23 @@ namespace AIMController.Tests
         }
 
         [Fact]
+        public void WithoutATabControlTheDialogStillKeepsItsSettings()
+        {
+            using (frmMain main = new frmMain(false))
+            using (frmSettings settings = new frmSettings(false) { API = main.Api, LogListView = main.Log })
+            {
+                Ui.OnForm<frmSettings>(form =>
+                {
+                    Ui.Get<CheckBox>(form, "ChkSysTray").Checked = true;
+                    Ui.Get<Button>(form, "btnOK").PerformClick();
+                });
+                settings.ShowDialog();
+            }
+            Assert.Null(Ui.Failure);
+            Assert.True(RegistrySettings.MinimiseToSystemTray);
+        }
+
+        [Fact]
         public void TheWindowComesBackWhereItWasLeft()
         {
             RegistrySettings.RememberWindowStates = true;
@@ -92,13 +110,14 @@ namespace AIMController.Tests
         [Fact]
         public void InSupportModeTheProxyAndBrowserAreKeptAndAnInvalidProxyIsRefused()
         {
-            // a browser as its installer registers it
+            // a browser as its installer registers it, its command with arguments; and one with neither name nor command
             string path = new Uri(typeof(SettingsTests).Assembly.CodeBase).LocalPath;
             using (RegistryKey browser = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Clients\StartMenuInternet\testbrowser"))
             {
                 browser.SetValue(null, "Test Browser");
-                browser.CreateSubKey(@"shell\open\command").SetValue(null, "\"" + path + "\"");
+                browser.CreateSubKey(@"shell\open\command").SetValue(null, "\"" + path + "\" -osint -url \"%1\"");
             }
+            Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Clients\StartMenuInternet\bare").Close();
             using (frmMain main = new frmMain(true))
             {
                 bool shown = false;

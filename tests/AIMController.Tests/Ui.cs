@@ -87,11 +87,13 @@ namespace AIMController.Tests
             return System.IO.Path.Combine(folder, Guid.NewGuid().ToString("N") + extension);
         }
 
-        /// <summary>Once a file dialog shows, enters the path and presses Save or Open.</summary>
-        public static Func<bool> OnFileDialog(string path)
+        /// <summary>Once a file dialog shows, chooses the filter of the index if given, enters the path and presses Save or Open.</summary>
+        public static Func<bool> OnFileDialog(string path, int filter = -1)
         {
             return OnForm<Form>(form =>
             {
+                if (filter >= 0)
+                    form.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDownList).SelectedIndex = filter;
                 form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
                 form.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
             }, form => form.GetType().Name == "DialogForm");

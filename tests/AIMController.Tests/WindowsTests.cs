@@ -25,7 +25,7 @@ namespace AIMController.Tests
         [Fact]
         public void ActiveConnectionsShowsEachLinkRefreshesFiltersAndSavesAnImage()
         {
-            string path = Ui.NewFile(".png");
+            string path = Ui.NewFile(".bmp");
             using (frmMain main = Ui.Connected())
             {
                 main.Api.ConnectChannel("1", "21", ConnectionMode.View);
@@ -41,7 +41,7 @@ namespace AIMController.Tests
                     value.Text = "office";
                     Ui.Call(form, "TxtFilterValueKeyDown", value, new KeyEventArgs(Keys.Return));
                     filtered = Shown(form);
-                    Ui.OnFileDialog(path);
+                    Ui.OnFileDialog(path, 1);
                     Ui.Get<Button>(form, "btnSave").PerformClick();
                     form.Close();
                 });
@@ -52,7 +52,8 @@ namespace AIMController.Tests
                 Assert.Contains("RX:Office-RX3", after);
                 Assert.Contains("Channel:Media", filtered);
                 Assert.DoesNotContain("RX:Studio-RX1", filtered);
-                // the device boxes are in the image, not only the lines between them
+                // in the format of the filter chosen, Bmp; the device boxes are in the image, not only the lines between them
+                Assert.Equal("BM", System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(path), 0, 2));
                 using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(path))
                     Assert.Contains(Enumerable.Range(0, image.Width).Select(x => image.GetPixel(x, 20).ToArgb()), argb => argb == System.Drawing.Color.FromArgb(209, 255, 186).ToArgb());
                 File.Delete(path);

@@ -196,6 +196,7 @@ namespace AIM_Controller.Classes.MangeListViews
             lock (_lvlistview)
             {
                 _lvlistview.Items.AddRange(items.ToArray());
+                ColourItems();
 
                 // Update the title count
                 UpdateTitle();

@@ -178,21 +178,23 @@ namespace AIM_Controller.Classes.MangeListViews
 		private void OpenPreset(object sender, EventArgs e) {
 			if(_api != null) {
 				if(_lvlistview.SelectedItems.Count > 0) {
-					new frmPresetInfo {
+					using (frmPresetInfo info = new frmPresetInfo {
 						StartPosition = FormStartPosition.CenterParent,
 						Api = this._api,
 						ListView = _lvlistview
-					}.ShowDialog();
+					})
+						info.ShowDialog();
 				}
 			}
 		}
 
 		private void CreatePreset(object sender, EventArgs e) {
 			if(_api != null) {
-				new frmCreatePreset {
+				using (frmCreatePreset create = new frmCreatePreset {
 					StartPosition = FormStartPosition.CenterParent,
 					Api = _api
-				}.ShowDialog();
+				})
+					create.ShowDialog();
 			}
 		}
 	}

@@ -45,7 +45,7 @@ namespace AIM_Controller.Classes.MangeListViews {
 
 			copyChannelsMenuItem.Size = new System.Drawing.Size(169, 22);
 			copyChannelsMenuItem.Text = "Copy Channels";
-			copyChannelsMenuItem.Name = deleteChannelMenuItem.Text;
+			copyChannelsMenuItem.Name = copyChannelsMenuItem.Text;
 			copyChannelsMenuItem.Click += ShowChannelDeleteDialog;
 
 			// 
@@ -170,6 +170,7 @@ namespace AIM_Controller.Classes.MangeListViews {
 				if (this._lvlistview.SelectedItems.Count > 0) {
 					frmChannelInfo dlg = new frmChannelInfo() { StartPosition = FormStartPosition.CenterParent, Api = _api, ListView = this._lvlistview };
 					DialogResult result = dlg.ShowDialog();
+					dlg.Dispose();
 				}
 			}
 		}
@@ -337,6 +338,7 @@ namespace AIM_Controller.Classes.MangeListViews {
 			if (this._lvlistview.SelectedItems.Count > 0) {
 				frmLogDetail dlg = new frmLogDetail(){ StartPosition = FormStartPosition.CenterParent, ListView = this._lvlistview };
 				DialogResult result = dlg.ShowDialog();
+				dlg.Dispose();
 			}
 		}
 
@@ -395,6 +397,7 @@ namespace AIM_Controller.Classes.MangeListViews {
 					MessageBoxEx.Show(this._lvlistview.Parent,"Cannot save a copy of the file contents to the location specified, please make sure that you have know the location is correct and that the file is not locked for access" +"\nError message:\" " + ex.Message , "Could not save file!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 			}
+			dialog.Dispose();
 		}
 
 		public override void MouseUp(object sender, EventArgs e) {

@@ -247,6 +247,7 @@ namespace AIM_Controller.Classes.MangeListViews
                     ((frmCUSBLANConnect)frmConnectCUSB).ListView = this._lvlistview;
                     ((frmCUSBLANConnect)frmConnectCUSB).Api = API;
                     DialogResult frmConnectCUSBAnswer = frmConnectCUSB.ShowDialog();
+                    frmConnectCUSB.Dispose();
                 }
             }
         }
@@ -264,6 +265,7 @@ namespace AIM_Controller.Classes.MangeListViews
                     ((frmCUSBLANUpdate)updateCUSBLan).MacAddress = this._lvlistview.SelectedItems[0].SubItems[ColumnIndex("MAC Address")].Text;
                     ((frmCUSBLANUpdate)updateCUSBLan).Api = API;
                     DialogResult frmUpdateCUSBLANAnswer = updateCUSBLan.ShowDialog();
+                    updateCUSBLan.Dispose();
 
                 }
 
@@ -303,6 +305,7 @@ namespace AIM_Controller.Classes.MangeListViews
                     ((frmCUSBLANInfo)frmInfo).Api = API;
                     ((frmCUSBLANInfo)frmInfo).ListView = this._lvlistview;
                     DialogResult frmCUSBLANInfoAnswer = frmInfo.ShowDialog();
+                    frmInfo.Dispose();
                 }
             
             }

@@ -235,9 +235,8 @@ namespace AIM_Controller.Classes.MangeListViews
                     XmlSerializer serializer = new XmlSerializer(typeof(List<TaskScheduleItem>),
                                               new XmlRootAttribute("schedulelist"));
 
-                    StreamReader reader = new StreamReader(filename);
-                    _scheduleList = (List<TaskScheduleItem>)serializer.Deserialize(reader);
-                    reader.Close();
+                    using (StreamReader reader = new StreamReader(filename))
+                        _scheduleList = (List<TaskScheduleItem>)serializer.Deserialize(reader);
       
 
 

@@ -297,6 +297,8 @@ namespace AIM_Controller.Classes.MangeListViews
             _Update.Visible = false;
             _Load.Visible = false;
             _Emulate.Visible = false;
+            _Unlink.Visible = false;
+            _UnlinkAll.Visible = false;
             if (_lvlistview.SelectedItems.Count > 0)
             {
                 enable = true;
@@ -465,6 +467,7 @@ namespace AIM_Controller.Classes.MangeListViews
                 {
                     var frmLink = new frmChannelConnect() { StartPosition = FormStartPosition.CenterParent, ListView = _lvlistview, Api = _api };
                     DialogResult result = frmLink.ShowDialog();
+                    frmLink.Dispose();
                 }
             }
         }
@@ -482,6 +485,7 @@ namespace AIM_Controller.Classes.MangeListViews
                 {
                     var frmUpdateItem = new frmUpdateDevice() { StartPosition = FormStartPosition.CenterParent, DeviceId = _lvlistview.SelectedItems[0].SubItems[ColumnIndex("ID")].Text, DeviceName = _lvlistview.SelectedItems[0].SubItems[ColumnIndex("Host Name")].Text, Description = _lvlistview.SelectedItems[0].SubItems[ColumnIndex("Description")].Text, Location = _lvlistview.SelectedItems[0].SubItems[ColumnIndex("Location")].Text, Api = _api };
                     DialogResult result = frmUpdateItem.ShowDialog();
+                    frmUpdateItem.Dispose();
                 }
             }
         }
@@ -619,6 +623,7 @@ namespace AIM_Controller.Classes.MangeListViews
                 {
                     var frmView = new frmDeviceInfo() { StartPosition = FormStartPosition.CenterParent, Api = _api, ListView = _lvlistview, DeviceType = _deviceType };
                     DialogResult result = frmView.ShowDialog();
+                    frmView.Dispose();
                 }
             }
         }
