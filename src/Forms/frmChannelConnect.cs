@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using AIM_Controller.Controls;
 using AIMAPI.Classes.Data;
@@ -121,7 +122,11 @@ namespace AIM_Controller.Forms
 						{
 							if (this.cboChannel.Items.Count > 0)
 							{
-								this.cboChannel.SelectedIndex = 0;
+								lock (this.api.Channels)
+								{
+									Channel firstChannel = this.api.Channels.First(channel => channel.ChannelType == AIMAPI.Classes.Data.ChannelType.Receiver);
+									this.cboChannel.Text = firstChannel.Name;
+								}
 							}
 							else
 							{
