@@ -141,13 +141,8 @@ namespace AIM_Controller.Classes
             }
 
             //Web UI and Web Statistics
-            foreach (ToolStripMenuItem menu in new[] { mnuWebUI, mnuWebStatistics })
-            {
-                if (contextMenuStrip.Items.ContainsKey(menu.Text))
-                {
-                    ((ToolStripMenuItem)contextMenuStrip.Items[contextMenuStrip.Items.IndexOfKey(menu.Text)]).Visible = visible;
-                }
-            }
+            mnuWebUI.Visible = visible;
+            mnuWebStatistics.Visible = visible;
 
             foreach (ToolStripSeparator separator in separators)
             {

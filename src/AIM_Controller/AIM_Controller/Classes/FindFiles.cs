@@ -292,14 +292,6 @@ namespace AIM_Controller.Classes
             }
         }
 
-        private void Error(object sender)
-        {
-            if (OnError != null)
-            {
-                OnError(this, (EventArgs)sender);
-            }
-        }
-
         private void FoundFileAction(object sender, EventArgs e)
         {
             if (synchronizationContext != null)
