@@ -110,6 +110,9 @@ namespace AIM_Controller.Classes.Test
         /// </summary>
         public void Start()
         {
+            // The last run's source, once its thread is done with it
+            if (_cts != null && !_isrunning)
+                _cts.Dispose();
             _cts = new CancellationTokenSource();
 
             // Repeat
