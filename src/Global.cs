@@ -50,27 +50,18 @@ namespace AIM_Controller.Classes.Configuration
     /// <summary>Texts of the button panel's tile menu.</summary>
     public static class Translations
     {
-        public const string AimController_Feature_39 = "Run";
-        public const string AimController_Feature_43 = "Edit";
-        public const string AimController_Feature_45 = "Delete";
+        public const string Run = "Run";
+        public const string Edit = "Edit";
+        public const string Delete = "Delete";
     }
 }
 
-namespace AIMController
-{
-    public static class ToolbarEventArgs
-    {
-        /// <summary>The update window's notes before frmAppInfo_Load appends each update: none.</summary>
-        public static string UpdateXMLUrl = string.Empty;
-    }
-}
-
-namespace Resources.Resources.AIM.ComponentModel
+namespace AIM_Controller.Forms
 {
     /// <summary>Texts of the export and licence dialogs, '|'-separated, read by index.</summary>
-    public static class EnvironmentEx
+    public static class DialogTexts
     {
-        public static readonly string Dialog = string.Join("|", Texts());
+        public static readonly string All = string.Join("|", Texts());
 
         private static string[] Texts()
         {

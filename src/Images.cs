@@ -23,12 +23,6 @@ namespace AIMController
         public static Bitmap run { get { return BlankImage.Create(); } }
         public static Bitmap Down { get { return BlankImage.Create(); } }
         public static Bitmap Up { get { return BlankImage.Create(); } }
-    }
-
-    public static class GroupResolver
-    {
-        public static Bitmap Down { get { return BlankImage.Create(); } }
-        public static Bitmap Up { get { return BlankImage.Create(); } }
         public static Bitmap Left2 { get { return BlankImage.Create(); } }
         public static Bitmap Left21 { get { return BlankImage.Create(); } }
         public static Bitmap LeftEnd3 { get { return BlankImage.Create(); } }
@@ -37,8 +31,6 @@ namespace AIMController
         public static Bitmap greendot { get { return BlankImage.Create(); } }
         public static Bitmap orangedot { get { return BlankImage.Create(); } }
         public static Bitmap reddot { get { return BlankImage.Create(); } }
-        public static Bitmap greenplus { get { return BlankImage.Create(); } }
-        public static Bitmap redcross { get { return BlankImage.Create(); } }
     }
 }
 

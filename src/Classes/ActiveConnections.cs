@@ -40,7 +40,7 @@ namespace AIM_Controller.Classes
         };
 
         // Private data...
-        private AIMAPI.API node = new AIMAPI.API();
+        private AIMAPI.API api = new AIMAPI.API();
         private FilterType filtertype = FilterType.None;
         private string filtervalue = string.Empty;
 
@@ -52,7 +52,7 @@ namespace AIM_Controller.Classes
         }
 
         // PROPERTIES
-        public AIMAPI.API Api { set { node = value; } }
+        public AIMAPI.API Api { set { api = value; } }
         public FilterType Filtertype { get { return filtertype; } set { filtertype = value; } }
         public string Filtervalue { get { return filtervalue; } set { filtervalue = value; } }
 
@@ -60,13 +60,13 @@ namespace AIM_Controller.Classes
         public void Get()
         {
             ActiveChannels.Clear();
-            foreach (AIMAPI.Classes.Data.Channel chan in node.Channels)
+            foreach (AIMAPI.Classes.Data.Channel chan in api.Channels)
             {
                 ActiveChannel active = new ActiveChannel();
                 active.Channel = chan;
 
                 // Build list of all receivers...
-                foreach (AIMAPI.Classes.Data.Device rx in node.Receivers)
+                foreach (AIMAPI.Classes.Data.Device rx in api.Receivers)
                 {
                     if (!rx.Online1 && !rx.Online2)
                         continue;
@@ -249,7 +249,7 @@ namespace AIM_Controller.Classes
         private AIMAPI.Classes.Data.Device FindTransmitter(string deviceId)
         {
             AIMAPI.Classes.Data.Device foundDevice = null;
-            foreach (AIMAPI.Classes.Data.Device TX in node.Transmitters)
+            foreach (AIMAPI.Classes.Data.Device TX in api.Transmitters)
             {
                 if (TX.Id == deviceId)
                 {

@@ -168,7 +168,7 @@ namespace AIM_Controller.Classes
             ToolStripMenuItem item = new ToolStripMenuItem();
             item.Text = ipAddress;
             item.Click += new EventHandler(tsmPuTTY_Click);
-            int index = mnuPuTTY.DropDownItems.Add(item);
+            mnuPuTTY.DropDownItems.Add(item);
 
             ToolStripMenuItem menu1 = new ToolStripMenuItem();
             menu1.Text = ipAddress;
@@ -178,12 +178,12 @@ namespace AIM_Controller.Classes
             ToolStripMenuItem menu = new ToolStripMenuItem();
             menu.Text = ipAddress;
             menu.Click += new EventHandler(tsmWebUI_Click);
-            int num3 = mnuWebUI.DropDownItems.Add(menu);
+            mnuWebUI.DropDownItems.Add(menu);
 
             ToolStripMenuItem menu2 = new ToolStripMenuItem();
             menu2.Text = ipAddress;
             menu2.Click += new EventHandler(tsmWebStatistics_Click);
-            int num4 = mnuWebStatistics.DropDownItems.Add(menu2);
+            mnuWebStatistics.DropDownItems.Add(menu2);
         }
 
         public void tsmPuTTY_Click(object sender, EventArgs e)
@@ -207,19 +207,19 @@ namespace AIM_Controller.Classes
 
             if (item != null)
             {
-                HTTPGet tuner = new HTTPGet();
+                HTTPGet request = new HTTPGet();
 
                 if (RegistrySettings.UseProxy)
                 {
-                    tuner.UseSocks5Proxy = true;
-                    tuner.ProxyIPAddress = RegistrySettings.ProxyIPAddress;
-                    tuner.ProxyPort = RegistrySettings.ProxyPort;
+                    request.UseSocks5Proxy = true;
+                    request.ProxyIPAddress = RegistrySettings.ProxyIPAddress;
+                    request.ProxyPort = RegistrySettings.ProxyPort;
                 }
 
-                tuner.OnComplete += tuner_OnComplete;
-                tuner.OnError += tuner_OnError;
-                tuner.Comment = Tools.ReplaceIllegalFileNameChars(("dvix_debug_" + item.Text + "_(" + currentDevice.Name + "_" + currentDevice.Type.ToString()));
-                tuner.GetAsync(("http://" + item.Text + "/cgi-bin/stats.cgi?"));
+                request.OnComplete += request_OnComplete;
+                request.OnError += request_OnError;
+                request.Comment = Tools.ReplaceIllegalFileNameChars(("dvix_debug_" + item.Text + "_(" + currentDevice.Name + "_" + currentDevice.Type.ToString()));
+                request.GetAsync(("http://" + item.Text + "/cgi-bin/stats.cgi?"));
             }
 
         }
@@ -277,19 +277,19 @@ namespace AIM_Controller.Classes
             }
         }
 
-        private void tuner_OnComplete(object sender, EventArgs e)
+        private void request_OnComplete(object sender, EventArgs e)
         {
-            HTTPGet tuner = (HTTPGet)sender;
-            string path = Path.GetTempPath() + "AIM-Controller-Temp-" + tuner.Comment + ".html";
-            string str2 = tuner.Result.Replace("../img/favicon.ico", String.Empty);
+            HTTPGet request = (HTTPGet)sender;
+            string path = Path.GetTempPath() + "AIM-Controller-Temp-" + request.Comment + ".html";
+            string page = request.Result.Replace("../img/favicon.ico", String.Empty);
 
             try
             {
-                File.WriteAllText(path, str2);
+                File.WriteAllText(path, page);
             }
             catch (Exception)
             {
-                DialogResult dialogResult = MessageBoxEx.Show("Exception when saving temp http output files, temp folder: " + Path.GetTempPath(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBoxEx.Show("Exception when saving temp http output files, temp folder: " + Path.GetTempPath(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
 
             if (File.Exists(path))
@@ -302,10 +302,10 @@ namespace AIM_Controller.Classes
             }
         }
 
-        private void tuner_OnError(object sender, EventArgs e)
+        private void request_OnError(object sender, EventArgs e)
         {
-            HTTPGet tuner = (HTTPGet)sender;
-            DialogResult dialogResult = MessageBoxEx.Show("Error opening the content page: \r\n\r\n" + tuner.URL, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            HTTPGet request = (HTTPGet)sender;
+            MessageBoxEx.Show("Error opening the content page: \r\n\r\n" + request.URL, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
 
         #endregion

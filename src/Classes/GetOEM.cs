@@ -29,41 +29,41 @@ namespace AIM_Controller.Classes
         private void RequestOEM(string ipaddress, int httpport, bool ssl, string proxyipaddress, int proxyport, bool useproxy)
         {
             string url = string.Empty;
-            string str2 = string.Empty;
+            string scheme = string.Empty;
 
             if (!ssl)
             {
-                str2 = "http://";
+                scheme = "http://";
             }
             else
             {
-                str2 = "https://";
+                scheme = "https://";
             }
 
-            HTTPGet dvixmc = new HTTPGet();
+            HTTPGet request = new HTTPGet();
 
             if (useproxy)
             {
-                dvixmc.UseSocks5Proxy = true;
-                dvixmc.ProxyIPAddress = proxyipaddress;
-                dvixmc.ProxyPort = proxyport;
+                request.UseSocks5Proxy = true;
+                request.ProxyIPAddress = proxyipaddress;
+                request.ProxyPort = proxyport;
             }
 
-            url = str2 + ipaddress + ":" + httpport.ToString() + "/";
+            url = scheme + ipaddress + ":" + httpport.ToString() + "/";
 
-            dvixmc.OnComplete += dvixmc_OnComplete;
-            dvixmc.OnError += dvixmc_OnError;
-            dvixmc.GetAsync(url);
+            request.OnComplete += request_OnComplete;
+            request.OnError += request_OnError;
+            request.GetAsync(url);
         }
 
-        private void dvixmc_OnComplete(object sender, EventArgs e)
+        private void request_OnComplete(object sender, EventArgs e)
         {
-            HTTPGet dvixmc = (HTTPGet)sender;
+            HTTPGet request = (HTTPGet)sender;
 
-            if (dvixmc != null)
+            if (request != null)
             {
                 Regex regex = new Regex("<title>(.*?)</title>", RegexOptions.Singleline);
-                Match match = regex.Match(dvixmc.Result);
+                Match match = regex.Match(request.Result);
 
                 if (match.Success)
                 {
@@ -92,7 +92,7 @@ namespace AIM_Controller.Classes
             }
         }
 
-        private void dvixmc_OnError(object sender, EventArgs e)
+        private void request_OnError(object sender, EventArgs e)
         {
             if (OnComplete != null)
             {

@@ -66,7 +66,7 @@ namespace AIM_Controller.Classes
             }
             catch (Exception e)
             {
-                DialogResult dr = MessageBox.Show(e.ToString());
+                MessageBox.Show(e.ToString());
                 return null;
             }
         }

@@ -165,21 +165,21 @@ namespace AIM_Controller.Controls
             ///                ********* Config Context Menu *********
             ///**************************************************************** 
             m_Run.Size = new Size(169, 22);
-            m_Run.Text = Translations.AimController_Feature_39;
+            m_Run.Text = Translations.Run;
             m_Run.Name = m_Run.Text;
             m_Run.Image = Resource1.run;
             m_Run.Font = new Font(m_Run.Font, FontStyle.Bold);
             m_Run.Click += new EventHandler(m_Run_Click);
 
             m_Edit.Size = new Size(169, 22);
-            m_Edit.Text = Translations.AimController_Feature_43;
+            m_Edit.Text = Translations.Edit;
             m_Edit.Name = m_Edit.Text;
             m_Edit.Image = Resource1.edit;
             m_Edit.Font = new Font(m_Edit.Font, FontStyle.Regular);
             m_Edit.Click += new EventHandler(m_Edit_Click);
 
             m_Delete.Size = new Size(169, 22);
-            m_Delete.Text = Translations.AimController_Feature_45;
+            m_Delete.Text = Translations.Delete;
             m_Delete.Name = m_Delete.Text;
             m_Delete.Image = Resource1.redcross;
             m_Delete.Font = new Font(m_Delete.Font, FontStyle.Regular);

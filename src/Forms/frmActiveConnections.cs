@@ -512,7 +512,7 @@ namespace AIM_Controller.Forms
 				}
 				catch (Exception ex)
 				{
-					DialogResult result = MessageBoxEx.Show("Failed to create the image.\nError Description: " + ex.Message,
+					MessageBoxEx.Show("Failed to create the image.\nError Description: " + ex.Message,
 						"Save Image", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}

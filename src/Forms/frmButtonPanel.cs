@@ -371,7 +371,7 @@ namespace AIM_Controller.Forms
             ButtonPanelTile selectedControl = getSelectedControl();
             if (selectedControl != null)
             {
-                DialogResult result = editButtonTile(
+                editButtonTile(
                     selectedControl, false);
             }
         }
@@ -392,7 +392,7 @@ namespace AIM_Controller.Forms
             {
                 exportConfigDialog.InitialDirectory = Path.GetDirectoryName(Path.GetFullPath(Settings.ButtonPanelFile));
             }
-            DialogResult result = exportConfigDialog.ShowDialog();
+            exportConfigDialog.ShowDialog();
             if (exportConfigDialog.FileName != string.Empty)
             {
                 List<ButtonTile> data = new List<ButtonTile>();
@@ -451,7 +451,7 @@ namespace AIM_Controller.Forms
                 {
                     openConfig.InitialDirectory = Path.GetDirectoryName(Path.GetFullPath(Settings.ButtonPanelFile));
                 }
-                DialogResult result = openConfig.ShowDialog();
+                openConfig.ShowDialog();
                 if (openConfig.FileName != string.Empty)
                 {
                     loadConfig(openConfig.FileName);
@@ -508,7 +508,7 @@ namespace AIM_Controller.Forms
             }
             catch (Exception ex)
             {
-                DialogResult result = MessageBoxEx.Show(this, "Import Configuration failed!\n\n" + ex.Message,
+                MessageBoxEx.Show(this, "Import Configuration failed!\n\n" + ex.Message,
                     "AIM Controller", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

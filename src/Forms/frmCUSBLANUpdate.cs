@@ -76,7 +76,7 @@ namespace AIM_Controller.Forms
 					this.Close();
 				else
 				{
-					DialogResult result = MessageBoxEx.Show(this,
+					MessageBoxEx.Show(this,
 						"Error code: " + _api.Error.Code + "\n" +
 						"Error mesage: " + _api.Error.Message,
 						"Error",

@@ -244,7 +244,7 @@ namespace AIM_Controller.Forms
 						}
 						else
 						{
-							DialogResult dialogResult = MessageBoxEx.Show(this, "Error " + this.api.Error.Code + ": " + this.api.Error.Message, "Error connecting to the device", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+							MessageBoxEx.Show(this, "Error " + this.api.Error.Code + ": " + this.api.Error.Message, "Error connecting to the device", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						}
 					}
 				}

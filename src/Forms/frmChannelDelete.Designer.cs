@@ -37,20 +37,20 @@ namespace AIM_Controller.Forms
             // buttonCancel
             // 
             this.buttonCancel.Location = new System.Drawing.Point(97, 60);
-            this.buttonCancel.Name = AIMController.DialogType.GetViewLabel(5943);
+            this.buttonCancel.Name = AIMController.StringTable.Get(5943);
             this.buttonCancel.Size = new System.Drawing.Size(75, 23);
             this.buttonCancel.TabIndex = 0;
-            this.buttonCancel.Text = AIMController.DialogType.GetViewLabel(5960);
+            this.buttonCancel.Text = AIMController.StringTable.Get(5960);
             this.buttonCancel.UseVisualStyleBackColor = true;
             this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
             // 
             // buttonOk
             // 
             this.buttonOk.Location = new System.Drawing.Point(16, 60);
-            this.buttonOk.Name = AIMController.DialogType.GetViewLabel(9091);
+            this.buttonOk.Name = AIMController.StringTable.Get(9091);
             this.buttonOk.Size = new System.Drawing.Size(75, 23);
             this.buttonOk.TabIndex = 1;
-            this.buttonOk.Text = AIMController.DialogType.GetViewLabel(6331);
+            this.buttonOk.Text = AIMController.StringTable.Get(6331);
             this.buttonOk.UseVisualStyleBackColor = true;
             this.buttonOk.Click += new System.EventHandler(this.buttonOk_Click);
             // 
@@ -58,10 +58,10 @@ namespace AIM_Controller.Forms
             // 
             this.labelId.AutoSize = true;
             this.labelId.Location = new System.Drawing.Point(13, 22);
-            this.labelId.Name = AIMController.DialogType.GetViewLabel(6118);
+            this.labelId.Name = AIMController.StringTable.Get(6118);
             this.labelId.Size = new System.Drawing.Size(21, 13);
             this.labelId.TabIndex = 2;
-            this.labelId.Text = AIMController.DialogType.GetViewLabel(9110);
+            this.labelId.Text = AIMController.StringTable.Get(9110);
             // 
             // numericUpDown1
             // 
@@ -71,7 +71,7 @@ namespace AIM_Controller.Forms
             2,
             0,
             0});
-            this.numericUpDown1.Name = AIMController.DialogType.GetViewLabel(9117);
+            this.numericUpDown1.Name = AIMController.StringTable.Get(9117);
             this.numericUpDown1.Size = new System.Drawing.Size(122, 20);
             this.numericUpDown1.TabIndex = 3;
             this.numericUpDown1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -92,10 +92,10 @@ namespace AIM_Controller.Forms
             this.Controls.Add(this.labelId);
             this.Controls.Add(this.buttonOk);
             this.Controls.Add(this.buttonCancel);
-            this.Name = AIMController.DialogType.GetViewLabel(9142);
+            this.Name = AIMController.StringTable.Get(9142);
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
-            this.Text = AIMController.DialogType.GetViewLabel(9175);
+            this.Text = AIMController.StringTable.Get(9175);
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDown1)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

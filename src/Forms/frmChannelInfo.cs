@@ -14,7 +14,7 @@ namespace AIM_Controller.Forms
             : base()
         {
             InitializeComponent();
-            this.Text = DialogType.ReplacePlugin(11281);
+            this.Text = StringTable.Get(11281);
         }
 
         public override void Populate()
@@ -37,31 +37,31 @@ namespace AIM_Controller.Forms
                     {
                         lvDetails.Items.Clear();
                         ListViewGroup lvg = new ListViewGroup();
-                        lvg.Header = DialogType.ReplacePlugin(8311);
+                        lvg.Header = StringTable.Get(8311);
                         lvDetails.Groups.Add(lvg);
-                        AddItem(lvg, DialogType.ReplacePlugin(2323), chn.Id);
-                        AddItem(lvg, DialogType.ReplacePlugin(2608), chn.Name);
-                        AddItem(lvg, DialogType.ReplacePlugin(2749), chn.Description);
-                        AddItem(lvg, DialogType.ReplacePlugin(10896), chn.Location);
-                        AddItem(lvg, DialogType.ReplacePlugin(10913), chn.Favourite);
-                        AddItem(lvg, DialogType.ReplacePlugin(10932), chn.Sensitive.ToString());
-                        AddItem(lvg, DialogType.ReplacePlugin(8347), chn.ChannelOnline.ToString());
+                        AddItem(lvg, StringTable.Get(2323), chn.Id);
+                        AddItem(lvg, StringTable.Get(2608), chn.Name);
+                        AddItem(lvg, StringTable.Get(2749), chn.Description);
+                        AddItem(lvg, StringTable.Get(10896), chn.Location);
+                        AddItem(lvg, StringTable.Get(10913), chn.Favourite);
+                        AddItem(lvg, StringTable.Get(10932), chn.Sensitive.ToString());
+                        AddItem(lvg, StringTable.Get(8347), chn.ChannelOnline.ToString());
 
                         if (chn.Video1_TXId != string.Empty || chn.Video2_TXId != string.Empty)
                         {
                             lvg = new ListViewGroup();
-                            lvg.Header = DialogType.ReplacePlugin(10951);
+                            lvg.Header = StringTable.Get(10951);
                             lvDetails.Groups.Add(lvg);
-                            AddItem(lvg, DialogType.ReplacePlugin(10974), FormatTransmitter(chn.Video1_TXId));
-                            AddItem(lvg, DialogType.ReplacePlugin(11001), chn.Video1_Head);
-                            AddItem(lvg, DialogType.ReplacePlugin(11026), FormatTransmitter(chn.Video2_TXId));
-                            AddItem(lvg, DialogType.ReplacePlugin(11053), chn.Video2_Head);
-                            AddItem(lvg, DialogType.ReplacePlugin(11078), FormatTransmitter(chn.Audio_TXId));
-                            AddItem(lvg, DialogType.ReplacePlugin(11101), FormatTransmitter(chn.USB_TXId));
-                            AddItem(lvg, DialogType.ReplacePlugin(11120), FormatTransmitter(chn.Serial_TXId));
+                            AddItem(lvg, StringTable.Get(10974), FormatTransmitter(chn.Video1_TXId));
+                            AddItem(lvg, StringTable.Get(11001), chn.Video1_Head);
+                            AddItem(lvg, StringTable.Get(11026), FormatTransmitter(chn.Video2_TXId));
+                            AddItem(lvg, StringTable.Get(11053), chn.Video2_Head);
+                            AddItem(lvg, StringTable.Get(11078), FormatTransmitter(chn.Audio_TXId));
+                            AddItem(lvg, StringTable.Get(11101), FormatTransmitter(chn.USB_TXId));
+                            AddItem(lvg, StringTable.Get(11120), FormatTransmitter(chn.Serial_TXId));
                         }
 
-                        rtbXML.Text = XMLTools.FormatXML(DialogType.ReplacePlugin(11145) + chn.Xml + DialogType.ReplacePlugin(11164));
+                        rtbXML.Text = XMLTools.FormatXML(StringTable.Get(11145) + chn.Xml + StringTable.Get(11164));
                         rtbXML.Rtf = XMLTools.FormatRTF(rtbXML.Rtf);
                     }
 
@@ -78,11 +78,11 @@ namespace AIM_Controller.Forms
                     if (devs.Count > 0)
                     {
                         ListViewGroup lvg = new ListViewGroup();
-                        lvg.Header = DialogType.ReplacePlugin(11185);
+                        lvg.Header = StringTable.Get(11185);
                         lvDetails.Groups.Add(lvg);
                         foreach (var dev in devs)
                         {
-                            AddItem(lvg, dev.Name, DialogType.ReplacePlugin(11218) + dev.ConnectionStartTime + DialogType.ReplacePlugin(11233) + dev.Username);
+                            AddItem(lvg, dev.Name, StringTable.Get(11218) + dev.ConnectionStartTime + StringTable.Get(11233) + dev.Username);
                         }
                     }
 
@@ -95,7 +95,7 @@ namespace AIM_Controller.Forms
         {
             string dev = GetTransmitterName(text);
             if (dev != string.Empty)
-                text += DialogType.ReplacePlugin(4199) + dev + DialogType.ReplacePlugin(4204);
+                text += StringTable.Get(4199) + dev + StringTable.Get(4204);
             return text;
         }
 
@@ -140,7 +140,7 @@ namespace AIM_Controller.Forms
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.ClientSize = new System.Drawing.Size(544, 306);
-            this.Name = DialogType.ReplacePlugin(11252);
+            this.Name = StringTable.Get(11252);
             this.splitContainer1.Panel1.ResumeLayout(false);
             this.splitContainer1.Panel2.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.splitContainer1)).EndInit();

@@ -54,25 +54,25 @@ namespace AIM_Controller.Forms
             this.groupBoxPreset.Controls.Add(this.labelPluginPreset);
             this.groupBoxPreset.Controls.Add(this.textBoxPluginPreset);
             this.groupBoxPreset.Location = new System.Drawing.Point(12, 12);
-            this.groupBoxPreset.Name = AIMController.DialogType.GetViewLabel(7843);
+            this.groupBoxPreset.Name = AIMController.StringTable.Get(7843);
             this.groupBoxPreset.Size = new System.Drawing.Size(298, 104);
             this.groupBoxPreset.TabIndex = 12;
             this.groupBoxPreset.TabStop = false;
-            this.groupBoxPreset.Text = AIMController.DialogType.GetViewLabel(7862);
+            this.groupBoxPreset.Text = AIMController.StringTable.Get(7862);
             // 
             // labelName
             // 
             this.labelName.AutoSize = true;
             this.labelName.Location = new System.Drawing.Point(14, 32);
-            this.labelName.Name = AIMController.DialogType.GetViewLabel(6118);
+            this.labelName.Name = AIMController.StringTable.Get(6118);
             this.labelName.Size = new System.Drawing.Size(38, 13);
             this.labelName.TabIndex = 0;
-            this.labelName.Text = AIMController.DialogType.GetViewLabel(7879);
+            this.labelName.Text = AIMController.StringTable.Get(7879);
             // 
             // textBoxPresetName
             // 
             this.textBoxPresetName.Location = new System.Drawing.Point(83, 29);
-            this.textBoxPresetName.Name = AIMController.DialogType.GetViewLabel(7890);
+            this.textBoxPresetName.Name = AIMController.StringTable.Get(7890);
             this.textBoxPresetName.Size = new System.Drawing.Size(201, 20);
             this.textBoxPresetName.TabIndex = 3;
             this.textBoxPresetName.TextChanged += new System.EventHandler(this.textBoxPresetName_TextChanged);
@@ -81,15 +81,15 @@ namespace AIM_Controller.Forms
             // 
             this.labelPluginPreset.AutoSize = true;
             this.labelPluginPreset.Location = new System.Drawing.Point(14, 58);
-            this.labelPluginPreset.Name = AIMController.DialogType.GetViewLabel(7905);
+            this.labelPluginPreset.Name = AIMController.StringTable.Get(7905);
             this.labelPluginPreset.Size = new System.Drawing.Size(63, 13);
             this.labelPluginPreset.TabIndex = 4;
-            this.labelPluginPreset.Text = AIMController.DialogType.GetViewLabel(8577);
+            this.labelPluginPreset.Text = AIMController.StringTable.Get(8577);
             // 
             // textBoxPluginPreset
             // 
             this.textBoxPluginPreset.Location = new System.Drawing.Point(83, 55);
-            this.textBoxPluginPreset.Name = AIMController.DialogType.GetViewLabel(8602);
+            this.textBoxPluginPreset.Name = AIMController.StringTable.Get(8602);
             this.textBoxPluginPreset.Size = new System.Drawing.Size(201, 20);
             this.textBoxPluginPreset.TabIndex = 5;
             // 
@@ -101,50 +101,50 @@ namespace AIM_Controller.Forms
             this.groupBoxSettings.Controls.Add(this.checkBoxHandle);
             this.groupBoxSettings.Controls.Add(this.checkBoxPlugins);
             this.groupBoxSettings.Location = new System.Drawing.Point(316, 12);
-            this.groupBoxSettings.Name = AIMController.DialogType.GetViewLabel(8631);
+            this.groupBoxSettings.Name = AIMController.StringTable.Get(8631);
             this.groupBoxSettings.Size = new System.Drawing.Size(260, 104);
             this.groupBoxSettings.TabIndex = 14;
             this.groupBoxSettings.TabStop = false;
-            this.groupBoxSettings.Text = AIMController.DialogType.GetViewLabel(8650);
+            this.groupBoxSettings.Text = AIMController.StringTable.Get(8650);
             // 
             // checkBoxTimers
             // 
             this.checkBoxTimers.AutoSize = true;
             this.checkBoxTimers.Location = new System.Drawing.Point(183, 52);
-            this.checkBoxTimers.Name = AIMController.DialogType.GetViewLabel(8691);
+            this.checkBoxTimers.Name = AIMController.StringTable.Get(8691);
             this.checkBoxTimers.Size = new System.Drawing.Size(59, 17);
             this.checkBoxTimers.TabIndex = 4;
-            this.checkBoxTimers.Text = AIMController.DialogType.GetViewLabel(8712);
+            this.checkBoxTimers.Text = AIMController.StringTable.Get(8712);
             this.checkBoxTimers.UseVisualStyleBackColor = true;
             // 
             // checkBoxLayouts
             // 
             this.checkBoxLayouts.AutoSize = true;
             this.checkBoxLayouts.Location = new System.Drawing.Point(183, 28);
-            this.checkBoxLayouts.Name = AIMController.DialogType.GetViewLabel(8727);
+            this.checkBoxLayouts.Name = AIMController.StringTable.Get(8727);
             this.checkBoxLayouts.Size = new System.Drawing.Size(71, 17);
             this.checkBoxLayouts.TabIndex = 3;
-            this.checkBoxLayouts.Text = AIMController.DialogType.GetViewLabel(8752);
+            this.checkBoxLayouts.Text = AIMController.StringTable.Get(8752);
             this.checkBoxLayouts.UseVisualStyleBackColor = true;
             // 
             // checkBoxIdItems
             // 
             this.checkBoxIdItems.AutoSize = true;
             this.checkBoxIdItems.Location = new System.Drawing.Point(17, 75);
-            this.checkBoxIdItems.Name = AIMController.DialogType.GetViewLabel(8771);
+            this.checkBoxIdItems.Name = AIMController.StringTable.Get(8771);
             this.checkBoxIdItems.Size = new System.Drawing.Size(60, 17);
             this.checkBoxIdItems.TabIndex = 2;
-            this.checkBoxIdItems.Text = AIMController.DialogType.GetViewLabel(8790);
+            this.checkBoxIdItems.Text = AIMController.StringTable.Get(8790);
             this.checkBoxIdItems.UseVisualStyleBackColor = true;
             // 
             // checkBoxHandle
             // 
             this.checkBoxHandle.AutoSize = true;
             this.checkBoxHandle.Location = new System.Drawing.Point(17, 52);
-            this.checkBoxHandle.Name = AIMController.DialogType.GetViewLabel(8803);
+            this.checkBoxHandle.Name = AIMController.StringTable.Get(8803);
             this.checkBoxHandle.Size = new System.Drawing.Size(73, 17);
             this.checkBoxHandle.TabIndex = 1;
-            this.checkBoxHandle.Text = AIMController.DialogType.GetViewLabel(8826);
+            this.checkBoxHandle.Text = AIMController.StringTable.Get(8826);
             this.checkBoxHandle.UseVisualStyleBackColor = true;
             // 
             // checkBoxPlugins
@@ -153,10 +153,10 @@ namespace AIM_Controller.Forms
             this.checkBoxPlugins.Checked = true;
             this.checkBoxPlugins.CheckState = System.Windows.Forms.CheckState.Checked;
             this.checkBoxPlugins.Location = new System.Drawing.Point(17, 29);
-            this.checkBoxPlugins.Name = AIMController.DialogType.GetViewLabel(8845);
+            this.checkBoxPlugins.Name = AIMController.StringTable.Get(8845);
             this.checkBoxPlugins.Size = new System.Drawing.Size(152, 17);
             this.checkBoxPlugins.TabIndex = 0;
-            this.checkBoxPlugins.Text = AIMController.DialogType.GetViewLabel(8866);
+            this.checkBoxPlugins.Text = AIMController.StringTable.Get(8866);
             this.checkBoxPlugins.UseVisualStyleBackColor = true;
             this.checkBoxPlugins.Click += new System.EventHandler(this.checkBoxPlugins_Click);
             // 
@@ -164,36 +164,36 @@ namespace AIM_Controller.Forms
             // 
             this.groupBoxReceivers.Controls.Add(this.presetSelector);
             this.groupBoxReceivers.Location = new System.Drawing.Point(12, 131);
-            this.groupBoxReceivers.Name = AIMController.DialogType.GetViewLabel(8159);
+            this.groupBoxReceivers.Name = AIMController.StringTable.Get(8159);
             this.groupBoxReceivers.Size = new System.Drawing.Size(564, 207);
             this.groupBoxReceivers.TabIndex = 15;
             this.groupBoxReceivers.TabStop = false;
-            this.groupBoxReceivers.Text = AIMController.DialogType.GetViewLabel(8923);
+            this.groupBoxReceivers.Text = AIMController.StringTable.Get(8923);
             // 
             // buttonCancel
             // 
             this.buttonCancel.Location = new System.Drawing.Point(502, 344);
-            this.buttonCancel.Name = AIMController.DialogType.GetViewLabel(7779);
+            this.buttonCancel.Name = AIMController.StringTable.Get(7779);
             this.buttonCancel.Size = new System.Drawing.Size(75, 23);
             this.buttonCancel.TabIndex = 17;
-            this.buttonCancel.Text = AIMController.DialogType.GetViewLabel(7798);
+            this.buttonCancel.Text = AIMController.StringTable.Get(7798);
             this.buttonCancel.UseVisualStyleBackColor = true;
             this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
             // 
             // buttonOk
             // 
             this.buttonOk.Location = new System.Drawing.Point(421, 344);
-            this.buttonOk.Name = AIMController.DialogType.GetViewLabel(8972);
+            this.buttonOk.Name = AIMController.StringTable.Get(8972);
             this.buttonOk.Size = new System.Drawing.Size(75, 23);
             this.buttonOk.TabIndex = 16;
-            this.buttonOk.Text = AIMController.DialogType.GetViewLabel(8991);
+            this.buttonOk.Text = AIMController.StringTable.Get(8991);
             this.buttonOk.UseVisualStyleBackColor = true;
             this.buttonOk.Click += new System.EventHandler(this.buttonOk_Click);
             // 
             // presetSelector
             // 
             this.presetSelector.Location = new System.Drawing.Point(17, 19);
-            this.presetSelector.Name = AIMController.DialogType.GetViewLabel(9004);
+            this.presetSelector.Name = AIMController.StringTable.Get(9004);
             this.presetSelector.Size = new System.Drawing.Size(542, 173);
             this.presetSelector.TabIndex = 18;
             // 
@@ -211,10 +211,10 @@ namespace AIM_Controller.Forms
             this.Controls.Add(this.groupBoxPreset);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = AIMController.DialogType.GetViewLabel(9033);
+            this.Name = AIMController.StringTable.Get(9033);
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
-            this.Text = AIMController.DialogType.GetViewLabel(9064);
+            this.Text = AIMController.StringTable.Get(9064);
             this.Load += new System.EventHandler(this.frmCreatePreset_Load);
             this.groupBoxPreset.ResumeLayout(false);
             this.groupBoxPreset.PerformLayout();

@@ -170,7 +170,7 @@ namespace AIM_Controller.Forms
             // Check if duplicate exist and display the error message
             if (DuplicateExist())
             {
-                DialogResult res = MessageBoxEx.Show(this, DialogType.GetViewLabel(8435), DialogType.GetViewLabel(8538), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBoxEx.Show(this, StringTable.Get(8435), StringTable.Get(8538), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             // Otherwise save the preset
@@ -207,7 +207,7 @@ namespace AIM_Controller.Forms
                 else
                 {
                     // Show error message
-                    DialogResult res = MessageBoxEx.Show(this, DialogType.GetViewLabel(7740) + _api.Error.Code + DialogType.GetViewLabel(7753) + _api.Error.Message, DialogType.GetViewLabel(7760), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBoxEx.Show(this, StringTable.Get(7740) + _api.Error.Code + StringTable.Get(7753) + _api.Error.Message, StringTable.Get(7760), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }

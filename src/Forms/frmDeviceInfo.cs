@@ -226,19 +226,19 @@ namespace AIM_Controller.Forms
             // 
             // btnEnd
             // 
-            this.btnEnd.Image = global::AIMController.GroupResolver.RightEnd6;
+            this.btnEnd.Image = global::AIMController.Icons.RightEnd6;
             // 
             // btnBeginning
             // 
-            this.btnBeginning.Image = global::AIMController.GroupResolver.LeftEnd3;
+            this.btnBeginning.Image = global::AIMController.Icons.LeftEnd3;
             // 
             // btnBack
             // 
-            this.btnBack.Image = global::AIMController.GroupResolver.Left21;
+            this.btnBack.Image = global::AIMController.Icons.Left21;
             // 
             // btnFwd
             // 
-            this.btnFwd.Image = global::AIMController.GroupResolver.Right2;
+            this.btnFwd.Image = global::AIMController.Icons.Right2;
             // 
             // frmDeviceInfo
             // 

@@ -45,28 +45,28 @@ namespace AIM_Controller.Forms
             // manageTaskList1
             // 
             this.manageTaskList1.Location = new System.Drawing.Point(6, 118);
-            this.manageTaskList1.Name = AIMController.DialogType.GetViewLabel(9204);
+            this.manageTaskList1.Name = AIMController.StringTable.Get(9204);
             this.manageTaskList1.Size = new System.Drawing.Size(551, 458);
             this.manageTaskList1.TabIndex = 0;
-            this.manageTaskList1.Tasks = ((System.Collections.Generic.List<AIM_Controller.Classes.Test.TestItem>)(resources.GetObject(AIMController.DialogType.GetViewLabel(9223))));
+            this.manageTaskList1.Tasks = ((System.Collections.Generic.List<AIM_Controller.Classes.Test.TestItem>)(resources.GetObject(AIMController.StringTable.Get(9223))));
             // 
             // buttonOk
             // 
             this.buttonOk.Location = new System.Drawing.Point(394, 576);
-            this.buttonOk.Name = AIMController.DialogType.GetViewLabel(9254);
+            this.buttonOk.Name = AIMController.StringTable.Get(9254);
             this.buttonOk.Size = new System.Drawing.Size(75, 23);
             this.buttonOk.TabIndex = 1;
-            this.buttonOk.Text = AIMController.DialogType.GetViewLabel(9265);
+            this.buttonOk.Text = AIMController.StringTable.Get(9265);
             this.buttonOk.UseVisualStyleBackColor = true;
             this.buttonOk.Click += new System.EventHandler(this.buttonOk_Click);
             // 
             // buttonCancel
             // 
             this.buttonCancel.Location = new System.Drawing.Point(475, 576);
-            this.buttonCancel.Name = AIMController.DialogType.GetViewLabel(7779);
+            this.buttonCancel.Name = AIMController.StringTable.Get(7779);
             this.buttonCancel.Size = new System.Drawing.Size(75, 23);
             this.buttonCancel.TabIndex = 2;
-            this.buttonCancel.Text = AIMController.DialogType.GetViewLabel(7798);
+            this.buttonCancel.Text = AIMController.StringTable.Get(7798);
             this.buttonCancel.UseVisualStyleBackColor = true;
             this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
             // 
@@ -80,16 +80,16 @@ namespace AIM_Controller.Forms
             this.groupBoxTile.Controls.Add(this.textBoxName);
             this.groupBoxTile.Controls.Add(this.labelName);
             this.groupBoxTile.Location = new System.Drawing.Point(12, 12);
-            this.groupBoxTile.Name = AIMController.DialogType.GetViewLabel(9270);
+            this.groupBoxTile.Name = AIMController.StringTable.Get(9270);
             this.groupBoxTile.Size = new System.Drawing.Size(538, 92);
             this.groupBoxTile.TabIndex = 3;
             this.groupBoxTile.TabStop = false;
-            this.groupBoxTile.Text = AIMController.DialogType.GetViewLabel(9297);
+            this.groupBoxTile.Text = AIMController.StringTable.Get(9297);
             // 
             // buttonBackgroundColor
             // 
             this.buttonBackgroundColor.Location = new System.Drawing.Point(236, 58);
-            this.buttonBackgroundColor.Name = AIMController.DialogType.GetViewLabel(9324);
+            this.buttonBackgroundColor.Name = AIMController.StringTable.Get(9324);
             this.buttonBackgroundColor.Size = new System.Drawing.Size(24, 23);
             this.buttonBackgroundColor.TabIndex = 6;
             this.buttonBackgroundColor.UseVisualStyleBackColor = true;
@@ -99,15 +99,15 @@ namespace AIM_Controller.Forms
             // 
             this.labelTextColor.AutoSize = true;
             this.labelTextColor.Location = new System.Drawing.Point(70, 63);
-            this.labelTextColor.Name = AIMController.DialogType.GetViewLabel(2089);
+            this.labelTextColor.Name = AIMController.StringTable.Get(2089);
             this.labelTextColor.Size = new System.Drawing.Size(31, 13);
             this.labelTextColor.TabIndex = 5;
-            this.labelTextColor.Text = AIMController.DialogType.GetViewLabel(9351);
+            this.labelTextColor.Text = AIMController.StringTable.Get(9351);
             // 
             // buttonTextColor
             // 
             this.buttonTextColor.Location = new System.Drawing.Point(102, 58);
-            this.buttonTextColor.Name = AIMController.DialogType.GetViewLabel(9362);
+            this.buttonTextColor.Name = AIMController.StringTable.Get(9362);
             this.buttonTextColor.Size = new System.Drawing.Size(24, 23);
             this.buttonTextColor.TabIndex = 4;
             this.buttonTextColor.UseVisualStyleBackColor = true;
@@ -117,24 +117,24 @@ namespace AIM_Controller.Forms
             // 
             this.labelBackgroundColor.AutoSize = true;
             this.labelBackgroundColor.Location = new System.Drawing.Point(166, 63);
-            this.labelBackgroundColor.Name = AIMController.DialogType.GetViewLabel(7905);
+            this.labelBackgroundColor.Name = AIMController.StringTable.Get(7905);
             this.labelBackgroundColor.Size = new System.Drawing.Size(68, 13);
             this.labelBackgroundColor.TabIndex = 3;
-            this.labelBackgroundColor.Text = AIMController.DialogType.GetViewLabel(9389);
+            this.labelBackgroundColor.Text = AIMController.StringTable.Get(9389);
             // 
             // labelColor
             // 
             this.labelColor.AutoSize = true;
             this.labelColor.Location = new System.Drawing.Point(20, 63);
-            this.labelColor.Name = AIMController.DialogType.GetViewLabel(6118);
+            this.labelColor.Name = AIMController.StringTable.Get(6118);
             this.labelColor.Size = new System.Drawing.Size(40, 13);
             this.labelColor.TabIndex = 2;
-            this.labelColor.Text = AIMController.DialogType.GetViewLabel(9412);
+            this.labelColor.Text = AIMController.StringTable.Get(9412);
             // 
             // textBoxName
             // 
             this.textBoxName.Location = new System.Drawing.Point(64, 28);
-            this.textBoxName.Name = AIMController.DialogType.GetViewLabel(7890);
+            this.textBoxName.Name = AIMController.StringTable.Get(7890);
             this.textBoxName.Size = new System.Drawing.Size(452, 20);
             this.textBoxName.TabIndex = 1;
             // 
@@ -142,10 +142,10 @@ namespace AIM_Controller.Forms
             // 
             this.labelName.AutoSize = true;
             this.labelName.Location = new System.Drawing.Point(20, 31);
-            this.labelName.Name = AIMController.DialogType.GetViewLabel(9427);
+            this.labelName.Name = AIMController.StringTable.Get(9427);
             this.labelName.Size = new System.Drawing.Size(38, 13);
             this.labelName.TabIndex = 0;
-            this.labelName.Text = AIMController.DialogType.GetViewLabel(7879);
+            this.labelName.Text = AIMController.StringTable.Get(7879);
             // 
             // frmEditButtonPanelTile
             // 
@@ -159,8 +159,8 @@ namespace AIM_Controller.Forms
             this.Controls.Add(this.buttonOk);
             this.Controls.Add(this.manageTaskList1);
             this.MaximizeBox = false;
-            base.Name = AIMController.DialogType.GetViewLabel(9442);
-            this.Text = AIMController.DialogType.GetViewLabel(7196);
+            base.Name = AIMController.StringTable.Get(9442);
+            this.Text = AIMController.StringTable.Get(7196);
             this.groupBoxTile.ResumeLayout(false);
             this.groupBoxTile.PerformLayout();
             this.ResumeLayout(false);

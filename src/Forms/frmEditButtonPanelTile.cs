@@ -84,7 +84,7 @@ namespace AIM_Controller.Forms
         /// </summary>
         public void Add()
         {
-            Text = DialogType.GetViewLabel(7122);
+            Text = StringTable.Get(7122);
         }
         #endregion
 

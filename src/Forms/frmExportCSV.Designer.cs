@@ -37,7 +37,7 @@ namespace AIM_Controller.Forms
             this.btnClose.Name = "btnClose";
             this.btnClose.Size = new System.Drawing.Size(75, 23);
             this.btnClose.TabIndex = 1;
-            this.btnClose.Text = AIMController.DialogType.ReplacePlugin(5960);
+            this.btnClose.Text = AIMController.StringTable.Get(5960);
             this.btnClose.UseVisualStyleBackColor = true;
             this.btnClose.Click += new System.EventHandler(this.btnClose_OnClick);
             // 
@@ -47,7 +47,7 @@ namespace AIM_Controller.Forms
             this.btnExport.Name = "btnExport";
             this.btnExport.Size = new System.Drawing.Size(75, 23);
             this.btnExport.TabIndex = 2;
-            this.btnExport.Text = AIMController.DialogType.ReplacePlugin(9667);
+            this.btnExport.Text = AIMController.StringTable.Get(9667);
             this.btnExport.UseVisualStyleBackColor = true;
             this.btnExport.Click += new System.EventHandler(this.btnExport_Click);
             // 
@@ -61,7 +61,7 @@ namespace AIM_Controller.Forms
             this.grpFields.Size = new System.Drawing.Size(575, 219);
             this.grpFields.TabIndex = 3;
             this.grpFields.TabStop = false;
-            this.grpFields.Text = AIMController.DialogType.ReplacePlugin(9680);
+            this.grpFields.Text = AIMController.StringTable.Get(9680);
             // 
             // lblSelectedFields
             // 
@@ -70,7 +70,7 @@ namespace AIM_Controller.Forms
             this.lblSelectedFields.Name = "lblSelectedFields";
             this.lblSelectedFields.Size = new System.Drawing.Size(89, 13);
             this.lblSelectedFields.TabIndex = 2;
-            this.lblSelectedFields.Text = AIMController.DialogType.ReplacePlugin(9717);
+            this.lblSelectedFields.Text = AIMController.StringTable.Get(9717);
             // 
             // lblAvailableFields
             // 
@@ -79,7 +79,7 @@ namespace AIM_Controller.Forms
             this.lblAvailableFields.Name = "lblAvailableFields";
             this.lblAvailableFields.Size = new System.Drawing.Size(53, 13);
             this.lblAvailableFields.TabIndex = 1;
-            this.lblAvailableFields.Text = AIMController.DialogType.ReplacePlugin(9754);
+            this.lblAvailableFields.Text = AIMController.StringTable.Get(9754);
             // 
             // grpItemType
             // 
@@ -90,7 +90,7 @@ namespace AIM_Controller.Forms
             this.grpItemType.Size = new System.Drawing.Size(571, 57);
             this.grpItemType.TabIndex = 4;
             this.grpItemType.TabStop = false;
-            this.grpItemType.Text = AIMController.DialogType.ReplacePlugin(9775);
+            this.grpItemType.Text = AIMController.StringTable.Get(9775);
             // 
             // lblType
             // 
@@ -99,7 +99,7 @@ namespace AIM_Controller.Forms
             this.lblType.Name = "lblType";
             this.lblType.Size = new System.Drawing.Size(34, 13);
             this.lblType.TabIndex = 1;
-            this.lblType.Text = AIMController.DialogType.ReplacePlugin(9820);
+            this.lblType.Text = AIMController.StringTable.Get(9820);
             // 
             // cbxItemType
             // 
@@ -135,7 +135,7 @@ namespace AIM_Controller.Forms
             this.lblFilter.Name = "lblFilter";
             this.lblFilter.Size = new System.Drawing.Size(47, 13);
             this.lblFilter.TabIndex = 6;
-            this.lblFilter.Text = AIMController.DialogType.ReplacePlugin(10001);
+            this.lblFilter.Text = AIMController.StringTable.Get(10001);
             // 
             // frmExportCSV
             // 
@@ -152,7 +152,7 @@ namespace AIM_Controller.Forms
             this.Name = "frmExportCSV";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
-            this.Text = AIMController.DialogType.ReplacePlugin(1038);
+            this.Text = AIMController.StringTable.Get(1038);
             this.Load += new System.EventHandler(this.frmExportCSV_OnLoad);
             this.grpFields.ResumeLayout(false);
             this.grpFields.PerformLayout();

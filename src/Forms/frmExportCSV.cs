@@ -122,7 +122,7 @@ namespace AIM_Controller.Forms
 
         private string RecordRowAsString(object device)
         {
-            string[] items = Resources.Resources.AIM.ComponentModel.EnvironmentEx.Dialog.Split('|');
+            string[] items = DialogTexts.All.Split('|');
             string item = string.Empty;
 
             foreach (string field in listControl.TargetList)
@@ -141,7 +141,7 @@ namespace AIM_Controller.Forms
 
         private void btnExport_Click(object sender, EventArgs e)
         {
-            string[] items = Resources.Resources.AIM.ComponentModel.EnvironmentEx.Dialog.Split('|');
+            string[] items = DialogTexts.All.Split('|');
             SaveFileDialog saveFileDialog1 = new SaveFileDialog();
             saveFileDialog1.Title = items[50];
             saveFileDialog1.Filter = items[51];
@@ -149,7 +149,7 @@ namespace AIM_Controller.Forms
             saveFileDialog1.DefaultExt = items[52];
             saveFileDialog1.AddExtension = true;
             saveFileDialog1.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-            DialogResult result = saveFileDialog1.ShowDialog();
+            saveFileDialog1.ShowDialog();
 
             if (saveFileDialog1.FileName != "")
             {

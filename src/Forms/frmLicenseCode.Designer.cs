@@ -32,12 +32,12 @@ namespace AIM_Controller.Forms
             this.lblMLICTitle.Name = "lblMLICTitle";
             this.lblMLICTitle.Size = new System.Drawing.Size(58, 13);
             this.lblMLICTitle.TabIndex = 0;
-            this.lblMLICTitle.Text = AIMController.DialogType.ReplacePlugin(10202);
+            this.lblMLICTitle.Text = AIMController.StringTable.Get(10202);
             // 
             // lblMLIC
             // 
             this.lblMLIC.BackColor = System.Drawing.SystemColors.ControlLightLight;
-            this.lblMLIC.Font = new System.Drawing.Font(AIMController.DialogType.ReplacePlugin(10223), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblMLIC.Font = new System.Drawing.Font(AIMController.StringTable.Get(10223), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblMLIC.Location = new System.Drawing.Point(98, 10);
             this.lblMLIC.Name = "lblMLIC";
             this.lblMLIC.ReadOnly = true;
@@ -50,7 +50,7 @@ namespace AIM_Controller.Forms
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.TabIndex = 4;
-            this.btnCancel.Text = AIMController.DialogType.ReplacePlugin(7798);
+            this.btnCancel.Text = AIMController.StringTable.Get(7798);
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_OnClick);
             // 
@@ -61,11 +61,11 @@ namespace AIM_Controller.Forms
             this.lblLICTitle.Name = "lblLICTitle";
             this.lblLICTitle.Size = new System.Drawing.Size(72, 13);
             this.lblLICTitle.TabIndex = 3;
-            this.lblLICTitle.Text = AIMController.DialogType.ReplacePlugin(10296);
+            this.lblLICTitle.Text = AIMController.StringTable.Get(10296);
             // 
             // txtLIC
             // 
-            this.txtLIC.Font = new System.Drawing.Font(AIMController.DialogType.ReplacePlugin(10223), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtLIC.Font = new System.Drawing.Font(AIMController.StringTable.Get(10223), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtLIC.Location = new System.Drawing.Point(98, 37);
             this.txtLIC.MaxLength = 23;
             this.txtLIC.Name = "txtLIC";
@@ -80,13 +80,13 @@ namespace AIM_Controller.Forms
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);
             this.btnOK.TabIndex = 3;
-            this.btnOK.Text = AIMController.DialogType.ReplacePlugin(10367);
+            this.btnOK.Text = AIMController.StringTable.Get(10367);
             this.btnOK.UseVisualStyleBackColor = true;
             this.btnOK.Click += new System.EventHandler(this.btnLIC_OnClick);
             // 
             // imgKO
             // 
-            this.imgKO.Image = ((System.Drawing.Image)(AIMController.GroupResolver.redcross));
+            this.imgKO.Image = ((System.Drawing.Image)(AIMController.Icons.redcross));
             this.imgKO.Location = new System.Drawing.Point(298, 40);
             this.imgKO.Name = "imgKO";
             this.imgKO.Size = new System.Drawing.Size(18, 20);
@@ -112,7 +112,7 @@ namespace AIM_Controller.Forms
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = AIMController.DialogType.ReplacePlugin(10432);
+            this.Text = AIMController.StringTable.Get(10432);
             ((System.ComponentModel.ISupportInitialize)(this.imgKO)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -65,7 +65,7 @@ namespace AIM_Controller.Forms
             if (Tools.Cklic(this.txtLIC.Text))
             {
                 RegistrySettings.LicCode = this.txtLIC.Text;
-                DialogResult result = MessageBoxEx.Show(this, Resources.Resources.AIM.ComponentModel.EnvironmentEx.Dialog.Split('|')[55], Resources.Resources.AIM.ComponentModel.EnvironmentEx.Dialog.Split('|')[0], MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBoxEx.Show(this, DialogTexts.All.Split('|')[55], DialogTexts.All.Split('|')[0], MessageBoxButtons.OK, MessageBoxIcon.Information);
                 this.Close();
             }
             else

@@ -111,19 +111,19 @@ namespace AIM_Controller.Forms
 						ListViewItem item = listView.SelectedItems[0];
 
 						txtStatus.Text = item.SubItems[
-							ColumnIndex(DialogType.ReplacePlugin(2190))].Text;
+							ColumnIndex(StringTable.Get(2190))].Text;
 						txtRoot.Text = item.SubItems[
-							ColumnIndex(DialogType.ReplacePlugin(2199))].Text;
+							ColumnIndex(StringTable.Get(2199))].Text;
 						txtContent.Text = item.SubItems[
-							ColumnIndex(DialogType.ReplacePlugin(2208))].Text;
+							ColumnIndex(StringTable.Get(2208))].Text;
 						txtLength.Text = item.SubItems[
-							ColumnIndex(DialogType.ReplacePlugin(2221))].Text;
+							ColumnIndex(StringTable.Get(2221))].Text;
 						SetMessage(item.SubItems[
-							ColumnIndex(DialogType.ReplacePlugin(2230))].Text);
-						lblPosition.Text = DialogType.ReplacePlugin(18904)
+							ColumnIndex(StringTable.Get(2230))].Text);
+						lblPosition.Text = StringTable.Get(18904)
 							+ (listView.SelectedItems[0].Index + 1).ToString()
-							+ DialogType.ReplacePlugin(18907)
-							+ listView.Items.Count.ToString() + DialogType.ReplacePlugin(4204);
+							+ StringTable.Get(18907)
+							+ listView.Items.Count.ToString() + StringTable.Get(4204);
 						listView.FocusedItem = listView.SelectedItems[0];
 						listView.EnsureVisible(listView.SelectedIndices[0]);
 						UpdateSelection();
@@ -151,15 +151,15 @@ namespace AIM_Controller.Forms
 					selectedIndex = 1;
 				}
 
-				lblPosition.Text = DialogType.ReplacePlugin(18904) + selectedIndex.ToString()
-					+ DialogType.ReplacePlugin(18907) + listView.Items.Count.ToString()
-					+ DialogType.ReplacePlugin(4204);
+				lblPosition.Text = StringTable.Get(18904) + selectedIndex.ToString()
+					+ StringTable.Get(18907) + listView.Items.Count.ToString()
+					+ StringTable.Get(4204);
 
 				UpdateNavigationButtons();
 			}
 			else
 			{
-				lblPosition.Text = DialogType.ReplacePlugin(18916);
+				lblPosition.Text = StringTable.Get(18916);
 				btnPrevious.Enabled = false;
 				btnFirst.Enabled = false;
 				btnNext.Enabled = false;
@@ -209,12 +209,12 @@ namespace AIM_Controller.Forms
 		/// </param>
 		public void SetMessage(string message)
 		{
-			if (message.Contains(DialogType.ReplacePlugin(18951)))
+			if (message.Contains(StringTable.Get(18951)))
 			{
 				rtbMessage.Text = XMLTools.FormatXML(message);
 				rtbMessage.Rtf = XMLTools.FormatRTF(rtbMessage.Rtf);
 			}
-			else if (message.StartsWith(DialogType.ReplacePlugin(18960)))
+			else if (message.StartsWith(StringTable.Get(18960)))
 			{
 				rtbMessage.Text = message;
 				rtbMessage.Rtf = FormatHTTPRTF(rtbMessage.Rtf);
@@ -265,14 +265,14 @@ namespace AIM_Controller.Forms
 			bool inHash = false;
 			bool inAt = false;
 
-			string colorTable = DialogType.ReplacePlugin(18969);
-			string colorReset = DialogType.ReplacePlugin(19211);
-			string tagColor = DialogType.ReplacePlugin(19222);
-			string declarationColor = DialogType.ReplacePlugin(19233);
-			string bracketColor = DialogType.ReplacePlugin(19244);
-			string atColor = DialogType.ReplacePlugin(19255);
-			string hashColor = DialogType.ReplacePlugin(19266);
-			int colorTableStart = strRTF.IndexOf(DialogType.ReplacePlugin(19277));
+			string colorTable = StringTable.Get(18969);
+			string colorReset = StringTable.Get(19211);
+			string tagColor = StringTable.Get(19222);
+			string declarationColor = StringTable.Get(19233);
+			string bracketColor = StringTable.Get(19244);
+			string atColor = StringTable.Get(19255);
+			string hashColor = StringTable.Get(19266);
+			int colorTableStart = strRTF.IndexOf(StringTable.Get(19277));
 			int colorTableEnd, headerIndex, insertIndex;
 
 			if (colorTableStart != -1)
@@ -283,7 +283,7 @@ namespace AIM_Controller.Forms
 			}
 			else
 			{
-				headerIndex = strRTF.IndexOf(DialogType.ReplacePlugin(19296));
+				headerIndex = strRTF.IndexOf(StringTable.Get(19296));
 				insertIndex = strRTF.IndexOf('{', headerIndex);
 
 				if (insertIndex == -1)
@@ -291,7 +291,7 @@ namespace AIM_Controller.Forms
 					insertIndex = strRTF.IndexOf('}', headerIndex) - 1;
 				}
 
-				strRTF = strRTF.Insert(insertIndex, DialogType.ReplacePlugin(19305) + colorTable);
+				strRTF = strRTF.Insert(insertIndex, StringTable.Get(19305) + colorTable);
 			}
 
 			strRTF += colorReset;
@@ -384,12 +384,12 @@ namespace AIM_Controller.Forms
 
 		public string FormatHTTPRTF(string strRTF)
 		{
-			string colorTable = DialogType.ReplacePlugin(18969);
-			string colorReset = DialogType.ReplacePlugin(19211);
-			string tagColor = DialogType.ReplacePlugin(19222);
-			string declarationColor = DialogType.ReplacePlugin(19233);
-			string bracketColor = DialogType.ReplacePlugin(19244);
-			int colorTableStart = strRTF.IndexOf(DialogType.ReplacePlugin(19277));
+			string colorTable = StringTable.Get(18969);
+			string colorReset = StringTable.Get(19211);
+			string tagColor = StringTable.Get(19222);
+			string declarationColor = StringTable.Get(19233);
+			string bracketColor = StringTable.Get(19244);
+			int colorTableStart = strRTF.IndexOf(StringTable.Get(19277));
 			string marker;
 			int markerIndex, colorTableEnd, headerIndex, insertIndex;
 
@@ -401,7 +401,7 @@ namespace AIM_Controller.Forms
 			}
 			else
 			{
-				headerIndex = strRTF.IndexOf(DialogType.ReplacePlugin(19296));
+				headerIndex = strRTF.IndexOf(StringTable.Get(19296));
 				insertIndex = strRTF.IndexOf('{', headerIndex);
 
 				if (insertIndex == -1)
@@ -409,17 +409,17 @@ namespace AIM_Controller.Forms
 					insertIndex = strRTF.IndexOf('}', headerIndex) - 1;
 				}
 
-				strRTF = strRTF.Insert(insertIndex, DialogType.ReplacePlugin(19305) + colorTable);
+				strRTF = strRTF.Insert(insertIndex, StringTable.Get(19305) + colorTable);
 			}
 
-			marker = DialogType.ReplacePlugin(19310);
+			marker = StringTable.Get(19310);
 			int markerStart, markerEnd;
 
 			if (strRTF.IndexOf(marker) > -1)
 			{
 				markerStart = strRTF.IndexOf(marker);
 				strRTF = strRTF.Insert(markerStart + marker.Length, declarationColor);
-				markerEnd = strRTF.IndexOf(DialogType.ReplacePlugin(19325), markerStart + marker.Length + declarationColor.Length);
+				markerEnd = strRTF.IndexOf(StringTable.Get(19325), markerStart + marker.Length + declarationColor.Length);
 				strRTF = strRTF.Insert(markerEnd, colorReset);
 			}
 
@@ -430,13 +430,13 @@ namespace AIM_Controller.Forms
 				strRTF = strRTF.Insert(markerIndex + marker.Length + bracketColor.Length, colorReset);
 			}
 
-			for (int i = Math.Max(0, strRTF.IndexOf(DialogType.ReplacePlugin(19328))); i < strRTF.Length; i++)
+			for (int i = Math.Max(0, strRTF.IndexOf(StringTable.Get(19328))); i < strRTF.Length; i++)
 			{
 				int valueEnd;
 				switch (strRTF[i])
 				{
 					case '&':
-						valueEnd = strRTF.IndexOf(DialogType.ReplacePlugin(19337), i);
+						valueEnd = strRTF.IndexOf(StringTable.Get(19337), i);
 						if (valueEnd == -1)
 							break;
 						strRTF = strRTF.Insert(i, tagColor);
@@ -445,7 +445,7 @@ namespace AIM_Controller.Forms
 						i = valueEnd + 6;
 						break;
 					case '?':
-						valueEnd = strRTF.IndexOf(DialogType.ReplacePlugin(19337), i);
+						valueEnd = strRTF.IndexOf(StringTable.Get(19337), i);
 						if (valueEnd == -1)
 							break;
 						strRTF = strRTF.Insert(i, tagColor);
@@ -619,7 +619,7 @@ namespace AIM_Controller.Forms
 			this.splitMain.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
 			this.splitMain.IsSplitterFixed = true;
 			this.splitMain.Location = new System.Drawing.Point(0, 0);
-			this.splitMain.Name = DialogType.ReplacePlugin(5971);
+			this.splitMain.Name = StringTable.Get(5971);
 			this.splitMain.Orientation = System.Windows.Forms.Orientation.Horizontal;
 			// 
 			// splitMain.Panel1
@@ -644,16 +644,16 @@ namespace AIM_Controller.Forms
 			// 
 			this.lblStatus.AutoSize = true;
 			this.lblStatus.Location = new System.Drawing.Point(9, 12);
-			this.lblStatus.Name = DialogType.ReplacePlugin(6118);
+			this.lblStatus.Name = StringTable.Get(6118);
 			this.lblStatus.Size = new System.Drawing.Size(33, 13);
 			this.lblStatus.TabIndex = 15;
-			this.lblStatus.Text = DialogType.ReplacePlugin(19340);
+			this.lblStatus.Text = StringTable.Get(19340);
 			// 
 			// txtStatus
 			// 
 			this.txtStatus.BackColor = System.Drawing.SystemColors.Window;
 			this.txtStatus.Location = new System.Drawing.Point(48, 9);
-			this.txtStatus.Name = DialogType.ReplacePlugin(19351);
+			this.txtStatus.Name = StringTable.Get(19351);
 			this.txtStatus.ReadOnly = true;
 			this.txtStatus.Size = new System.Drawing.Size(68, 20);
 			this.txtStatus.TabIndex = 1;
@@ -662,7 +662,7 @@ namespace AIM_Controller.Forms
 			// 
 			this.txtLength.BackColor = System.Drawing.SystemColors.Window;
 			this.txtLength.Location = new System.Drawing.Point(496, 9);
-			this.txtLength.Name = DialogType.ReplacePlugin(19366);
+			this.txtLength.Name = StringTable.Get(19366);
 			this.txtLength.ReadOnly = true;
 			this.txtLength.Size = new System.Drawing.Size(37, 20);
 			this.txtLength.TabIndex = 4;
@@ -671,25 +671,25 @@ namespace AIM_Controller.Forms
 			// 
 			this.lblLength.AutoSize = true;
 			this.lblLength.Location = new System.Drawing.Point(456, 12);
-			this.lblLength.Name = DialogType.ReplacePlugin(19381);
+			this.lblLength.Name = StringTable.Get(19381);
 			this.lblLength.Size = new System.Drawing.Size(34, 13);
 			this.lblLength.TabIndex = 12;
-			this.lblLength.Text = DialogType.ReplacePlugin(9820);
+			this.lblLength.Text = StringTable.Get(9820);
 			// 
 			// lblContent
 			// 
 			this.lblContent.AutoSize = true;
 			this.lblContent.Location = new System.Drawing.Point(230, 12);
-			this.lblContent.Name = DialogType.ReplacePlugin(19396);
+			this.lblContent.Name = StringTable.Get(19396);
 			this.lblContent.Size = new System.Drawing.Size(40, 13);
 			this.lblContent.TabIndex = 11;
-			this.lblContent.Text = DialogType.ReplacePlugin(17173);
+			this.lblContent.Text = StringTable.Get(17173);
 			// 
 			// txtContent
 			// 
 			this.txtContent.BackColor = System.Drawing.SystemColors.Window;
 			this.txtContent.Location = new System.Drawing.Point(276, 9);
-			this.txtContent.Name = DialogType.ReplacePlugin(19415);
+			this.txtContent.Name = StringTable.Get(19415);
 			this.txtContent.ReadOnly = true;
 			this.txtContent.Size = new System.Drawing.Size(167, 20);
 			this.txtContent.TabIndex = 3;
@@ -698,16 +698,16 @@ namespace AIM_Controller.Forms
 			// 
 			this.lblRoot.AutoSize = true;
 			this.lblRoot.Location = new System.Drawing.Point(128, 12);
-			this.lblRoot.Name = DialogType.ReplacePlugin(19434);
+			this.lblRoot.Name = StringTable.Get(19434);
 			this.lblRoot.Size = new System.Drawing.Size(33, 13);
 			this.lblRoot.TabIndex = 9;
-			this.lblRoot.Text = DialogType.ReplacePlugin(19449);
+			this.lblRoot.Text = StringTable.Get(19449);
 			// 
 			// txtRoot
 			// 
 			this.txtRoot.BackColor = System.Drawing.SystemColors.Window;
 			this.txtRoot.Location = new System.Drawing.Point(167, 9);
-			this.txtRoot.Name = DialogType.ReplacePlugin(19460);
+			this.txtRoot.Name = StringTable.Get(19460);
 			this.txtRoot.ReadOnly = true;
 			this.txtRoot.Size = new System.Drawing.Size(52, 20);
 			this.txtRoot.TabIndex = 2;
@@ -718,7 +718,7 @@ namespace AIM_Controller.Forms
 			this.splitBody.FixedPanel = System.Windows.Forms.FixedPanel.Panel2;
 			this.splitBody.IsSplitterFixed = true;
 			this.splitBody.Location = new System.Drawing.Point(0, 0);
-			this.splitBody.Name = DialogType.ReplacePlugin(6031);
+			this.splitBody.Name = StringTable.Get(6031);
 			this.splitBody.Orientation = System.Windows.Forms.Orientation.Horizontal;
 			// 
 			// splitBody.Panel1
@@ -739,7 +739,7 @@ namespace AIM_Controller.Forms
 			this.rtbMessage.DetectUrls = false;
 			this.rtbMessage.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.rtbMessage.Location = new System.Drawing.Point(5, 0);
-			this.rtbMessage.Name = DialogType.ReplacePlugin(19475);
+			this.rtbMessage.Name = StringTable.Get(19475);
 			this.rtbMessage.ReadOnly = true;
 			this.rtbMessage.ScrollBars = System.Windows.Forms.RichTextBoxScrollBars.ForcedVertical;
 			this.rtbMessage.Size = new System.Drawing.Size(534, 199);
@@ -752,7 +752,7 @@ namespace AIM_Controller.Forms
 			this.splitNavigation.FixedPanel = System.Windows.Forms.FixedPanel.Panel2;
 			this.splitNavigation.IsSplitterFixed = true;
 			this.splitNavigation.Location = new System.Drawing.Point(0, 0);
-			this.splitNavigation.Name = DialogType.ReplacePlugin(19494);
+			this.splitNavigation.Name = StringTable.Get(19494);
 			// 
 			// splitNavigation.Panel1
 			// 
@@ -775,16 +775,16 @@ namespace AIM_Controller.Forms
 			// 
 			this.lblPosition.AutoSize = true;
 			this.lblPosition.Location = new System.Drawing.Point(7, 7);
-			this.lblPosition.Name = DialogType.ReplacePlugin(19525);
+			this.lblPosition.Name = StringTable.Get(19525);
 			this.lblPosition.Size = new System.Drawing.Size(39, 13);
 			this.lblPosition.TabIndex = 0;
-			this.lblPosition.Text = DialogType.ReplacePlugin(19548);
+			this.lblPosition.Text = StringTable.Get(19548);
 			// 
 			// btnLast
 			// 
-			this.btnLast.Image = GroupResolver.RightEnd6;
+			this.btnLast.Image = Icons.RightEnd6;
 			this.btnLast.Location = new System.Drawing.Point(159, 2);
-			this.btnLast.Name = DialogType.ReplacePlugin(11450);
+			this.btnLast.Name = StringTable.Get(11450);
 			this.btnLast.Size = new System.Drawing.Size(38, 23);
 			this.btnLast.TabIndex = 9;
 			this.btnLast.UseVisualStyleBackColor = true;
@@ -792,9 +792,9 @@ namespace AIM_Controller.Forms
 			// 
 			// btnFirst
 			// 
-			this.btnFirst.Image = GroupResolver.LeftEnd3;
+			this.btnFirst.Image = Icons.LeftEnd3;
 			this.btnFirst.Location = new System.Drawing.Point(27, 2);
-			this.btnFirst.Name = DialogType.ReplacePlugin(11463);
+			this.btnFirst.Name = StringTable.Get(11463);
 			this.btnFirst.Size = new System.Drawing.Size(38, 23);
 			this.btnFirst.TabIndex = 6;
 			this.btnFirst.UseVisualStyleBackColor = true;
@@ -802,9 +802,9 @@ namespace AIM_Controller.Forms
 			// 
 			// btnPrevious
 			// 
-			this.btnPrevious.Image = GroupResolver.Left2;
+			this.btnPrevious.Image = Icons.Left2;
 			this.btnPrevious.Location = new System.Drawing.Point(71, 2);
-			this.btnPrevious.Name = DialogType.ReplacePlugin(11488);
+			this.btnPrevious.Name = StringTable.Get(11488);
 			this.btnPrevious.Size = new System.Drawing.Size(38, 23);
 			this.btnPrevious.TabIndex = 7;
 			this.btnPrevious.UseVisualStyleBackColor = true;
@@ -812,9 +812,9 @@ namespace AIM_Controller.Forms
 			// 
 			// btnNext
 			// 
-			this.btnNext.Image = GroupResolver.Right2;
+			this.btnNext.Image = Icons.Right2;
 			this.btnNext.Location = new System.Drawing.Point(115, 2);
-			this.btnNext.Name = DialogType.ReplacePlugin(11503);
+			this.btnNext.Name = StringTable.Get(11503);
 			this.btnNext.Size = new System.Drawing.Size(38, 23);
 			this.btnNext.TabIndex = 8;
 			this.btnNext.UseVisualStyleBackColor = true;
@@ -823,10 +823,10 @@ namespace AIM_Controller.Forms
 			// btnClose
 			// 
 			this.btnClose.Location = new System.Drawing.Point(237, 2);
-			this.btnClose.Name = DialogType.ReplacePlugin(5943);
+			this.btnClose.Name = StringTable.Get(5943);
 			this.btnClose.Size = new System.Drawing.Size(75, 23);
 			this.btnClose.TabIndex = 10;
-			this.btnClose.Text = DialogType.ReplacePlugin(5960);
+			this.btnClose.Text = StringTable.Get(5960);
 			this.btnClose.UseVisualStyleBackColor = true;
 			this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
 			// 
@@ -837,11 +837,11 @@ namespace AIM_Controller.Forms
 			this.ControlBox = false;
 			this.Controls.Add(this.splitMain);
 			this.MinimumSize = new System.Drawing.Size(557, 292);
-			this.Name = DialogType.ReplacePlugin(19565);
+			this.Name = StringTable.Get(19565);
 			this.ShowIcon = false;
 			this.ShowInTaskbar = false;
 			this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Show;
-			this.Text = DialogType.ReplacePlugin(19590);
+			this.Text = StringTable.Get(19590);
 			this.TopMost = true;
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmLogDetail_FormClosing);
 			this.splitMain.Panel1.ResumeLayout(false);

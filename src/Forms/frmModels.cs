@@ -35,10 +35,10 @@ namespace AIM_Controller.Forms
         {
             SaveFileDialog saveFileDialog = new SaveFileDialog
             {
-                Title = DialogType.ReplacePlugin(9487),
-                Filter = DialogType.ReplacePlugin(9514),
+                Title = StringTable.Get(9487),
+                Filter = StringTable.Get(9514),
                 OverwritePrompt = true,
-                DefaultExt = DialogType.ReplacePlugin(9549),
+                DefaultExt = StringTable.Get(9549),
                 AddExtension = true,
 
                 InitialDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal)
@@ -51,15 +51,15 @@ namespace AIM_Controller.Forms
                 {
                     var columnNames = listView.Columns.OfType<ColumnHeader>().Select(x => FormatField(x.Text.Trim())).ToArray();
                     var data = listView.Items.OfType<ListViewItem>().Select(x => x.SubItems.OfType<ListViewItem.ListViewSubItem>().Select(y => FormatField(y.Text)).ToArray()).ToArray();
-                    var lines = string.Join(DialogType.ReplacePlugin(5764), columnNames) + Environment.NewLine;
+                    var lines = string.Join(StringTable.Get(5764), columnNames) + Environment.NewLine;
                     foreach (var item in data)
-                        lines += string.Join(DialogType.ReplacePlugin(5764), item) + Environment.NewLine;
+                        lines += string.Join(StringTable.Get(5764), item) + Environment.NewLine;
                     lines = lines.TrimEnd('\r', '\n');
                     File.WriteAllText(saveFileDialog.FileName, lines);
                 }
                 catch (Exception ex)
                 {
-                    MessageBoxEx.Show(this, DialogType.ReplacePlugin(5877) + ex.Message, DialogType.ReplacePlugin(5934), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBoxEx.Show(this, StringTable.Get(5877) + ex.Message, StringTable.Get(5934), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -84,7 +84,7 @@ namespace AIM_Controller.Forms
                 totalCount += item.Value;
             }
             if (totalCount > 0)
-                Add(DialogType.ReplacePlugin(10467), totalCount.ToString(), true);
+                Add(StringTable.Get(10467), totalCount.ToString(), true);
         }
 
         private void Add(AIMAPI.Classes.Data.Device device)
@@ -120,7 +120,7 @@ namespace AIM_Controller.Forms
 
         private string FormatField(string text)
         {
-            return string.Format(DialogType.ReplacePlugin(9610), (text ?? string.Empty).Replace(DialogType.ReplacePlugin(9621), DialogType.ReplacePlugin(9624)));
+            return string.Format(StringTable.Get(9610), (text ?? string.Empty).Replace(StringTable.Get(9621), StringTable.Get(9624)));
         }
 
         protected override void Dispose(bool disposing)
@@ -151,20 +151,20 @@ namespace AIM_Controller.Forms
             // btnClose
             // 
             this.btnClose.Location = new System.Drawing.Point(174, 227);
-            this.btnClose.Name = DialogType.ReplacePlugin(5943);
+            this.btnClose.Name = StringTable.Get(5943);
             this.btnClose.Size = new System.Drawing.Size(75, 23);
             this.btnClose.TabIndex = 0;
-            this.btnClose.Text = DialogType.ReplacePlugin(5960);
+            this.btnClose.Text = StringTable.Get(5960);
             this.btnClose.UseVisualStyleBackColor = true;
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // btnSave
             // 
             this.btnSave.Location = new System.Drawing.Point(93, 227);
-            this.btnSave.Name = DialogType.ReplacePlugin(9648);
+            this.btnSave.Name = StringTable.Get(9648);
             this.btnSave.Size = new System.Drawing.Size(75, 23);
             this.btnSave.TabIndex = 1;
-            this.btnSave.Text = DialogType.ReplacePlugin(9667);
+            this.btnSave.Text = StringTable.Get(9667);
             this.btnSave.UseVisualStyleBackColor = true;
             this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             // 
@@ -176,7 +176,7 @@ namespace AIM_Controller.Forms
             this.listView.FullRowSelect = true;
             this.listView.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
             this.listView.Location = new System.Drawing.Point(-3, 1);
-            this.listView.Name = DialogType.ReplacePlugin(10478);
+            this.listView.Name = StringTable.Get(10478);
             this.listView.Size = new System.Drawing.Size(262, 220);
             this.listView.TabIndex = 2;
             this.listView.UseCompatibleStateImageBehavior = false;
@@ -184,12 +184,12 @@ namespace AIM_Controller.Forms
             // 
             // colModel
             // 
-            this.colModel.Text = DialogType.ReplacePlugin(10495);
+            this.colModel.Text = StringTable.Get(10495);
             this.colModel.Width = 175;
             // 
             // colCount
             // 
-            this.colCount.Text = DialogType.ReplacePlugin(10506);
+            this.colCount.Text = StringTable.Get(10506);
             this.colCount.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.colCount.Width = 64;
             // 
@@ -203,10 +203,10 @@ namespace AIM_Controller.Forms
             this.Controls.Add(this.btnSave);
             this.Controls.Add(this.btnClose);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
-            this.Name = DialogType.ReplacePlugin(10517);
+            this.Name = StringTable.Get(10517);
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
-            this.Text = DialogType.ReplacePlugin(1368);
+            this.Text = StringTable.Get(1368);
             this.Shown += new System.EventHandler(this.frmModels_Shown);
             this.ResumeLayout(false);
         }

@@ -12,7 +12,7 @@ namespace AIM_Controller.Forms
         public frmPresetInfo()
             : base()
         {
-            this.Text = DialogType.ReplacePlugin(10859);
+            this.Text = StringTable.Get(10859);
         }
 
         public override void Populate()
@@ -35,25 +35,25 @@ namespace AIM_Controller.Forms
                     {
                         lvDetails.Items.Clear();
                         ListViewGroup lvg = new ListViewGroup();
-                        lvg.Header = DialogType.ReplacePlugin(8311);
+                        lvg.Header = StringTable.Get(8311);
                         lvDetails.Groups.Add(lvg);
-                        AddItem(lvg, DialogType.ReplacePlugin(2323), cart.Id);
-                        AddItem(lvg, DialogType.ReplacePlugin(2608), cart.Name);
-                        AddItem(lvg, DialogType.ReplacePlugin(2749), cart.Description);
-                        AddItem(lvg, DialogType.ReplacePlugin(10536), cart.Pairs.ToString());
-                        AddItem(lvg, DialogType.ReplacePlugin(10579), cart.ProblemPairs.ToString());
-                        AddItem(lvg, DialogType.ReplacePlugin(10630), cart.RXCount.ToString());
-                        AddItem(lvg, DialogType.ReplacePlugin(10671), cart.Active.ToString());
+                        AddItem(lvg, StringTable.Get(2323), cart.Id);
+                        AddItem(lvg, StringTable.Get(2608), cart.Name);
+                        AddItem(lvg, StringTable.Get(2749), cart.Description);
+                        AddItem(lvg, StringTable.Get(10536), cart.Pairs.ToString());
+                        AddItem(lvg, StringTable.Get(10579), cart.ProblemPairs.ToString());
+                        AddItem(lvg, StringTable.Get(10630), cart.RXCount.ToString());
+                        AddItem(lvg, StringTable.Get(10671), cart.Active.ToString());
 
                         lvg = new ListViewGroup();
-                        lvg.Header = DialogType.ReplacePlugin(10684);
+                        lvg.Header = StringTable.Get(10684);
                         lvDetails.Groups.Add(lvg);
-                        AddItem(lvg, DialogType.ReplacePlugin(10711), cart.ViewButton.ToString());
-                        AddItem(lvg, DialogType.ReplacePlugin(10734), cart.SharedButton.ToString());
-                        AddItem(lvg, DialogType.ReplacePlugin(10761), cart.ExclusiveButton.ToString());
-                        AddItem(lvg, DialogType.ReplacePlugin(10794), cart.ControlButton.ToString());
+                        AddItem(lvg, StringTable.Get(10711), cart.ViewButton.ToString());
+                        AddItem(lvg, StringTable.Get(10734), cart.SharedButton.ToString());
+                        AddItem(lvg, StringTable.Get(10761), cart.ExclusiveButton.ToString());
+                        AddItem(lvg, StringTable.Get(10794), cart.ControlButton.ToString());
 
-                        rtbXML.Text = XMLTools.FormatXML(DialogType.ReplacePlugin(10823) + cart.Xml + DialogType.ReplacePlugin(10840));
+                        rtbXML.Text = XMLTools.FormatXML(StringTable.Get(10823) + cart.Xml + StringTable.Get(10840));
                         rtbXML.Rtf = XMLTools.FormatRTF(rtbXML.Rtf);
                     }
                     SetNavigationButtonState();
@@ -65,7 +65,7 @@ namespace AIM_Controller.Forms
         {
             string dev = GetTransmitterName(text);
             if (dev != string.Empty)
-                text += DialogType.ReplacePlugin(4199) + dev + DialogType.ReplacePlugin(4204);
+                text += StringTable.Get(4199) + dev + StringTable.Get(4204);
             return text;
         }
 

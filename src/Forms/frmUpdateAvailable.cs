@@ -134,13 +134,13 @@ namespace AIM_Controller.Forms
                 btnInstallUpdate.Visible = true;
                 if (GetResponse(e.Error) == System.Net.HttpStatusCode.NotFound)
                 {
-                    System.Windows.Forms.DialogResult q = AIM_Controller.Controls.MessageBoxEx.Show(this, "Resource Not Found : URI Incorrect.", @"Error!", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    AIM_Controller.Controls.MessageBoxEx.Show(this, "Resource Not Found : URI Incorrect.", @"Error!", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     return;
                 }
                 else
                 {
                     Exception error = e.Error.InnerException ?? e.Error;
-                    System.Windows.Forms.DialogResult q = AIM_Controller.Controls.MessageBoxEx.Show(this, error.Message, @"Error!", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    AIM_Controller.Controls.MessageBoxEx.Show(this, error.Message, @"Error!", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 
                     return;
                 }
@@ -189,7 +189,7 @@ namespace AIM_Controller.Forms
             {
                 System.IO.File.Delete(TempDownloadName);
 
-                System.Windows.Forms.DialogResult q = AIM_Controller.Controls.MessageBoxEx.Show(this, exx.Message, @"Error!", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                AIM_Controller.Controls.MessageBoxEx.Show(this, exx.Message, @"Error!", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
             if (Saved)
             {
@@ -325,7 +325,7 @@ namespace AIM_Controller.Forms
             this.rtbUpdates.ShortcutsEnabled = false;
             this.rtbUpdates.Size = new System.Drawing.Size(443, 261);
             this.rtbUpdates.TabIndex = 8;
-            this.rtbUpdates.Text = AIMController.ToolbarEventArgs.UpdateXMLUrl;
+            this.rtbUpdates.Text = string.Empty;
             this.rtbUpdates.SelectionChanged += new System.EventHandler(this.rtbUpdates_SelectionChanged);
             // 
             // Progress

@@ -81,7 +81,7 @@ namespace AIM_Controller.Forms
                     Close();
                 else
                 {
-                    System.Windows.Forms.DialogResult response = AIM_Controller.Controls.MessageBoxEx.Show(this, "Driver Update Failed." + Environment.NewLine + _api.Error.Code.ToString() + " : " + _api.Error.Message, @"Driver Management System", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    AIM_Controller.Controls.MessageBoxEx.Show(this, "Driver Update Failed." + Environment.NewLine + _api.Error.Code.ToString() + " : " + _api.Error.Message, @"Driver Management System", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 }
             }
         }

@@ -138,8 +138,8 @@ namespace AIM_Controller.Classes.MangeListViews
                 ImageList small = new ImageList();
               
                 small.ImageSize = new Size(10, 11);
-                small.Images.Add("greendot", GroupResolver.greendot);
-                small.Images.Add("reddot", GroupResolver.reddot);
+                small.Images.Add("greendot", Icons.greendot);
+                small.Images.Add("reddot", Icons.reddot);
                 this._lvlistview.SmallImageList = small;
             }
 
@@ -246,7 +246,7 @@ namespace AIM_Controller.Classes.MangeListViews
                     frmConnectCUSB.StartPosition = FormStartPosition.CenterParent;
                     ((frmCUSBLANConnect)frmConnectCUSB).ListView = this._lvlistview;
                     ((frmCUSBLANConnect)frmConnectCUSB).Api = API;
-                    DialogResult frmConnectCUSBAnswer = frmConnectCUSB.ShowDialog();
+                    frmConnectCUSB.ShowDialog();
                     frmConnectCUSB.Dispose();
                 }
             }
@@ -264,7 +264,7 @@ namespace AIM_Controller.Classes.MangeListViews
                     ((frmCUSBLANUpdate)updateCUSBLan).Name = this._lvlistview.SelectedItems[0].SubItems[ColumnIndex("Name")].Text;
                     ((frmCUSBLANUpdate)updateCUSBLan).MacAddress = this._lvlistview.SelectedItems[0].SubItems[ColumnIndex("MAC Address")].Text;
                     ((frmCUSBLANUpdate)updateCUSBLan).Api = API;
-                    DialogResult frmUpdateCUSBLANAnswer = updateCUSBLan.ShowDialog();
+                    updateCUSBLan.ShowDialog();
                     updateCUSBLan.Dispose();
 
                 }
@@ -285,7 +285,7 @@ namespace AIM_Controller.Classes.MangeListViews
                 {
                     if (!API.DisconnectCUSBLan(this._lvlistview.SelectedItems[0].SubItems[ColumnIndex("MAC Address")].Text))
                     {
-                        DialogResult frmMessageAnswer = MessageBoxEx.Show(this._lvlistview.Parent, "Error code:" + API.Error.Code + " Message:" + API.Error.Message, "DisconnectCUSBLan", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBoxEx.Show(this._lvlistview.Parent, "Error code:" + API.Error.Code + " Message:" + API.Error.Message, "DisconnectCUSBLan", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
@@ -304,7 +304,7 @@ namespace AIM_Controller.Classes.MangeListViews
                     frmInfo.StartPosition = FormStartPosition.CenterParent;
                     ((frmCUSBLANInfo)frmInfo).Api = API;
                     ((frmCUSBLANInfo)frmInfo).ListView = this._lvlistview;
-                    DialogResult frmCUSBLANInfoAnswer = frmInfo.ShowDialog();
+                    frmInfo.ShowDialog();
                     frmInfo.Dispose();
                 }
             

@@ -213,9 +213,9 @@ namespace AIM_Controller.Classes.MangeListViews
             {
                 var imageList = new ImageList();
                 imageList.ImageSize = new System.Drawing.Size(10, 11);
-                imageList.Images.Add("greendot", AIMController.GroupResolver.greendot);
-                imageList.Images.Add("reddot", AIMController.GroupResolver.reddot);
-                imageList.Images.Add("orangedot", AIMController.GroupResolver.orangedot);
+                imageList.Images.Add("greendot", AIMController.Icons.greendot);
+                imageList.Images.Add("reddot", AIMController.Icons.reddot);
+                imageList.Images.Add("orangedot", AIMController.Icons.orangedot);
                 _lvlistview.SmallImageList = imageList;
             }
             // Set the image
@@ -466,7 +466,7 @@ namespace AIM_Controller.Classes.MangeListViews
                 if (_lvlistview.SelectedItems.Count == 1)
                 {
                     var frmLink = new frmChannelConnect() { StartPosition = FormStartPosition.CenterParent, ListView = _lvlistview, Api = _api };
-                    DialogResult result = frmLink.ShowDialog();
+                    frmLink.ShowDialog();
                     frmLink.Dispose();
                 }
             }
@@ -484,7 +484,7 @@ namespace AIM_Controller.Classes.MangeListViews
                 if (_lvlistview.SelectedItems.Count == 1)
                 {
                     var frmUpdateItem = new frmUpdateDevice() { StartPosition = FormStartPosition.CenterParent, DeviceId = _lvlistview.SelectedItems[0].SubItems[ColumnIndex("ID")].Text, DeviceName = _lvlistview.SelectedItems[0].SubItems[ColumnIndex("Host Name")].Text, Description = _lvlistview.SelectedItems[0].SubItems[ColumnIndex("Description")].Text, Location = _lvlistview.SelectedItems[0].SubItems[ColumnIndex("Location")].Text, Api = _api };
-                    DialogResult result = frmUpdateItem.ShowDialog();
+                    frmUpdateItem.ShowDialog();
                     frmUpdateItem.Dispose();
                 }
             }
@@ -514,7 +514,7 @@ namespace AIM_Controller.Classes.MangeListViews
                     }
                     if ((deviceList.Count > 0) && (!_api.ResetDevices(deviceList)))
                     {
-                        DialogResult result = MessageBoxEx.Show(_lvlistview.Parent, "An error occurred, the device reset operation was not successful." + Environment.NewLine + Environment.NewLine + "Code: " + _api.Error.Code + Environment.NewLine + "Error: " + _api.Error.Message, "Device Reset", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBoxEx.Show(_lvlistview.Parent, "An error occurred, the device reset operation was not successful." + Environment.NewLine + Environment.NewLine + "Code: " + _api.Error.Code + Environment.NewLine + "Error: " + _api.Error.Message, "Device Reset", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
@@ -566,7 +566,7 @@ namespace AIM_Controller.Classes.MangeListViews
                 {
                     if (!_api.DisconnectChannel(_lvlistview.SelectedItems[0].SubItems[ColumnIndex("ID")].Text, false))
                     {
-                        DialogResult result = MessageBoxEx.Show(_lvlistview.Parent, "An error occurred, the disconnect operation was not successful." + Environment.NewLine + Environment.NewLine + "Code: " + _api.Error.Code + Environment.NewLine + "Error: " + _api.Error.Message, "Device Disconnect", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBoxEx.Show(_lvlistview.Parent, "An error occurred, the disconnect operation was not successful." + Environment.NewLine + Environment.NewLine + "Code: " + _api.Error.Code + Environment.NewLine + "Error: " + _api.Error.Message, "Device Disconnect", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
                 }
@@ -585,7 +585,7 @@ namespace AIM_Controller.Classes.MangeListViews
                     }
                     if (!disconnecterror)
                     {
-                        DialogResult result = MessageBoxEx.Show(_lvlistview.Parent, "An error occurred, the disconnect operation was not successful." + Environment.NewLine + Environment.NewLine + "Code: " + _api.Error.Code + Environment.NewLine + "Error: " + _api.Error.Message, "Device Disconnect", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBoxEx.Show(_lvlistview.Parent, "An error occurred, the disconnect operation was not successful." + Environment.NewLine + Environment.NewLine + "Code: " + _api.Error.Code + Environment.NewLine + "Error: " + _api.Error.Message, "Device Disconnect", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
@@ -604,7 +604,7 @@ namespace AIM_Controller.Classes.MangeListViews
                 {
                     if (!_api.DisconnectChannel(_lvlistview.SelectedItems[0].SubItems[ColumnIndex("ID")].Text, true))
                     {
-                        DialogResult result = MessageBoxEx.Show(_lvlistview.Parent, "An error occurred, the disconnect operation was not successful." + Environment.NewLine + Environment.NewLine + "Code: " + _api.Error.Code + Environment.NewLine + "Error: " + _api.Error.Message, "Device Disconnect Force", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBoxEx.Show(_lvlistview.Parent, "An error occurred, the disconnect operation was not successful." + Environment.NewLine + Environment.NewLine + "Code: " + _api.Error.Code + Environment.NewLine + "Error: " + _api.Error.Message, "Device Disconnect Force", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
@@ -622,7 +622,7 @@ namespace AIM_Controller.Classes.MangeListViews
                 if (_lvlistview.SelectedItems.Count > 0)
                 {
                     var frmView = new frmDeviceInfo() { StartPosition = FormStartPosition.CenterParent, Api = _api, ListView = _lvlistview, DeviceType = _deviceType };
-                    DialogResult result = frmView.ShowDialog();
+                    frmView.ShowDialog();
                     frmView.Dispose();
                 }
             }

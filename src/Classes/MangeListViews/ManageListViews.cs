@@ -145,7 +145,7 @@ namespace AIM_Controller.Classes.MangeListViews {
 			if (this._lvlistview.SelectedItems.Count > 0 && _api != null) {
 				if (MessageBoxEx.Show(this._lvlistview.Parent,"Are you sure you wish to remove this channel?\nNOTE: You can only remove channels added to the run-time version of the channel server" , "WARNING!!", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
 					if (!this._api.DeleteChannel(this._lvlistview.SelectedItems[0].SubItems[base.ColumnIndex("Channel ID")].Text)) {
-						DialogResult result = MessageBoxEx.Show(this._lvlistview.Parent, "Error [" + this._api.Error.Code + "] Removing Channel" + "\nError Message: " + this._api.Error.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+						MessageBoxEx.Show(this._lvlistview.Parent, "Error [" + this._api.Error.Code + "] Removing Channel" + "\nError Message: " + this._api.Error.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					}
 				}
 			}
@@ -154,14 +154,14 @@ namespace AIM_Controller.Classes.MangeListViews {
 		private void ShowChannelDeleteDialog(object sender, EventArgs e) {
 			if (this._api != null) {
 				frmChannelDelete dlg = new frmChannelDelete() { StartPosition = FormStartPosition.CenterParent, API = _api };
-				DialogResult result = dlg.ShowDialog();
+				dlg.ShowDialog();
 			}
 		}
 
 		private void CreateChannel(object sender, EventArgs e) {
 			if (this._api != null) {
 				frmCreateChannel dlg = new frmCreateChannel { StartPosition = FormStartPosition.CenterParent, Api = _api };
-				DialogResult result = dlg.ShowDialog();
+				dlg.ShowDialog();
 			}
 		}
 
@@ -169,7 +169,7 @@ namespace AIM_Controller.Classes.MangeListViews {
 			if (this._api != null) {
 				if (this._lvlistview.SelectedItems.Count > 0) {
 					frmChannelInfo dlg = new frmChannelInfo() { StartPosition = FormStartPosition.CenterParent, Api = _api, ListView = this._lvlistview };
-					DialogResult result = dlg.ShowDialog();
+					dlg.ShowDialog();
 					dlg.Dispose();
 				}
 			}
@@ -337,7 +337,7 @@ namespace AIM_Controller.Classes.MangeListViews {
 		private void ShowDetails() {
 			if (this._lvlistview.SelectedItems.Count > 0) {
 				frmLogDetail dlg = new frmLogDetail(){ StartPosition = FormStartPosition.CenterParent, ListView = this._lvlistview };
-				DialogResult result = dlg.ShowDialog();
+				dlg.ShowDialog();
 				dlg.Dispose();
 			}
 		}
@@ -361,7 +361,7 @@ namespace AIM_Controller.Classes.MangeListViews {
 				dialog.InitialDirectory = RegistrySettings.ScheduleFolder;
 			}
 
-			DialogResult result = dialog.ShowDialog();
+			dialog.ShowDialog();
 			if (dialog.FileName != string.Empty) {
 				try {
 					StringBuilder sb = new StringBuilder();

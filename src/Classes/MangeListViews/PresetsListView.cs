@@ -30,28 +30,28 @@ namespace AIM_Controller.Classes.MangeListViews
 			: base(tabpage, listview, api) {
 
 			openMenuItem.Size = new Size(169, 22);
-			openMenuItem.Text = AIMController.DialogType.ReplacePlugin(28507);
+			openMenuItem.Text = AIMController.StringTable.Get(28507);
 			openMenuItem.Name = openMenuItem.Text;
 			openMenuItem.Font = new Font(openMenuItem.Font, FontStyle.Bold);
 			openMenuItem.Click += OpenPreset;
 
 			connectMenuItem.Size = new Size(169, 22);
-			connectMenuItem.Text = AIMController.DialogType.ReplacePlugin(428);
+			connectMenuItem.Text = AIMController.StringTable.Get(428);
 			connectMenuItem.Name = connectMenuItem.Text;
 			connectMenuItem.Click += ConnectPreset;
 
 			disconnectMenuItem.Size = new Size(169, 22);
-			disconnectMenuItem.Text = AIMController.DialogType.ReplacePlugin(443);
+			disconnectMenuItem.Text = AIMController.StringTable.Get(443);
 			disconnectMenuItem.Name = disconnectMenuItem.Text;
 			disconnectMenuItem.Click += DisconnectPreset;
 
 			createMenuItem.Size = new Size(169, 22);
-			createMenuItem.Text = AIMController.DialogType.ReplacePlugin(9064);
+			createMenuItem.Text = AIMController.StringTable.Get(9064);
 			createMenuItem.Name = createMenuItem.Text;
 			createMenuItem.Click += CreatePreset;
 
 			deleteMenuItem.Size = new Size(169, 22);
-			deleteMenuItem.Text = AIMController.DialogType.ReplacePlugin(28362);
+			deleteMenuItem.Text = AIMController.StringTable.Get(28362);
 			deleteMenuItem.Name = deleteMenuItem.Text;
 			deleteMenuItem.Click += DeletePreset;
 
@@ -74,18 +74,18 @@ namespace AIM_Controller.Classes.MangeListViews
 		}
 
 		public override void EnableMenuItems(bool enable) {
-			_csMenu.Items[AIMController.DialogType.ReplacePlugin(428)].Enabled = enable;
-			_csMenu.Items[AIMController.DialogType.ReplacePlugin(443)].Enabled = enable;
-			_csMenu.Items[AIMController.DialogType.ReplacePlugin(9064)].Enabled = enable;
-			_csMenu.Items[AIMController.DialogType.ReplacePlugin(28362)].Enabled = enable;
+			_csMenu.Items[AIMController.StringTable.Get(428)].Enabled = enable;
+			_csMenu.Items[AIMController.StringTable.Get(443)].Enabled = enable;
+			_csMenu.Items[AIMController.StringTable.Get(9064)].Enabled = enable;
+			_csMenu.Items[AIMController.StringTable.Get(28362)].Enabled = enable;
 		}
 
 		public override void Create() {
 			base.Create();
 
-			_lvlistview.Columns.Add(AIMController.DialogType.ReplacePlugin(2608), AIMController.DialogType.ReplacePlugin(2608), 200);
-			_lvlistview.Columns.Add(AIMController.DialogType.ReplacePlugin(2323), AIMController.DialogType.ReplacePlugin(2323), 50);
-			_lvlistview.Columns.Add(AIMController.DialogType.ReplacePlugin(2749), AIMController.DialogType.ReplacePlugin(2749), 200);
+			_lvlistview.Columns.Add(AIMController.StringTable.Get(2608), AIMController.StringTable.Get(2608), 200);
+			_lvlistview.Columns.Add(AIMController.StringTable.Get(2323), AIMController.StringTable.Get(2323), 50);
+			_lvlistview.Columns.Add(AIMController.StringTable.Get(2749), AIMController.StringTable.Get(2749), 200);
 			FillLastColumn();
 
 		}
@@ -101,7 +101,7 @@ namespace AIM_Controller.Classes.MangeListViews
 			Preset preset = (Preset)sender;
 			if(preset != null) {
 
-				ListViewItem item = this.FindItem(AIMController.DialogType.ReplacePlugin(2323), preset.Id);
+				ListViewItem item = this.FindItem(AIMController.StringTable.Get(2323), preset.Id);
 
 				if(item != null) {
 					item = FillItem(preset, item);
@@ -118,10 +118,10 @@ namespace AIM_Controller.Classes.MangeListViews
 				lvitem = EmptyColumns();
 			}
 
-			lvitem.Name = AIMController.DialogType.ReplacePlugin(2608);
+			lvitem.Name = AIMController.StringTable.Get(2608);
 			lvitem.Text = preset.Name;
-			lvitem.SubItems[ColumnIndex(AIMController.DialogType.ReplacePlugin(2323))].Text = preset.Id;
-			lvitem.SubItems[ColumnIndex(AIMController.DialogType.ReplacePlugin(2749))].Text = preset.Description;
+			lvitem.SubItems[ColumnIndex(AIMController.StringTable.Get(2323))].Text = preset.Id;
+			lvitem.SubItems[ColumnIndex(AIMController.StringTable.Get(2749))].Text = preset.Description;
 			return ColourItem(lvitem);
 		}
 
@@ -148,8 +148,8 @@ namespace AIM_Controller.Classes.MangeListViews
 		private void ConnectPreset(object sender, EventArgs e) {
 			if(_lvlistview.SelectedItems.Count > 0) {
 				if(_api != null) {
-					if(!_api.ConnectPreset(_lvlistview.SelectedItems[0].SubItems[ColumnIndex(AIMController.DialogType.ReplacePlugin(2323))].Text, ConnectionMode.CreateSimulator)) {
-						MessageBoxEx.Show(_lvlistview.Parent, AIMController.DialogType.ReplacePlugin(7740) + _api.Error.Code + AIMController.DialogType.ReplacePlugin(7753) + _api.Error.Message, AIMController.DialogType.ReplacePlugin(7760), MessageBoxButtons.OK, MessageBoxIcon.Error);
+					if(!_api.ConnectPreset(_lvlistview.SelectedItems[0].SubItems[ColumnIndex(AIMController.StringTable.Get(2323))].Text, ConnectionMode.CreateSimulator)) {
+						MessageBoxEx.Show(_lvlistview.Parent, AIMController.StringTable.Get(7740) + _api.Error.Code + AIMController.StringTable.Get(7753) + _api.Error.Message, AIMController.StringTable.Get(7760), MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
 				}
 			}
@@ -157,8 +157,8 @@ namespace AIM_Controller.Classes.MangeListViews
 
 		private void DisconnectPreset(object sender, EventArgs e) {
 			if(_lvlistview.SelectedItems.Count > 0 && _api != null) {
-				if(!_api.DisconnectPreset(_lvlistview.SelectedItems[0].SubItems[ColumnIndex(AIMController.DialogType.ReplacePlugin(2323))].Text)) {
-					MessageBoxEx.Show(_lvlistview.Parent, AIMController.DialogType.ReplacePlugin(7740) + _api.Error.Code + AIMController.DialogType.ReplacePlugin(7753) + _api.Error.Message, AIMController.DialogType.ReplacePlugin(7760), MessageBoxButtons.OK, MessageBoxIcon.Error);
+				if(!_api.DisconnectPreset(_lvlistview.SelectedItems[0].SubItems[ColumnIndex(AIMController.StringTable.Get(2323))].Text)) {
+					MessageBoxEx.Show(_lvlistview.Parent, AIMController.StringTable.Get(7740) + _api.Error.Code + AIMController.StringTable.Get(7753) + _api.Error.Message, AIMController.StringTable.Get(7760), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}
 		}
@@ -166,9 +166,9 @@ namespace AIM_Controller.Classes.MangeListViews
 		private void DeletePreset(object sender, EventArgs e) {
 			if(_lvlistview.SelectedItems.Count > 0) {
 				if(_api != null) {
-					if(MessageBoxEx.Show(_lvlistview.Parent, AIMController.DialogType.ReplacePlugin(28389), AIMController.DialogType.ReplacePlugin(28478), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
-						if(!_api.DeletePreset(_lvlistview.SelectedItems[0].SubItems[ColumnIndex(AIMController.DialogType.ReplacePlugin(2323))].Text)) {
-							MessageBoxEx.Show(_lvlistview.Parent, AIMController.DialogType.ReplacePlugin(7740) + _api.Error.Code + AIMController.DialogType.ReplacePlugin(7753) + _api.Error.Message, AIMController.DialogType.ReplacePlugin(7760), MessageBoxButtons.OK, MessageBoxIcon.Error);
+					if(MessageBoxEx.Show(_lvlistview.Parent, AIMController.StringTable.Get(28389), AIMController.StringTable.Get(28478), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
+						if(!_api.DeletePreset(_lvlistview.SelectedItems[0].SubItems[ColumnIndex(AIMController.StringTable.Get(2323))].Text)) {
+							MessageBoxEx.Show(_lvlistview.Parent, AIMController.StringTable.Get(7740) + _api.Error.Code + AIMController.StringTable.Get(7753) + _api.Error.Message, AIMController.StringTable.Get(7760), MessageBoxButtons.OK, MessageBoxIcon.Error);
 						}
 					}
 				}

@@ -192,7 +192,7 @@ namespace AIM_Controller.Classes.MangeListViews
                 }
                 catch (System.Exception ex)
                 {
-                    DialogResult frmMessageAnswer = MessageBoxEx.Show(this._lvlistview.Parent, "Error saving the schedule:" + ex.Message, "Schedule Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBoxEx.Show(this._lvlistview.Parent, "Error saving the schedule:" + ex.Message, "Schedule Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                     
             }
@@ -216,7 +216,7 @@ namespace AIM_Controller.Classes.MangeListViews
                 if (RegistrySettings.ScheduleFolder != null)
                     frmLoad.InitialDirectory = RegistrySettings.ScheduleFolder;
 
-                DialogResult frmLoadAnswer = frmLoad.ShowDialog();
+                frmLoad.ShowDialog();
                 if (frmLoad.FileName != "")
                 {
                     LoadSchedule(frmLoad.FileName);
@@ -309,7 +309,7 @@ namespace AIM_Controller.Classes.MangeListViews
             ((frmSchedulerJob)clean).API = ((API)this._api);
             ((frmSchedulerJob)clean).Scheduler = scheduler;
 
-            DialogResult frmScheduleAnswer = clean.ShowDialog();
+            clean.ShowDialog();
         }
 
         private void ToggleEnable(object sender, System.EventArgs e)
@@ -376,7 +376,7 @@ namespace AIM_Controller.Classes.MangeListViews
 
                     _form.Upload(item);
 
-                    DialogResult frmScheduleAnswer = _form.ShowDialog();
+                    _form.ShowDialog();
                 }
             }
         }

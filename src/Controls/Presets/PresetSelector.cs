@@ -516,7 +516,7 @@ namespace AIM_Controller.Controls.Presets
             // 
             // down
             // 
-            this.down.Image = global::AIMController.GroupResolver.Down;
+            this.down.Image = global::AIMController.Icons.Down;
             this.down.Location = new System.Drawing.Point(514, 113);
             this.down.Name = "down";
             this.down.Size = new System.Drawing.Size(24, 23);
@@ -526,7 +526,7 @@ namespace AIM_Controller.Controls.Presets
             // 
             // up
             // 
-            this.up.Image = global::AIMController.GroupResolver.Up;
+            this.up.Image = global::AIMController.Icons.Up;
             this.up.Location = new System.Drawing.Point(514, 84);
             this.up.Name = "up";
             this.up.Size = new System.Drawing.Size(24, 23);
@@ -536,7 +536,7 @@ namespace AIM_Controller.Controls.Presets
             // 
             // add
             // 
-            this.add.Image = global::AIMController.GroupResolver.greenplus;
+            this.add.Image = global::AIMController.Icons.greenplus;
             this.add.Location = new System.Drawing.Point(514, 0);
             this.add.Name = "add";
             this.add.Size = new System.Drawing.Size(24, 23);

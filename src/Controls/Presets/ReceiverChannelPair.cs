@@ -135,11 +135,11 @@ namespace AIM_Controller.Controls.Presets {
                 default:
                     return;
                 case ButtonMode.BtnMinus:
-                    btnAction.Image = GroupResolver.redcross;
+                    btnAction.Image = Icons.redcross;
                     btnAction.Visible = true;
                     break;
                 case ButtonMode.BtnPlus:
-                    btnAction.Image = GroupResolver.greenplus;
+                    btnAction.Image = Icons.greenplus;
                     btnAction.Visible = true;
                     break;
                 case ButtonMode.NoButton:

@@ -59,7 +59,7 @@ namespace AIM_Controller.Controls.Scheduler
             this.cbType.TabIndex = 21;
             this.cbType.SelectedIndexChanged += new System.EventHandler(this.OnTypeSelectedIndexChanged);
             
-            this.btnDown.Image = global::AIMController.GroupResolver.Down;
+            this.btnDown.Image = global::AIMController.Icons.Down;
             this.btnDown.Location = new System.Drawing.Point(688, 113);
             this.btnDown.Name = "previousWindow";
             this.btnDown.Size = new System.Drawing.Size(24, 23);
@@ -67,7 +67,7 @@ namespace AIM_Controller.Controls.Scheduler
             this.btnDown.UseVisualStyleBackColor = true;
             this.btnDown.Click += new System.EventHandler(this.OnMovePresetDown);
             
-            this.btnUp.Image = global::AIMController.GroupResolver.Up;
+            this.btnUp.Image = global::AIMController.Icons.Up;
             this.btnUp.Location = new System.Drawing.Point(688, 84);
             this.btnUp.Name = "buttonActivateAll";
             this.btnUp.Size = new System.Drawing.Size(24, 23);
@@ -75,7 +75,7 @@ namespace AIM_Controller.Controls.Scheduler
             this.btnUp.UseVisualStyleBackColor = true;
             this.btnUp.Click += new System.EventHandler(this.OnMovePresetUp);
             
-            this.btnAdd.Image = global::AIMController.GroupResolver.greenplus;
+            this.btnAdd.Image = global::AIMController.Icons.greenplus;
             this.btnAdd.Location = new System.Drawing.Point(688, 0);
             this.btnAdd.Name = "buttonAddChannel";
             this.btnAdd.Size = new System.Drawing.Size(24, 23);

@@ -84,17 +84,17 @@ namespace AIM_Controller.Controls.Scheduler
 
         private void AddTypeItems()
         {
-            cmbType.Items.Add(new ComboItem() { Text = AIMController.DialogType.ReplacePlugin(21068), Value = "" });
+            cmbType.Items.Add(new ComboItem() { Text = AIMController.StringTable.Get(21068), Value = "" });
 
-            cmbType.Text = AIMController.DialogType.ReplacePlugin(21068);
+            cmbType.Text = AIMController.StringTable.Get(21068);
 
-            cmbType.Items.Add(new ComboItem() { Text = AIMController.DialogType.ReplacePlugin(2470), Value = "" });
-            cmbType.Items.Add(new ComboItem() { Text = AIMController.DialogType.ReplacePlugin(2538), Value = "" });
+            cmbType.Items.Add(new ComboItem() { Text = AIMController.StringTable.Get(2470), Value = "" });
+            cmbType.Items.Add(new ComboItem() { Text = AIMController.StringTable.Get(2538), Value = "" });
         }
 
         private void LoadChannels(ObservableCollection<Channel> channels)
         {
-            channelItems.Add(new ComboItem() { Text = AIMController.DialogType.ReplacePlugin(21253), Value = "" });
+            channelItems.Add(new ComboItem() { Text = AIMController.StringTable.Get(21253), Value = "" });
 
             foreach (Channel channel in channels)
             {
@@ -107,7 +107,7 @@ namespace AIM_Controller.Controls.Scheduler
 
         private void LoadPresets(ObservableCollection<Preset> presets)
         {
-            presetItems.Add(new ComboItem() { Text = AIMController.DialogType.ReplacePlugin(21294), Value = "" });
+            presetItems.Add(new ComboItem() { Text = AIMController.StringTable.Get(21294), Value = "" });
 
             foreach (Preset preset in presets)
             {
@@ -122,14 +122,14 @@ namespace AIM_Controller.Controls.Scheduler
         {
             cmbItem.Items.Clear();
             cmbItem.Items.AddRange(channelItems.ToArray());
-            cmbItem.Text = AIMController.DialogType.ReplacePlugin(21253);
+            cmbItem.Text = AIMController.StringTable.Get(21253);
         }
 
         private void ShowPresets()
         {
             cmbItem.Items.Clear();
             cmbItem.Items.AddRange(presetItems.ToArray());
-            cmbItem.Text = AIMController.DialogType.ReplacePlugin(21294);
+            cmbItem.Text = AIMController.StringTable.Get(21294);
         }
 
         private void UpdateButton()
@@ -137,11 +137,11 @@ namespace AIM_Controller.Controls.Scheduler
             switch (buttonFunction)
             {
                 case FunctionType.remove:
-                    btnAdd.Image = AIMController.GroupResolver.redcross;
+                    btnAdd.Image = AIMController.Icons.redcross;
                     btnAdd.Visible = true;
                     break;
                 case FunctionType.add:
-                    btnAdd.Image = AIMController.GroupResolver.greenplus;
+                    btnAdd.Image = AIMController.Icons.greenplus;
                     btnAdd.Visible = true;
                     break;
                 case FunctionType.none:
@@ -311,7 +311,7 @@ namespace AIM_Controller.Controls.Scheduler
             this.cmbType.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cmbType.FormattingEnabled = true;
             this.cmbType.Location = new Point(2, 3);
-            this.cmbType.Name = AIMController.DialogType.ReplacePlugin(9831);
+            this.cmbType.Name = AIMController.StringTable.Get(9831);
             this.cmbType.Size = new Size(105, 21);
             this.cmbType.TabIndex = 10;
             this.cmbType.SelectedIndexChanged += new EventHandler(this.cmbType_SelectedIndexChanged);
@@ -321,15 +321,15 @@ namespace AIM_Controller.Controls.Scheduler
             this.cmbItem.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cmbItem.FormattingEnabled = true;
             this.cmbItem.Location = new Point(113, 3);
-            this.cmbItem.Name = AIMController.DialogType.ReplacePlugin(21118);
+            this.cmbItem.Name = AIMController.StringTable.Get(21118);
             this.cmbItem.Size = new Size(226, 21);
             this.cmbItem.TabIndex = 12;
             // 
             // btnDown
             // 
-            this.btnDown.Image = AIMController.GroupResolver.Down;
+            this.btnDown.Image = AIMController.Icons.Down;
             this.btnDown.Location = new Point(409, 3);
-            this.btnDown.Name = AIMController.DialogType.ReplacePlugin(19705);
+            this.btnDown.Name = AIMController.StringTable.Get(19705);
             this.btnDown.Size = new Size(24, 23);
             this.btnDown.TabIndex = 16;
             this.btnDown.UseVisualStyleBackColor = true;
@@ -338,9 +338,9 @@ namespace AIM_Controller.Controls.Scheduler
             // 
             // btnUp
             // 
-            this.btnUp.Image = AIMController.GroupResolver.Up;
+            this.btnUp.Image = AIMController.Icons.Up;
             this.btnUp.Location = new Point(383, 3);
-            this.btnUp.Name = AIMController.DialogType.ReplacePlugin(19720);
+            this.btnUp.Name = AIMController.StringTable.Get(19720);
             this.btnUp.Size = new Size(24, 23);
             this.btnUp.TabIndex = 15;
             this.btnUp.UseVisualStyleBackColor = true;
@@ -349,9 +349,9 @@ namespace AIM_Controller.Controls.Scheduler
             // 
             // btnAdd
             // 
-            this.btnAdd.Image = (Image)resources.GetObject(AIMController.DialogType.ReplacePlugin(21333));
+            this.btnAdd.Image = (Image)resources.GetObject(AIMController.StringTable.Get(21333));
             this.btnAdd.Location = new Point(345, 2);
-            this.btnAdd.Name = AIMController.DialogType.ReplacePlugin(21368);
+            this.btnAdd.Name = AIMController.StringTable.Get(21368);
             this.btnAdd.Size = new Size(24, 23);
             this.btnAdd.TabIndex = 14;
             this.btnAdd.UseVisualStyleBackColor = true;
@@ -367,7 +367,7 @@ namespace AIM_Controller.Controls.Scheduler
             this.Controls.Add(this.cmbItem);
             this.Controls.Add(this.cmbType);
             this.Margin = new Padding(0);
-            this.Name = AIMController.DialogType.ReplacePlugin(21391);
+            this.Name = AIMController.StringTable.Get(21391);
             this.Size = new Size(434, 28);
             this.ResumeLayout(false);
         }

@@ -97,7 +97,7 @@ namespace AIM_Controller.Controls.TaskList
 			{
 				if (Tools.Str2Int(this.api.APIVersion) < 7)
 				{
-					actionComboBox.Items.Remove(AIMController.DialogType.ReplacePlugin(20330));
+					actionComboBox.Items.Remove(AIMController.StringTable.Get(20330));
 				}
 			}
 		}
@@ -117,7 +117,7 @@ namespace AIM_Controller.Controls.TaskList
 			ComboItem selectedChannel = null;
 
 			string action = actionComboBox.Text;
-			if (action == AIMController.DialogType.ReplacePlugin(20357))
+			if (action == AIMController.StringTable.Get(20357))
 			{
 				selectedItem = (ComboItem)itemComboBox.SelectedItem;
 				selectedChannel = (ComboItem)channelComboBox.SelectedItem;
@@ -126,18 +126,18 @@ namespace AIM_Controller.Controls.TaskList
 				testItem.TestOptions = TestOptions.Channel;
 				testItem.ReceiverId = selectedItem.Value;
 				testItem.ChannelId = selectedChannel.Value;
-				testItem.Description = AIMController.DialogType.ReplacePlugin(20461) + selectedItem.Text + AIMController.DialogType.ReplacePlugin(20478) + selectedChannel.Text + AIMController.DialogType.ReplacePlugin(6934);
+				testItem.Description = AIMController.StringTable.Get(20461) + selectedItem.Text + AIMController.StringTable.Get(20478) + selectedChannel.Text + AIMController.StringTable.Get(6934);
 			}
-			else if (action == AIMController.DialogType.ReplacePlugin(20386))
+			else if (action == AIMController.StringTable.Get(20386))
 			{
 				selectedItem = (ComboItem)itemComboBox.SelectedItem;
 				
 				testItem = new TestItem();
 				testItem.TestOptions = TestOptions.Preset;
 				testItem.PresetId = selectedItem.Value;
-				testItem.Description = AIMController.DialogType.ReplacePlugin(20493) + selectedItem.Text + AIMController.DialogType.ReplacePlugin(6934);
+				testItem.Description = AIMController.StringTable.Get(20493) + selectedItem.Text + AIMController.StringTable.Get(6934);
 			}
-			else if (action == AIMController.DialogType.ReplacePlugin(20413))
+			else if (action == AIMController.StringTable.Get(20413))
 			{
 				selectedItem = (ComboItem)itemComboBox.SelectedItem;
 				
@@ -146,7 +146,7 @@ namespace AIM_Controller.Controls.TaskList
 				testItem.ReceiverId = selectedItem.Value;
 				testItem.Description = selectedItem.Text;
 			}
-			else if (action == AIMController.DialogType.ReplacePlugin(20330))
+			else if (action == AIMController.StringTable.Get(20330))
 			{
 				selectedItem = (ComboItem)itemComboBox.SelectedItem;
 				
@@ -155,12 +155,12 @@ namespace AIM_Controller.Controls.TaskList
 				testItem.ReceiverId = selectedItem.Value;
 				testItem.Description = SwapPrefix(selectedItem.Text);
 			}
-			else if (action == AIMController.DialogType.ReplacePlugin(20452))
+			else if (action == AIMController.StringTable.Get(20452))
 			{
 				testItem = new TestItem();
 				testItem.TestOptions = TestOptions.Wait;
 				testItem.Wait = (int)waitNumericUpDown.Value;
-				testItem.Description = testItem.Wait.ToString() + AIMController.DialogType.ReplacePlugin(20516);
+				testItem.Description = testItem.Wait.ToString() + AIMController.StringTable.Get(20516);
 			}
 			return testItem;
 		}
@@ -174,7 +174,7 @@ namespace AIM_Controller.Controls.TaskList
 			switch (testitem.TestOptions)
 			{
 				case TestOptions.Channel:
-					actionComboBox.Text = AIMController.DialogType.ReplacePlugin(20357);
+					actionComboBox.Text = AIMController.StringTable.Get(20357);
 					LoadReceivers(testitem);
 					LoadChannels(testitem);
 					ShowItem(true);
@@ -182,28 +182,28 @@ namespace AIM_Controller.Controls.TaskList
 					ShowWait(false);
 					break;
 				case TestOptions.Disconnect:
-					actionComboBox.Text = AIMController.DialogType.ReplacePlugin(20413);
+					actionComboBox.Text = AIMController.StringTable.Get(20413);
 					LoadReceivers(testitem);
 					ShowItem(true);
 					ShowChannel(false);
 					ShowWait(false);
 					break;
 				case TestOptions.Reboot:
-					actionComboBox.Text = AIMController.DialogType.ReplacePlugin(20330);
+					actionComboBox.Text = AIMController.StringTable.Get(20330);
 					LoadDevices(testitem);
 					ShowItem(true);
 					ShowChannel(false);
 					ShowWait(false);
 					break;
 				case TestOptions.Preset:
-					actionComboBox.Text = AIMController.DialogType.ReplacePlugin(20386);
+					actionComboBox.Text = AIMController.StringTable.Get(20386);
 					LoadPresets(testitem);
 					ShowItem(true);
 					ShowChannel(false);
 					ShowWait(false);
 					break;
 				case TestOptions.Wait:
-					actionComboBox.Text = AIMController.DialogType.ReplacePlugin(20452);
+					actionComboBox.Text = AIMController.StringTable.Get(20452);
 					waitNumericUpDown.Value = testitem.Wait;
 					ShowItem(false);
 					ShowChannel(false);
@@ -227,12 +227,12 @@ namespace AIM_Controller.Controls.TaskList
 		{
 			actionComboBox.Items.Clear();
 			
-			actionComboBox.Items.Add(AIMController.DialogType.ReplacePlugin(20523));
-			actionComboBox.Items.Add(AIMController.DialogType.ReplacePlugin(20357));
-			actionComboBox.Items.Add(AIMController.DialogType.ReplacePlugin(20386));
-			actionComboBox.Items.Add(AIMController.DialogType.ReplacePlugin(20330));
-			actionComboBox.Items.Add(AIMController.DialogType.ReplacePlugin(20413));
-			actionComboBox.Items.Add(AIMController.DialogType.ReplacePlugin(20452));
+			actionComboBox.Items.Add(AIMController.StringTable.Get(20523));
+			actionComboBox.Items.Add(AIMController.StringTable.Get(20357));
+			actionComboBox.Items.Add(AIMController.StringTable.Get(20386));
+			actionComboBox.Items.Add(AIMController.StringTable.Get(20330));
+			actionComboBox.Items.Add(AIMController.StringTable.Get(20413));
+			actionComboBox.Items.Add(AIMController.StringTable.Get(20452));
 			
 			actionComboBox.SelectedItem = actionComboBox.Items[0].ToString();
 		}
@@ -244,27 +244,27 @@ namespace AIM_Controller.Controls.TaskList
 		{
 			bool filledIn = false;
 			string action = actionComboBox.Text;
-			if (action == AIMController.DialogType.ReplacePlugin(20357))
+			if (action == AIMController.StringTable.Get(20357))
 			{
 				if (itemComboBox.SelectedIndex > 0 && channelComboBox.SelectedIndex > 0)
 					filledIn = true;
 			}
-			else if (action == AIMController.DialogType.ReplacePlugin(20386))
+			else if (action == AIMController.StringTable.Get(20386))
 			{
 				if (itemComboBox.SelectedIndex > 0)
 					filledIn = true;
 			}
-			else if (action == AIMController.DialogType.ReplacePlugin(20413))
+			else if (action == AIMController.StringTable.Get(20413))
 			{
 				if (itemComboBox.SelectedIndex > 0)
 					filledIn = true;
 			}
-			else if (action == AIMController.DialogType.ReplacePlugin(20330))
+			else if (action == AIMController.StringTable.Get(20330))
 			{
 				if (itemComboBox.SelectedIndex > 0)
 					filledIn = true;
 			}
-			else if (action == AIMController.DialogType.ReplacePlugin(20452))
+			else if (action == AIMController.StringTable.Get(20452))
 			{
 				filledIn = true;
 			}
@@ -280,7 +280,7 @@ namespace AIM_Controller.Controls.TaskList
 		private void ActionChanged(object sender, EventArgs e)
 		{
 			string action = actionComboBox.Text;
-			if (action == AIMController.DialogType.ReplacePlugin(20357))
+			if (action == AIMController.StringTable.Get(20357))
 			{
 				LoadReceivers();
 				LoadChannels();
@@ -288,28 +288,28 @@ namespace AIM_Controller.Controls.TaskList
 				ShowChannel(true);
 				ShowWait(false);
 			}
-			else if (action == AIMController.DialogType.ReplacePlugin(20386))
+			else if (action == AIMController.StringTable.Get(20386))
 			{
 				LoadPresets();
 				ShowItem(true);
 				ShowChannel(false);
 				ShowWait(false);
 			}
-			else if (action == AIMController.DialogType.ReplacePlugin(20413))
+			else if (action == AIMController.StringTable.Get(20413))
 			{
 				LoadReceivers();
 				ShowItem(true);
 				ShowChannel(false);
 				ShowWait(false);
 			}
-			else if (action == AIMController.DialogType.ReplacePlugin(20330))
+			else if (action == AIMController.StringTable.Get(20330))
 			{
 				LoadDevices();
 				ShowItem(true);
 				ShowChannel(false);
 				ShowWait(false);
 			}
-			else if (action == AIMController.DialogType.ReplacePlugin(20452))
+			else if (action == AIMController.StringTable.Get(20452))
 			{
 				ShowItem(false);
 				ShowChannel(false);
@@ -342,7 +342,7 @@ namespace AIM_Controller.Controls.TaskList
 		private void LoadPresets(TestItem testItem)
 		{
 			itemComboBox.Items.Clear();
-			itemComboBox.Items.Add(AIMController.DialogType.ReplacePlugin(20554));
+			itemComboBox.Items.Add(AIMController.StringTable.Get(20554));
 			if (api != null)
 			{
 				foreach (AIMAPI.Classes.Data.Preset preset in api.Presets)
@@ -353,7 +353,7 @@ namespace AIM_Controller.Controls.TaskList
 					itemComboBox.Items.Add(value);
 				}
 			}
-			itemLabel.Text = AIMController.DialogType.ReplacePlugin(20589);
+			itemLabel.Text = AIMController.StringTable.Get(20589);
 			if (testItem != null)
 			{
 				for (int i = 1; i < itemComboBox.Items.Count; i++)
@@ -385,7 +385,7 @@ namespace AIM_Controller.Controls.TaskList
 		private void LoadReceivers(TestItem testItem)
 		{
 			itemComboBox.Items.Clear();
-			itemComboBox.Items.Add(AIMController.DialogType.ReplacePlugin(20606));
+			itemComboBox.Items.Add(AIMController.StringTable.Get(20606));
 			if (api != null)
 			{
 				foreach (AIMAPI.Classes.Data.Device item in api.Receivers)
@@ -396,7 +396,7 @@ namespace AIM_Controller.Controls.TaskList
 					itemComboBox.Items.Add(value);
 				}
 			}
-			itemLabel.Text = AIMController.DialogType.ReplacePlugin(20645);
+			itemLabel.Text = AIMController.StringTable.Get(20645);
 			
 			if (testItem != null)
 			{
@@ -429,7 +429,7 @@ namespace AIM_Controller.Controls.TaskList
 		private void LoadChannels(TestItem testItem)
 		{
 			channelComboBox.Items.Clear();
-			channelComboBox.Items.Add(AIMController.DialogType.ReplacePlugin(20666));
+			channelComboBox.Items.Add(AIMController.StringTable.Get(20666));
 			if (api != null)
 			{
 				foreach (AIMAPI.Classes.Data.Channel item in api.Channels)
@@ -440,7 +440,7 @@ namespace AIM_Controller.Controls.TaskList
 					channelComboBox.Items.Add(value);
 				}
 			}
-			channelLabel.Text = AIMController.DialogType.ReplacePlugin(20703);
+			channelLabel.Text = AIMController.StringTable.Get(20703);
 			if (testItem != null)
 			{
 				for (int i = 1; i < channelComboBox.Items.Count; i++)
@@ -473,29 +473,29 @@ namespace AIM_Controller.Controls.TaskList
 		private void LoadDevices(TestItem testItem)
 		{
 			itemComboBox.Items.Clear();
-			itemComboBox.Items.Add(AIMController.DialogType.ReplacePlugin(20722));
+			itemComboBox.Items.Add(AIMController.StringTable.Get(20722));
 			if (api != null)
 			{
 				foreach (AIMAPI.Classes.Data.Device item in api.Receivers)
 				{
 					ComboItem value = new ComboItem();
-					value.Text = AIMController.DialogType.ReplacePlugin(20757) + item.Name;
+					value.Text = AIMController.StringTable.Get(20757) + item.Name;
 					value.Value = item.Id;
 					itemComboBox.Items.Add(value);
 				}
 				foreach (AIMAPI.Classes.Data.Device item in api.Transmitters)
 				{
 					//Skip transmitters of the excluded version
-					if (item.Version != AIMController.DialogType.ReplacePlugin(20772))
+					if (item.Version != AIMController.StringTable.Get(20772))
 					{
 						ComboItem value = new ComboItem();
-						value.Text = AIMController.DialogType.ReplacePlugin(20775) + item.Name;
+						value.Text = AIMController.StringTable.Get(20775) + item.Name;
 						value.Value = item.Id;
 						itemComboBox.Items.Add(value);
 					}
 				}
 			}
-			itemLabel.Text = AIMController.DialogType.ReplacePlugin(20790);
+			itemLabel.Text = AIMController.StringTable.Get(20790);
 			if (testItem != null)
 			{
 				for (int i = 1; i < itemComboBox.Items.Count; i++)
@@ -551,13 +551,13 @@ namespace AIM_Controller.Controls.TaskList
 		/// <returns>The new name.</returns>
 		private string SwapPrefix(string itemName)
 		{
-			if (itemName.StartsWith(AIMController.DialogType.ReplacePlugin(20757)))
+			if (itemName.StartsWith(AIMController.StringTable.Get(20757)))
 			{
-				itemName = itemName.Replace(AIMController.DialogType.ReplacePlugin(20757), AIMController.DialogType.ReplacePlugin(20807));
+				itemName = itemName.Replace(AIMController.StringTable.Get(20757), AIMController.StringTable.Get(20807));
 			}
-			if (itemName.StartsWith(AIMController.DialogType.ReplacePlugin(20775)))
+			if (itemName.StartsWith(AIMController.StringTable.Get(20775)))
 			{
-				itemName = itemName.Replace(AIMController.DialogType.ReplacePlugin(20775), AIMController.DialogType.ReplacePlugin(20828));
+				itemName = itemName.Replace(AIMController.StringTable.Get(20775), AIMController.StringTable.Get(20828));
 			}
 			return itemName;
 		}
@@ -591,7 +591,7 @@ namespace AIM_Controller.Controls.TaskList
 			this.actionComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.actionComboBox.FormattingEnabled = true;
 			this.actionComboBox.Location = new System.Drawing.Point(74, 4);
-			this.actionComboBox.Name = AIMController.DialogType.ReplacePlugin(20855);
+			this.actionComboBox.Name = AIMController.StringTable.Get(20855);
 			this.actionComboBox.Size = new System.Drawing.Size(164, 21);
 			this.actionComboBox.TabIndex = 43;
 			// 
@@ -599,19 +599,19 @@ namespace AIM_Controller.Controls.TaskList
 			// 
 			this.waitLabel.AutoSize = true;
 			this.waitLabel.Location = new System.Drawing.Point(10, 88);
-			this.waitLabel.Name = AIMController.DialogType.ReplacePlugin(20874);
+			this.waitLabel.Name = AIMController.StringTable.Get(20874);
 			this.waitLabel.Size = new System.Drawing.Size(32, 13);
 			this.waitLabel.TabIndex = 50;
-			this.waitLabel.Text = AIMController.DialogType.ReplacePlugin(20889);
+			this.waitLabel.Text = AIMController.StringTable.Get(20889);
 			// 
 			// actionLabel
 			// 
 			this.actionLabel.AutoSize = true;
 			this.actionLabel.Location = new System.Drawing.Point(10, 7);
-			this.actionLabel.Name = AIMController.DialogType.ReplacePlugin(6118);
+			this.actionLabel.Name = AIMController.StringTable.Get(6118);
 			this.actionLabel.Size = new System.Drawing.Size(35, 13);
 			this.actionLabel.TabIndex = 47;
-			this.actionLabel.Text = AIMController.DialogType.ReplacePlugin(20900);
+			this.actionLabel.Text = AIMController.StringTable.Get(20900);
 			// 
 			// waitNumericUpDown
 			// 
@@ -626,7 +626,7 @@ namespace AIM_Controller.Controls.TaskList
 			0,
 			0,
 			0});
-			this.waitNumericUpDown.Name = AIMController.DialogType.ReplacePlugin(20911);
+			this.waitNumericUpDown.Name = AIMController.StringTable.Get(20911);
 			this.waitNumericUpDown.Size = new System.Drawing.Size(65, 20);
 			this.waitNumericUpDown.TabIndex = 46;
 			this.waitNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -641,7 +641,7 @@ namespace AIM_Controller.Controls.TaskList
 			this.itemComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.itemComboBox.FormattingEnabled = true;
 			this.itemComboBox.Location = new System.Drawing.Point(74, 31);
-			this.itemComboBox.Name = AIMController.DialogType.ReplacePlugin(20926);
+			this.itemComboBox.Name = AIMController.StringTable.Get(20926);
 			this.itemComboBox.Size = new System.Drawing.Size(315, 21);
 			this.itemComboBox.TabIndex = 44;
 			// 
@@ -649,26 +649,26 @@ namespace AIM_Controller.Controls.TaskList
 			// 
 			this.channelLabel.AutoSize = true;
 			this.channelLabel.Location = new System.Drawing.Point(10, 61);
-			this.channelLabel.Name = AIMController.DialogType.ReplacePlugin(20947);
+			this.channelLabel.Name = AIMController.StringTable.Get(20947);
 			this.channelLabel.Size = new System.Drawing.Size(35, 13);
 			this.channelLabel.TabIndex = 49;
-			this.channelLabel.Text = AIMController.DialogType.ReplacePlugin(7905);
+			this.channelLabel.Text = AIMController.StringTable.Get(7905);
 			// 
 			// itemLabel
 			// 
 			this.itemLabel.AutoSize = true;
 			this.itemLabel.Location = new System.Drawing.Point(10, 34);
-			this.itemLabel.Name = AIMController.DialogType.ReplacePlugin(20968);
+			this.itemLabel.Name = AIMController.StringTable.Get(20968);
 			this.itemLabel.Size = new System.Drawing.Size(35, 13);
 			this.itemLabel.TabIndex = 48;
-			this.itemLabel.Text = AIMController.DialogType.ReplacePlugin(7905);
+			this.itemLabel.Text = AIMController.StringTable.Get(7905);
 			// 
 			// channelComboBox
 			// 
 			this.channelComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.channelComboBox.FormattingEnabled = true;
 			this.channelComboBox.Location = new System.Drawing.Point(74, 58);
-			this.channelComboBox.Name = AIMController.DialogType.ReplacePlugin(20989);
+			this.channelComboBox.Name = AIMController.StringTable.Get(20989);
 			this.channelComboBox.Size = new System.Drawing.Size(315, 21);
 			this.channelComboBox.TabIndex = 45;
 			// 
@@ -676,10 +676,10 @@ namespace AIM_Controller.Controls.TaskList
 			// 
 			this.waitUnitLabel.AutoSize = true;
 			this.waitUnitLabel.Location = new System.Drawing.Point(145, 88);
-			this.waitUnitLabel.Name = AIMController.DialogType.ReplacePlugin(21010);
+			this.waitUnitLabel.Name = AIMController.StringTable.Get(21010);
 			this.waitUnitLabel.Size = new System.Drawing.Size(20, 13);
 			this.waitUnitLabel.TabIndex = 51;
-			this.waitUnitLabel.Text = AIMController.DialogType.ReplacePlugin(16245);
+			this.waitUnitLabel.Text = AIMController.StringTable.Get(16245);
 			// 
 			// TaskControl
 			// 
@@ -694,7 +694,7 @@ namespace AIM_Controller.Controls.TaskList
 			this.Controls.Add(this.channelLabel);
 			this.Controls.Add(this.itemLabel);
 			this.Controls.Add(this.channelComboBox);
-			this.Name = AIMController.DialogType.ReplacePlugin(21029);
+			this.Name = AIMController.StringTable.Get(21029);
 			this.Size = new System.Drawing.Size(399, 114);
 			((System.ComponentModel.ISupportInitialize)(this.waitNumericUpDown)).EndInit();
 			this.ResumeLayout(false);

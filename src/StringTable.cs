@@ -5,7 +5,7 @@ namespace AIMController
     /// <summary>
     /// The program's string table: the texts of its forms, lists and menus by id.
     /// </summary>
-    public static class DialogType
+    public static class StringTable
     {
         private static readonly Dictionary<int, string> Table = new Dictionary<int, string>
         {
@@ -78,16 +78,10 @@ namespace AIMController
         };
 
         /// <summary>The text with the id.</summary>
-        public static string ReplacePlugin(int id)
+        public static string Get(int id)
         {
             string text;
             return Table.TryGetValue(id, out text) ? text : string.Empty;
-        }
-
-        /// <summary>The text with the id (the same table).</summary>
-        public static string GetViewLabel(int id)
-        {
-            return ReplacePlugin(id);
         }
     }
 }
