@@ -125,7 +125,7 @@ namespace AIM_Controller.Classes
                             Update newUpdate = new Update();
                             newUpdate.Build = new Version(GetChildText(engineFile, "build"));
                             DateTime released = DateTime.MinValue;
-                            bool result = DateTime.TryParse(GetChildText(engineFile, "released"), out released);
+                            DateTime.TryParse(GetChildText(engineFile, "released"), out released);
                             newUpdate.Date = released;
                             newUpdate.Description = GetChildText(engineFile, "description");
                             newUpdate.DownloadURL = GetChildText(engineFile, "link");

@@ -101,7 +101,7 @@ namespace AIM_Controller.Classes
             var separator = new ToolStripSeparator();
             separator.Name = name;
             separators.Add(separator);
-            int index = contextMenuStrip.Items.Add(separator);
+            contextMenuStrip.Items.Add(separator);
         }
 
         #endregion

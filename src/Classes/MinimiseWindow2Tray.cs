@@ -37,9 +37,9 @@ namespace AIM_Controller.Classes
             ToolStripMenuItem closeapp = new ToolStripMenuItem();
             closeapp.Text = "Close";
             closeapp.Click += Close_Click; // menu version of clsoing the applcation.
-            int topenwindow = contextMenu.Items.Add(openwindowitem);
-            int tseperator = contextMenu.Items.Add(new ToolStripSeparator());
-            int tclose = contextMenu.Items.Add(closeapp);            
+            contextMenu.Items.Add(openwindowitem);
+            contextMenu.Items.Add(new ToolStripSeparator());
+            contextMenu.Items.Add(closeapp);            
             notifyIcon = new NotifyIcon();
             notifyIcon.Icon = new Icon(this.form.Icon, 40, 40);  // Taskbar system tray icon.
             notifyIcon.MouseDoubleClick += NotifyIcon_MouseDoubleClick; // restore window from icon in taskbar.

@@ -67,7 +67,7 @@ namespace AIM_Controller.Controls
                 //Loads list with item
                 foreach (string item in value)
                 {
-                    int index = lbSelected.Items.Add(item);
+                    lbSelected.Items.Add(item);
                 }
             }
         }

@@ -328,12 +328,12 @@ namespace AIM_Controller.Controls
         
         public void SetVScrollEnd()
         {
-            IntPtr ret = SendMessage(this.Handle, WM_VSCROLL, (int)ScrollEventType.Last, 0);
+            SendMessage(this.Handle, WM_VSCROLL, (int)ScrollEventType.Last, 0);
         }
 
         public void SetHScrollEnd()
         {
-            IntPtr ret = SendMessage(this.Handle, WM_HSCROLL, (int)ScrollEventType.Last, 0);
+            SendMessage(this.Handle, WM_HSCROLL, (int)ScrollEventType.Last, 0);
         }
 
         public bool IsVScrollVisible
@@ -510,7 +510,7 @@ namespace AIM_Controller.Controls
             {
                 bool vscroll = this.parentView.IsVScrollVisible;
                 bool wasendscroll = this.parentView.IsVScrollEnd;
-                ListViewItem result = base.Add(item);
+                base.Add(item);
                 this.parentView.OnItemAdded(item);
 
                 if (this.parentView.SmartVerticalScroll)

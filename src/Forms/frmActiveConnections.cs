@@ -23,10 +23,10 @@ namespace AIM_Controller.Forms
 		private const int COLUMN_SPACING = 31;
 		private const int NAME_WIDTH = 20;
 
-		private Image txDevice;
-		private Image nvxDevice;
-		private Image auxDevice;
-		private Image selDevice;
+		private Image viewOnlyImage;
+		private Image sharedImage;
+		private Image exclusiveImage;
+		private Image privateImage;
 
 		private API mApi;
 		private bool mSupportMode;
@@ -41,10 +41,10 @@ namespace AIM_Controller.Forms
 			this.MinimumSize = this.Size;
 			this.MaximumSize = new Size(this.Width, int.MaxValue);
 
-			this.txDevice = ReplaceDeviceColors(AIMController.Properties.Resources.viewonlymode);
-			this.nvxDevice = ReplaceDeviceColors(AIMController.Properties.Resources.sharedmode);
-			this.auxDevice = ReplaceDeviceColors(AIMController.Properties.Resources.exclusivemode);
-			this.selDevice = ReplaceDeviceColors(AIMController.Properties.Resources.privatemode);
+			this.viewOnlyImage = ReplaceDeviceColors(AIMController.Properties.Resources.viewonlymode);
+			this.sharedImage = ReplaceDeviceColors(AIMController.Properties.Resources.sharedmode);
+			this.exclusiveImage = ReplaceDeviceColors(AIMController.Properties.Resources.exclusivemode);
+			this.privateImage = ReplaceDeviceColors(AIMController.Properties.Resources.privatemode);
 			cboFilter.DataSource = Enum.GetValues(typeof(ActiveConnections.FilterType));
 		}
 
@@ -143,9 +143,9 @@ namespace AIM_Controller.Forms
 
 					nvxPanel.Margin = new Padding(STD_SPACING, STD_SPACING, STD_SPACING, NAME_WIDTH);
 
-					Panel rxPanel = this.AppendReceivers(nvxPanel, channel.Receivers, 0, receiverOffset);
+					this.AppendReceivers(nvxPanel, channel.Receivers, 0, receiverOffset);
 					this.AppendChannel(nvxPanel, channel.Channel, COLUMN_SPACING + nvxWidth, channelOffset);
-					Panel txPanel = this.AppendTransmitters(nvxPanel, channel.Transmitters, (COLUMN_SPACING + nvxWidth) * 2, transmitterOffset);
+					this.AppendTransmitters(nvxPanel, channel.Transmitters, (COLUMN_SPACING + nvxWidth) * 2, transmitterOffset);
 
 					try
 					{
@@ -199,20 +199,20 @@ namespace AIM_Controller.Forms
 				{
 					if (device.ConnectionControl == "Full Control")
 					{
-						lblDevice.AddImage(this.txDevice);
+						lblDevice.AddImage(this.viewOnlyImage);
 					}
 					if (device.ConnectionControl == "Control Mode Only")
 					{
-						lblDevice.AddImage(this.auxDevice);
+						lblDevice.AddImage(this.exclusiveImage);
 					}
 					if (device.ConnectionControl == "None")
 					{
-						lblDevice.AddImage(this.nvxDevice);
+						lblDevice.AddImage(this.sharedImage);
 					}
 				}
 				else
 				{
-					lblDevice.AddImage(this.selDevice);
+					lblDevice.AddImage(this.privateImage);
 				}
 				panel.Controls.Add(lblDevice);
 				lstPos++;

@@ -56,10 +56,10 @@ namespace AIM_Controller.Forms
             saveMenuItem.Font = new Font(saveMenuItem.Font, FontStyle.Regular);
             saveMenuItem.Click += new EventHandler(saveConfigClick);
             menuSeparator.Size = new Size(166, 6);
-            int aa = contextMenu.Items.Add(toggleToolbarMenuItem);
-            int etype = contextMenu.Items.Add(menuSeparator);
-            int ab = contextMenu.Items.Add(importMenuItem);
-            int ac = contextMenu.Items.Add(saveMenuItem);
+            contextMenu.Items.Add(toggleToolbarMenuItem);
+            contextMenu.Items.Add(menuSeparator);
+            contextMenu.Items.Add(importMenuItem);
+            contextMenu.Items.Add(saveMenuItem);
             tilePanel.ContextMenuStrip = contextMenu;
         }
         #endregion

@@ -123,7 +123,7 @@ namespace AIM_Controller.Forms
 								comboboxItem.Text = device.Name;
 								comboboxItem.Value = device.MacAddress;
 
-								int index = cbAIMd.Items.Add(comboboxItem);
+								cbAIMd.Items.Add(comboboxItem);
 							}
 						}						
 					}

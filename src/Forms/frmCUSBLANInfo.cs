@@ -49,7 +49,7 @@ namespace AIM_Controller.Forms
 					
 						ListViewGroup general = new ListViewGroup();
 							general.Header = "General";
-						int gIndex = lvDetails.Groups.Add(general);
+						lvDetails.Groups.Add(general);
 						
 						AddItem(general, Global.COL_DEVICE_NAME, selectedCusblan.Name);
 						AddItem(general, Global.COL_IP_ADDRESS, selectedCusblan.IPAddress);

@@ -110,7 +110,7 @@ namespace AIM_Controller.Forms
 									var item = new frmChannelConnect.ComboboxItem();
 									item.Text = channel.Name;
 									item.Value = channel.Id;
-									int num = this.cboChannel.Items.Add(item);
+									this.cboChannel.Items.Add(item);
 									if (channelName != string.Empty && channel.Name == channelName)
 									{
 										this.cboChannel.Text = channelName;
@@ -133,7 +133,7 @@ namespace AIM_Controller.Forms
 								if (this.cboChannel.Items.Count == 0)
 								{
 									string noChannels = "No channels available";
-									int num = this.cboChannel.Items.Add(noChannels);
+									this.cboChannel.Items.Add(noChannels);
 									this.cboChannel.Text = noChannels;
 									this.btnConnect.Enabled = false;
 									this.pnlMode.Enabled = false;
@@ -203,7 +203,7 @@ namespace AIM_Controller.Forms
 		private int ParseVersion(string version)
 		{
 			int num = 0;
-			bool flag = int.TryParse(version, out num);
+			int.TryParse(version, out num);
 			return num;
 		}
 		private void btnConnect_Click(object sender, EventArgs e)

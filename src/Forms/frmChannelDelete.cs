@@ -42,7 +42,7 @@ namespace AIM_Controller.Forms
             // Delete the channel
             if (_api != null)
             {
-                bool flag = _api.DeleteChannel(numericUpDown1.Value.ToString());
+                _api.DeleteChannel(numericUpDown1.Value.ToString());
             }
         }
         #endregion

@@ -40,7 +40,7 @@ namespace AIM_Controller.Forms
 
             this.lvDetails.FullRowSelect = true;
 
-            ColumnHeader ch = this.lvDetails.Columns.Add("Name", "Name", 200);
+            this.lvDetails.Columns.Add("Name", "Name", 200);
 
             this.lvDetails.Columns.Add("Value", "Value", 200);
 
@@ -117,7 +117,7 @@ namespace AIM_Controller.Forms
 
                         lg2.Header = "Firmware";
 
-                        int _asd = this.lvDetails.Groups.Add(lg2);
+                        this.lvDetails.Groups.Add(lg2);
 
                         this.AddItem(lg2, "Main", fnd.FirmwareMain);
                         this.AddItem(lg2, "Backup", fnd.FirmwareBackup);
@@ -128,7 +128,7 @@ namespace AIM_Controller.Forms
 
                         lg4.Header = "Network";
 
-                        int _asdasd = this.lvDetails.Groups.Add(lg4);
+                        this.lvDetails.Groups.Add(lg4);
 
                         this.AddItem(lg4, "IP Address 1", fnd.IPAddress1);
                         this.AddItem(lg4, "IP Address 2", fnd.IPAddress2);
@@ -145,7 +145,7 @@ namespace AIM_Controller.Forms
 
                             lg5.Header = "Transmitter";
 
-                            int _asdasdasd = this.lvDetails.Groups.Add(lg5);
+                            this.lvDetails.Groups.Add(lg5);
 
                             this.AddItem(lg5, "Channels", fnd.CountTransmitterChannels.ToString());
                             this.AddItem(lg5, "Presets", fnd.CountTransmitterPresets.ToString());
@@ -160,7 +160,7 @@ namespace AIM_Controller.Forms
 
                             lg5.Header = "Receiver";
 
-                            int _asdasdasd = this.lvDetails.Groups.Add(lg5);
+                            this.lvDetails.Groups.Add(lg5);
 
                             this.AddItem(lg5, "Access", fnd.ConnectionExclusive.ToString());
                             this.AddItem(lg5, "Control", fnd.ConnectionControl.ToString());
@@ -177,7 +177,7 @@ namespace AIM_Controller.Forms
 
                             lg6.Header = "Transmitter";
 
-                            int _asdasdasdasd = this.lvDetails.Groups.Add(lg6);
+                            this.lvDetails.Groups.Add(lg6);
 
                             this.AddItem(lg6, "Groups", fnd.CountReceiverGroups.ToString());
                             this.AddItem(lg6, "Presets", fnd.CountReceiverPresets.ToString());

@@ -110,7 +110,7 @@ namespace AIM_Controller.Forms
             else
                 listViewItem.BackColor = lightColor;
 
-            ListViewItem list = listView.Items.Add(listViewItem);
+            listView.Items.Add(listViewItem);
         }
 
         private void btnClose_Click(object sender, EventArgs e)

@@ -16,7 +16,7 @@ namespace AIM_Controller.Forms
 
         private bool AccessLocal=false;
         private TabControlEx MainTabControl;
-        private LogListView LogVist;
+        private LogListView LogList;
         private bool OnlineCategory=false;
         private AIMAPI.API GenAPI;
         private List<ManageListView> ManageListView = new List<ManageListView>();
@@ -43,7 +43,7 @@ namespace AIM_Controller.Forms
         {
             set
             {
-                LogVist = value;
+                LogList = value;
             }
         }
 
@@ -91,7 +91,7 @@ namespace AIM_Controller.Forms
             ChkRememberWindowStates.Checked=Classes.RegistrySettings.RememberWindowStates;
 
             OptAutoUpdateTime.Value = (int)GenAPI.AutoUpdateInterval;
-            OptMaxLogMessages.Value = LogVist.LogSizeLimit;
+            OptMaxLogMessages.Value = LogList.LogSizeLimit;
             NumPort.Value = GenAPI.HTTPPort;
             NumRetries.Value = GenAPI.HTTPRetries;
             NumTimeout.Value = GenAPI.HTTPTimeout;
@@ -222,7 +222,7 @@ namespace AIM_Controller.Forms
                 }
             }
 
-            LogVist.LogSizeLimit = (int)OptMaxLogMessages.Value;
+            LogList.LogSizeLimit = (int)OptMaxLogMessages.Value;
         }
 
         private void ChkSSL_CheckedChanged(object sender, EventArgs e)
@@ -246,11 +246,11 @@ namespace AIM_Controller.Forms
         private void LoadWebBrowsers(ComboBox C, string LoadAndHightlightThisPath)
         {
             List<Classes.WebBrowsers.Browser> Browsers = Classes.WebBrowsers.GetBrowsers();
-            int Curr = C.Items.Add(NO_BROWSER_INITIALIZED);
+            C.Items.Add(NO_BROWSER_INITIALIZED);
             C.Text = NO_BROWSER_INITIALIZED;
             foreach (Classes.WebBrowsers.Browser B in Browsers)
             {
-                int Idx = C.Items.Add(B.Name);
+                C.Items.Add(B.Name);
                 if (LoadAndHightlightThisPath == B.Path)
                 {
                     if (File.Exists(LoadAndHightlightThisPath))

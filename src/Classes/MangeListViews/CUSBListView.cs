@@ -67,9 +67,9 @@ namespace AIM_Controller.Classes.MangeListViews
 
             this._csMenu.Items.Add(this.tsmHeader);
             this._csMenu.Items.Add(this.tsmNewSelect);
-            int tsmSep2Index = this._csMenu.Items.Add(this.tsmSep2);
-            int tsmConnectToIndex = this._csMenu.Items.Add(this.tsmConnectTo);
-            int tsmDisconnectIndex = this._csMenu.Items.Add(this.tsmDisconnect);
+            this._csMenu.Items.Add(this.tsmSep2);
+            this._csMenu.Items.Add(this.tsmConnectTo);
+            this._csMenu.Items.Add(this.tsmDisconnect);
         }
 
         #endregion

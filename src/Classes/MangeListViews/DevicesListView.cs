@@ -148,12 +148,12 @@ namespace AIM_Controller.Classes.MangeListViews
         {
             base.Create();
 
-            ColumnHeader colHostName = _lvlistview.Columns.Add("Host Name", "Host Name", 200);
+            _lvlistview.Columns.Add("Host Name", "Host Name", 200);
             _lvlistview.Columns.Add("ID", "ID", 75);
-            ColumnHeader colModel = _lvlistview.Columns.Add("Model", "Model", 125);
-            ColumnHeader colDesc = _lvlistview.Columns.Add("Description", "Description", 200);
-            ColumnHeader colLoc = _lvlistview.Columns.Add("Location", "Location", 200);
-            ColumnHeader colLink = _lvlistview.Columns.Add("Linked To", "Linked To", 200);
+            _lvlistview.Columns.Add("Model", "Model", 125);
+            _lvlistview.Columns.Add("Description", "Description", 200);
+            _lvlistview.Columns.Add("Location", "Location", 200);
+            _lvlistview.Columns.Add("Linked To", "Linked To", 200);
             FillLastColumn();
         }
         // <summary>

@@ -338,7 +338,7 @@ namespace AIM_Controller.Classes.MangeListViews
         public int Str2Int(string value)
         {
             int i = 0;
-            bool a = Int32.TryParse(value, out i);
+            Int32.TryParse(value, out i);
             return i;
         }
 

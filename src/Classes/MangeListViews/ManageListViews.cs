@@ -68,11 +68,11 @@ namespace AIM_Controller.Classes.MangeListViews {
 
 		public override void Create() {
 			base.Create();
-			ColumnHeader h4 = this._lvlistview.Columns.Add("Channel Name", "Channel Name", 200);
-			ColumnHeader h1 = this._lvlistview.Columns.Add("Channel ID", "Channel ID", 100);
-			ColumnHeader h2 = this._lvlistview.Columns.Add("Description", "Description", 200);
-			ColumnHeader h3 = this._lvlistview.Columns.Add("Location", "Location", 200);
-			ColumnHeader h5 = this._lvlistview.Columns.Add("Type", "Type", 50);
+			this._lvlistview.Columns.Add("Channel Name", "Channel Name", 200);
+			this._lvlistview.Columns.Add("Channel ID", "Channel ID", 100);
+			this._lvlistview.Columns.Add("Description", "Description", 200);
+			this._lvlistview.Columns.Add("Location", "Location", 200);
+			this._lvlistview.Columns.Add("Type", "Type", 50);
 			base.FillLastColumn();
 		}
 
@@ -233,11 +233,11 @@ namespace AIM_Controller.Classes.MangeListViews {
 
 		public override void Create() {
 			base.Create();
-			ColumnHeader h1 = this._lvlistview.Columns.Add("Log Date", "Log Date", 75);
-			ColumnHeader h2 = this._lvlistview.Columns.Add("Log Time", "Log Time", 72);
-			ColumnHeader h3 = this._lvlistview.Columns.Add("Log Action", "Log Action", 160);
-			ColumnHeader h5 = this._lvlistview.Columns.Add("Type", "Type", 40);
-			ColumnHeader h4 = this._lvlistview.Columns.Add("Log Message", "Log Message", 700);			
+			this._lvlistview.Columns.Add("Log Date", "Log Date", 75);
+			this._lvlistview.Columns.Add("Log Time", "Log Time", 72);
+			this._lvlistview.Columns.Add("Log Action", "Log Action", 160);
+			this._lvlistview.Columns.Add("Type", "Type", 40);
+			this._lvlistview.Columns.Add("Log Message", "Log Message", 700);			
 			base.FillLastColumn();
 		}
 

@@ -77,11 +77,11 @@ namespace AIM_Controller.Classes.MangeListViews
 
 
             this._csMenu.Items.Add(this.tsmSep1);
-            int tsmEnableIndex = this._csMenu.Items.Add(this.tsmEnable);
+            this._csMenu.Items.Add(this.tsmEnable);
             this._csMenu.Items.Add(this.tsmSep2);
 
-            int tsmNewSelectIndex = this._csMenu.Items.Add(this.tsmNewSelect);
-            int tsmEditIndex = this._csMenu.Items.Add(this.tsmEdit);
+            this._csMenu.Items.Add(this.tsmNewSelect);
+            this._csMenu.Items.Add(this.tsmEdit);
 
             this._csMenu.Opening += new System.ComponentModel.CancelEventHandler(this.MenuOpening);
             this._lvlistview.ContextMenuStrip = this._csMenu;
@@ -102,8 +102,8 @@ namespace AIM_Controller.Classes.MangeListViews
         {
             base.Create();
             this._lvlistview.Columns.Add("Schedule", "Schedule", 450);
-            ColumnHeader chType = this._lvlistview.Columns.Add("Type", "Type", 100);
-            ColumnHeader chNext = this._lvlistview.Columns.Add("Next_Time", "Next Time", 450);
+            this._lvlistview.Columns.Add("Type", "Type", 100);
+            this._lvlistview.Columns.Add("Next_Time", "Next Time", 450);
             FillLastColumn();
         }
 

@@ -135,7 +135,7 @@ namespace AIM_Controller.Classes.Scheduler
                 while (!Stop) /* Check if the user requested to stop the thread or applicaiton is shutting down.*/
                 {                                        
                     /* Thread waits until signaled in add() via Reset Event() , so thread is not active all the time. */
-                    bool res = ar.WaitOne();
+                    ar.WaitOne();
                     /* While there are items in the queue */
                     while (Items.Count > 0)
                     {
@@ -147,12 +147,12 @@ namespace AIM_Controller.Classes.Scheduler
                             if (task.Mode == TaskItem.ModeType.Channel)
                             {
                                 /* change the channel */
-                                bool res2 = Api.ConnectChannel(task.RXId, task.PreChId, task.Connection);
+                                Api.ConnectChannel(task.RXId, task.PreChId, task.Connection);
                             } else if (task.Mode == TaskItem.ModeType.Preset)
                             {
 
                                 /* change the Prest */
-                                bool res2 = Api.ConnectPreset(task.PreChId, task.Connection);
+                                Api.ConnectPreset(task.PreChId, task.Connection);
                             }
                         }
                     }

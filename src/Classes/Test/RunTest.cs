@@ -173,19 +173,19 @@ namespace AIM_Controller.Classes.Test
                     switch (_testItems[current].TestOptions)
                     {
                         case TestOptions.Channel:
-                            bool status = _api.ConnectChannel(_testItems[current].ReceiverId, _testItems[current].ChannelId, default(AIMAPI.Classes.Data.ConnectionMode));
+                            _api.ConnectChannel(_testItems[current].ReceiverId, _testItems[current].ChannelId, default(AIMAPI.Classes.Data.ConnectionMode));
                             break;
 
                         case TestOptions.Preset:
-                            bool statusx = _api.ConnectPreset(_testItems[current].PresetId, default(AIMAPI.Classes.Data.ConnectionMode));
+                            _api.ConnectPreset(_testItems[current].PresetId, default(AIMAPI.Classes.Data.ConnectionMode));
                             break;
 
                         case TestOptions.Disconnect:
-                            bool statusy = _api.DisconnectChannel(_testItems[current].ReceiverId);
+                            _api.DisconnectChannel(_testItems[current].ReceiverId);
                             break;
 
                         case TestOptions.Reboot:
-                            bool statusz = _api.ResetDevice(_testItems[current].ReceiverId);
+                            _api.ResetDevice(_testItems[current].ReceiverId);
                             break;
 
                         case TestOptions.Wait:                    
@@ -227,7 +227,7 @@ namespace AIM_Controller.Classes.Test
 
         private void Sleep(int time)
         {
-            bool signaled = _cts.Token.WaitHandle.WaitOne(time);    
+            _cts.Token.WaitHandle.WaitOne(time);    
         }
 
 

@@ -84,8 +84,8 @@ namespace AIM_Controller.Controls.Presets
             presetPairList.HeaderStyle = ColumnHeaderStyle.Nonclickable;
 
             presetPairList.Columns.Clear();
-            ColumnHeader header1 = presetPairList.Columns.Add("Channel", "Channel", 250);
-            ColumnHeader header2 = presetPairList.Columns.Add("Receiver", "Receiver", 250);
+            presetPairList.Columns.Add("Channel", "Channel", 250);
+            presetPairList.Columns.Add("Receiver", "Receiver", 250);
 
             ResizeLastColumn();
         }
@@ -150,7 +150,7 @@ namespace AIM_Controller.Controls.Presets
                 ComboItem pair = new ComboItem();
                 pair.Text = channel.Name;
                 pair.Value = channel.Id;
-                int indx = this.cmbChannels.Items.Add(pair);
+                this.cmbChannels.Items.Add(pair);
             }
             this.cmbChannels.Sorted = false;
             this.cmbChannels.Items.Insert(0, new ComboItem { Text = SelectChannelText, Value = "" });
@@ -166,7 +166,7 @@ namespace AIM_Controller.Controls.Presets
                 ComboItem pair = new ComboItem();
                 pair.Text = receiver.Name;
                 pair.Value = receiver.Id;
-                int indx = this.cmbReceivers.Items.Add(pair);
+                this.cmbReceivers.Items.Add(pair);
             }
             this.cmbReceivers.Sorted = false;
             this.cmbReceivers.Items.Insert(0, new ComboItem { Text = SelectReceiverText, Value = "" });
@@ -206,7 +206,7 @@ namespace AIM_Controller.Controls.Presets
             newPair.SubItems[this.ColumnIndex("Receiver")].Tag = recvProxy.Value;
 
             //Add new preset pair to list
-            ListViewItem index = presetPairList.Items.Add(this.ColourItem(newPair));
+            presetPairList.Items.Add(this.ColourItem(newPair));
             
             //Clear ComboBoxes
             this.cmbChannels.Text = this.cmbChannels.Items[0].ToString();
@@ -277,7 +277,7 @@ namespace AIM_Controller.Controls.Presets
             ListViewItem li = new ListViewItem();
             for (int i = 0; i < presetPairList.Columns.Count; i++)
             {
-                ListViewItem.ListViewSubItem sub = li.SubItems.Add("");
+                li.SubItems.Add("");
             }
             return li;
         }
@@ -415,7 +415,7 @@ namespace AIM_Controller.Controls.Presets
                     if (index == 0)
                     {
                         this.presetPairList.Items.Remove(item);
-                        ListViewItem _item = this.presetPairList.Items.Insert(endPoint - 1, item);
+                        this.presetPairList.Items.Insert(endPoint - 1, item);
                     }
                     else
                     {

@@ -117,16 +117,16 @@ namespace AIM_Controller.Controls.Presets {
             cboReceiver.Text = SelectReceiverText;
             foreach (var device in receivers) {
                 var init = new ComboItem {Text = device.Name, Value = device.Id};
-                int j = cboReceiver.Items.Add(init);
+                cboReceiver.Items.Add(init);
             }
         }
 
         private void LoadChannels(ObservableCollection<AIMAPI.Classes.Data.Channel> channels) {
-            int j = cboChannel.Items.Add(new ComboItem {Text = SelectChannelText, Value = ""});
+            cboChannel.Items.Add(new ComboItem {Text = SelectChannelText, Value = ""});
             cboChannel.Text = SelectChannelText;
             foreach (var ch in channels) {
                 var init = new ComboItem {Text = ch.Name, Value = ch.Id};
-                int i = cboChannel.Items.Add(init);
+                cboChannel.Items.Add(init);
             }
         }
 

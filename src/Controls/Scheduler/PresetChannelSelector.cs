@@ -19,13 +19,13 @@ namespace AIM_Controller.Controls.Scheduler
 {
     public partial class PresetChannelSelector : UserControl
     {
-        private readonly Color c_Color1 = Color.FromArgb(255, 255, 255);
-        private readonly Color c_Color3 = Color.FromArgb(245, 245, 245);
-        private List<SelectionEventArgs> channelSource = new List<SelectionEventArgs>();
+        private readonly Color rowColour = Color.FromArgb(255, 255, 255);
+        private readonly Color shadedRowColour = Color.FromArgb(245, 245, 245);
+        private List<ComboItem> channelSource = new List<ComboItem>();
         private const string SelectTypeText = "< Select Type >";
         private const string SelectChannelText = "< Select Channel >";
-        private List<SelectionEventArgs> managerSource = new List<SelectionEventArgs>();
-        private List<SelectionEventArgs> presetSource = new List<SelectionEventArgs>();
+        private List<ComboItem> receiverSource = new List<ComboItem>();
+        private List<ComboItem> presetSource = new List<ComboItem>();
         private const string SelectReceiverText = "< Select Receiver >";
         private const string SelectPresetText = "< Select Preset >";
         private const string AccessModeText = "< Acccess Mode >";
@@ -46,7 +46,7 @@ namespace AIM_Controller.Controls.Scheduler
             lvPresets.Columns.Clear();
 
             lvPresets.Columns.Add(SchedulerControl.ModeName, SchedulerControl.ModeName, 104);
-            ColumnHeader presetColumn = lvPresets.Columns.Add(SchedulerControl.PresetName, SchedulerControl.PresetName,
+            lvPresets.Columns.Add(SchedulerControl.PresetName, SchedulerControl.PresetName,
                                                                   230);
             lvPresets.Columns.Add(SchedulerControl.ReceiverName, SchedulerControl.ReceiverName, 230);
             ColumnHeader connectionColumn =
@@ -146,7 +146,7 @@ namespace AIM_Controller.Controls.Scheduler
                 if (channel.ChannelType == ChannelType.CrdChannel)
                 {
                     //Populate combo box
-                    SelectionEventArgs cbItem = new SelectionEventArgs();
+                    ComboItem cbItem = new ComboItem();
                     cbItem.Text = channel.Name;
                     cbItem.Value = channel.Id;
 
@@ -160,11 +160,11 @@ namespace AIM_Controller.Controls.Scheduler
             foreach (Device device in devices)
             {
                 //Populate combo box
-                SelectionEventArgs cbItem = new SelectionEventArgs();
+                ComboItem cbItem = new ComboItem();
                 cbItem.Text = device.Name;
                 cbItem.Value = device.Id;
 
-                managerSource.Add(cbItem);
+                receiverSource.Add(cbItem);
             }
         }
 
@@ -173,7 +173,7 @@ namespace AIM_Controller.Controls.Scheduler
             foreach (Preset preset in presets)
             {
                 //Populate combo box
-                SelectionEventArgs cbItem = new SelectionEventArgs();
+                ComboItem cbItem = new ComboItem();
                 cbItem.Text = preset.Name;
                 cbItem.Value = preset.Id;
 
@@ -183,28 +183,28 @@ namespace AIM_Controller.Controls.Scheduler
 
         private void PopulateContent()
         {
-            int accessTypeId = cbType.Items.Add(new SelectionEventArgs {Text = "< Select Type >", Value = ""});
+            cbType.Items.Add(new ComboItem {Text = "< Select Type >", Value = ""});
             cbType.Text = "< Select Type >";
 
-            int optionIndex = cbType.Items.Add(new SelectionEventArgs
+            cbType.Items.Add(new ComboItem
                                                    {
                                                        Text = SchedulerControl.ModeOptionChannel,
                                                        Value = ""
                                                    });
-            int indexResource = cbType.Items.Add(new SelectionEventArgs
+            cbType.Items.Add(new ComboItem
                                                      {
                                                          Text = SchedulerControl.ModeOptionPreset,
                                                          Value = ""
                                                      });
         }
 
-        private void PopulateStock()
+        private void PopulateConnectionModes()
         {
             cbConnection.Items.Clear();
 
             foreach (object value in Enum.GetValues(typeof (ConnectionMode)))
             {
-                int nextFocus = cbConnection.Items.Add(new SelectionEventArgs()
+                cbConnection.Items.Add(new ComboItem()
                                                           {
                                                               Text =
                                                                   Enum.GetName(typeof (ConnectionMode), value).
@@ -242,15 +242,15 @@ namespace AIM_Controller.Controls.Scheduler
                 if (cbType.SelectedIndex == 1)
                 {
                     LoadChannelModeSet();
-                    LoadChannelModePostset();
+                    LoadChannelModeReceivers();
                 }
                 else
                 {
                     LoadPresetModeSet();
-                    LoadPostModeSet();
+                    LoadPresetModeReceivers();
                 }
 
-                PopulateStock();
+                PopulateConnectionModes();
             }
             else
             {
@@ -278,7 +278,7 @@ namespace AIM_Controller.Controls.Scheduler
             cbSource.Sorted = true;
             cbSource.Items.AddRange(channelSource.ToArray());
             cbSource.Sorted = false;
-            cbSource.Items.Insert(0, new SelectionEventArgs()
+            cbSource.Items.Insert(0, new ComboItem()
                                         {
                                             Text = "< Select Channel >",
                                             Value = ""
@@ -287,15 +287,15 @@ namespace AIM_Controller.Controls.Scheduler
             cbSource.Text = "< Select Channel >";
         }
 
-        private void LoadChannelModePostset()
+        private void LoadChannelModeReceivers()
         {
             cbReceiver.Items.Clear();
             cbReceiver.Sorted = true;
 
-            cbReceiver.Items.AddRange(managerSource.ToArray());
+            cbReceiver.Items.AddRange(receiverSource.ToArray());
             cbReceiver.Sorted = false;
 
-            cbReceiver.Items.Insert(0, new SelectionEventArgs()
+            cbReceiver.Items.Insert(0, new ComboItem()
                                                {
                                                    Text = "< Select Receiver >",
                                                    Value = ""
@@ -312,7 +312,7 @@ namespace AIM_Controller.Controls.Scheduler
             cbSource.Sorted = true;
             cbSource.Items.AddRange(presetSource.ToArray());
             cbSource.Sorted = false;
-            cbSource.Items.Insert(0, new SelectionEventArgs()
+            cbSource.Items.Insert(0, new ComboItem()
                                         {
                                             Text = "< Select Preset >",
                                             Value = ""
@@ -321,7 +321,7 @@ namespace AIM_Controller.Controls.Scheduler
             cbSource.Text = "< Select Preset >";
         }
 
-        private void LoadPostModeSet()
+        private void LoadPresetModeReceivers()
         {
             cbReceiver.Items.Clear();
             cbReceiver.Enabled = false;
@@ -331,8 +331,8 @@ namespace AIM_Controller.Controls.Scheduler
         {
             ListViewItem item = GenerateListItem();
 
-            SelectionEventArgs itemSource = (SelectionEventArgs) cbSource.SelectedItem;
-            SelectionEventArgs itemDestination = (SelectionEventArgs) cbReceiver.SelectedItem;
+            ComboItem itemSource = (ComboItem) cbSource.SelectedItem;
+            ComboItem itemDestination = (ComboItem) cbReceiver.SelectedItem;
 
             //fill in name of list item based on values
             item.Name = SchedulerControl.ModeName;
@@ -354,7 +354,7 @@ namespace AIM_Controller.Controls.Scheduler
                 item.SubItems[ColumnIndex(SchedulerControl.ReceiverName)].Tag = null;
             }
 
-            ListViewItem node = lvPresets.Items.Add(ColourItem(item));
+            lvPresets.Items.Add(ColourItem(item));
             if (OnUpdate != null)
             {
                 OnUpdate(this, new EventArgs());
@@ -365,32 +365,32 @@ namespace AIM_Controller.Controls.Scheduler
         {
             if (lvPresets.SelectedItems.Count > 0)
             {
-                int indexResource = lvPresets.SelectedIndices[0];
-                foreach (ListViewItem channel in lvPresets.SelectedItems)
+                int selectedIndex = lvPresets.SelectedIndices[0];
+                foreach (ListViewItem item in lvPresets.SelectedItems)
                 {
-                    channel.Remove();
+                    item.Remove();
                 }
 
                 if (lvPresets.Items.Count > 0)
                 {
-                    int index = lvPresets.Items.Count - 1;
+                    int lastIndex = lvPresets.Items.Count - 1;
 
-                    if (indexResource > index)
+                    if (selectedIndex > lastIndex)
                     {
-                        indexResource = index;
+                        selectedIndex = lastIndex;
                     }
 
-                    if (indexResource < 0)
+                    if (selectedIndex < 0)
                     {
-                        indexResource = 0;
+                        selectedIndex = 0;
                     }
 
-                    lvPresets.Items[indexResource].Selected = true;
+                    lvPresets.Items[selectedIndex].Selected = true;
                 }
             }
             ColourItems();
 
-            bool result = lvPresets.Focus();
+            lvPresets.Focus();
             if (OnUpdate != null)
             {
                 OnUpdate(this, new EventArgs());
@@ -399,18 +399,18 @@ namespace AIM_Controller.Controls.Scheduler
 
         private void ColourItems()
         {
-            for (int channelIndex = 0; channelIndex < lvPresets.Items.Count; channelIndex++)
+            for (int index = 0; index < lvPresets.Items.Count; index++)
             {
-                lvPresets.Items[channelIndex] = ColourItem(lvPresets.Items[channelIndex]);
+                lvPresets.Items[index] = ColourItem(lvPresets.Items[index]);
             }
         }
 
         private ListViewItem GenerateListItem()
         {
             ListViewItem item = new ListViewItem();
-            for (int prechLoop = 0; prechLoop < lvPresets.Columns.Count; prechLoop++)
+            for (int i = 0; i < lvPresets.Columns.Count; i++)
             {
-                ListViewItem.ListViewSubItem dummy = item.SubItems.Add("");
+                item.SubItems.Add("");
             }
 
             return item;
@@ -422,11 +422,11 @@ namespace AIM_Controller.Controls.Scheduler
             {
                 int widthTotal = 0;
 
-                foreach (ColumnHeader presetId in lvPresets.Columns)
+                foreach (ColumnHeader column in lvPresets.Columns)
                 {
-                    if (presetId.Index < lvPresets.Columns.Count - 1)
+                    if (column.Index < lvPresets.Columns.Count - 1)
                     {
-                        widthTotal += presetId.Width;
+                        widthTotal += column.Width;
                     }
                 }
 
@@ -436,14 +436,14 @@ namespace AIM_Controller.Controls.Scheduler
             }
         }
 
-        private int ColumnIndex(string channelName)
+        private int ColumnIndex(string key)
         {
-            if (lvPresets.Columns.IndexOfKey(channelName) == -1)
+            if (lvPresets.Columns.IndexOfKey(key) == -1)
             {
                 return 0;
             }
 
-            return lvPresets.Columns[channelName].Index;
+            return lvPresets.Columns[key].Index;
         }
 
         private void OnReceiverSelectedIndexChanged(object sender, EventArgs e)
@@ -475,9 +475,9 @@ namespace AIM_Controller.Controls.Scheduler
                         btnUp.Enabled = false;
                     }
 
-                    int count = lvPresets.SelectedItems[lvPresets.SelectedItems.Count - 1].Index;
+                    int lastSelected = lvPresets.SelectedItems[lvPresets.SelectedItems.Count - 1].Index;
 
-                    if (lvPresets.Items.Count - 1 != count)
+                    if (lvPresets.Items.Count - 1 != lastSelected)
                     {
                         btnDown.Enabled = true;
                     }
@@ -513,11 +513,11 @@ namespace AIM_Controller.Controls.Scheduler
 
             if (index % 2 == 0)
             {
-                item.BackColor = c_Color3;
+                item.BackColor = shadedRowColour;
             }
             else
             {
-                item.BackColor = c_Color1;
+                item.BackColor = rowColour;
             }
 
             return item;
@@ -535,16 +535,16 @@ namespace AIM_Controller.Controls.Scheduler
                     if (index == 0)
                     {
                         lvPresets.Items.Remove(node);
-                        ListViewItem dummy = lvPresets.Items.Insert(itmCount - 1, node);
+                        lvPresets.Items.Insert(itmCount - 1, node);
                     }
                     else
                     {
                         lvPresets.Items.Remove(node);
-                        ListViewItem dummy = lvPresets.Items.Insert(index - 1, node);
+                        lvPresets.Items.Insert(index - 1, node);
                     }
                 }
                 ColourItems();
-                bool result = lvPresets.Focus();
+                lvPresets.Focus();
             }
         }
 
@@ -552,9 +552,9 @@ namespace AIM_Controller.Controls.Scheduler
         {
             if (lvPresets.SelectedItems.Count > 0)
             {
-                for (int nextLoop = lvPresets.SelectedItems.Count; nextLoop > 0; nextLoop--)
+                for (int i = lvPresets.SelectedItems.Count; i > 0; i--)
                 {
-                    ListViewItem node = lvPresets.SelectedItems[nextLoop - 1];
+                    ListViewItem node = lvPresets.SelectedItems[i - 1];
                     int index = node.Index;
                     int itmCount = lvPresets.Items.Count;
 
@@ -566,12 +566,12 @@ namespace AIM_Controller.Controls.Scheduler
                     else
                     {
                         lvPresets.Items.Remove(node);
-                        ListViewItem dummy = lvPresets.Items.Insert(index + 1, node);
+                        lvPresets.Items.Insert(index + 1, node);
                     }
                 }
 
                 ColourItems();
-                bool result = lvPresets.Focus();
+                lvPresets.Focus();
             }
         }
 
@@ -579,12 +579,12 @@ namespace AIM_Controller.Controls.Scheduler
 
         #region Internal classes
 
-        private class SelectionEventArgs
+        private class ComboItem
         {
             private string _text;
             private string _value;
 
-            public SelectionEventArgs()
+            public ComboItem()
             {
             }
 
