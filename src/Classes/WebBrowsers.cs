@@ -94,15 +94,15 @@ namespace AIM_Controller.Classes
             for (int i=0; i<subKeyNames.Length; i++)
             {
                 Browser browser = new Browser();
-                RegistryKey key2 = registryKey.OpenSubKey(subKeyNames[i]);
-                browser.Name = (string)key2.GetValue(null, subKeyNames[i]);
-                RegistryKey key3 = key2.OpenSubKey("shell\\open\\command");
+                RegistryKey browserKey = registryKey.OpenSubKey(subKeyNames[i]);
+                browser.Name = (string)browserKey.GetValue(null, subKeyNames[i]);
+                RegistryKey key3 = browserKey.OpenSubKey("shell\\open\\command");
                 string command = key3 == null ? null : (string)key3.GetValue(null);
                 // the executable: the quoted part of the command, which may be followed by arguments
                 browser.Path = command == null ? null : command.StartsWith("\"") && command.IndexOf('"', 1) > 0 ? command.Substring(1, command.IndexOf('"', 1) - 1) : command.Trim(new char[] { '"' });
                 if (key3 != null)
                     key3.Close();
-                key2.Close();
+                browserKey.Close();
                 output.Add(browser);
                 if (browser.Path != null)
                 {

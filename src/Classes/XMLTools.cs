@@ -51,20 +51,20 @@ namespace AIM_Controller.Classes
             const string MARK_RTF = @"\cf2";
 
             // Add some open space information to the string to tell the control what font to use
-            int iop = strRTF.IndexOf(@"\viewkind");
-            if (iop != -1)
+            int viewKind = strRTF.IndexOf(@"\viewkind");
+            if (viewKind != -1)
             {
-                int icl = strRTF.IndexOf('\\', iop + 1);
-                strRTF = strRTF.Remove(iop, icl - iop);
-                strRTF = strRTF.Insert(iop, HEADER_RTF);
+                int viewKindEnd = strRTF.IndexOf('\\', viewKind + 1);
+                strRTF = strRTF.Remove(viewKind, viewKindEnd - viewKind);
+                strRTF = strRTF.Insert(viewKind, HEADER_RTF);
             }
             else
             {
-                int ifrst = strRTF.IndexOf(@"\fcharset");
-                int imid = strRTF.IndexOf('{', ifrst);
-                if (imid == -1)
-                    imid = strRTF.IndexOf('}', ifrst) - 1;
-                strRTF = strRTF.Insert(imid, @"\viewkind4" + HEADER_RTF);
+                int charset = strRTF.IndexOf(@"\fcharset");
+                int insertAt = strRTF.IndexOf('{', charset);
+                if (insertAt == -1)
+                    insertAt = strRTF.IndexOf('}', charset) - 1;
+                strRTF = strRTF.Insert(insertAt, @"\viewkind4" + HEADER_RTF);
             }
 
             strRTF += END_RTF;

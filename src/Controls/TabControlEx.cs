@@ -41,11 +41,11 @@ namespace AIM_Controller.Controls
             if (!this.TabPages.Contains(tabpage))
             {
 
-                int foo = 0;
+                int pageIndex = 0;
                 if (tabpage.Tag != null)
                 {
                     if (tabpage.Tag.GetType() == typeof(int))
-                        foo = (int)tabpage.Tag;
+                        pageIndex = (int)tabpage.Tag;
                 }
 
                 var counter = 1;
@@ -60,7 +60,7 @@ namespace AIM_Controller.Controls
                             itemid = (int)item.Tag;
                     }
                     
-                    if (foo > itemid)
+                    if (pageIndex > itemid)
                         index = counter;
                     counter+=1;
                 }
@@ -99,13 +99,13 @@ namespace AIM_Controller.Controls
             List<String> ret = new List<string>();
             foreach (TabPage tp in this.TabPages)
             {
-                int foo = 0;
+                int pageIndex = 0;
                 if (tp.Tag != null)
                 {
                     if (tp.Tag.GetType() == typeof(int))
-                        foo = (int)tp.Tag;
+                        pageIndex = (int)tp.Tag;
                 }
-                ret.Add(foo.ToString());
+                ret.Add(pageIndex.ToString());
             }
             return String.Join(",", ret);
         }

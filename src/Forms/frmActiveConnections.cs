@@ -104,9 +104,9 @@ namespace AIM_Controller.Forms
 			}
 			connections.Api = this.mApi;
 			connections.Get();
-			DeviceControl nvx = new DeviceControl();
-			int nvxHeight = nvx.Height;
-			int nvxWidth = nvx.Width;
+			DeviceControl sample = new DeviceControl();
+			int deviceHeight = sample.Height;
+			int deviceWidth = sample.Width;
 			int newRowStart = 0;
 			if (connections.ActiveChannels.Count > 0)
 			{
@@ -119,37 +119,37 @@ namespace AIM_Controller.Forms
 					{
 						if (channel.Receivers.Count > channel.Transmitters.Count)
 						{
-							int receiverHeight = nvxHeight * channel.Receivers.Count + (channel.Receivers.Count * DEVICEBOX_SPACING - DEVICEBOX_SPACING);
-							channelOffset = (receiverHeight - nvxHeight) / 2;
-							int txHeight = nvxHeight * channel.Transmitters.Count + (channel.Transmitters.Count * DEVICEBOX_SPACING - DEVICEBOX_SPACING);
+							int receiverHeight = deviceHeight * channel.Receivers.Count + (channel.Receivers.Count * DEVICEBOX_SPACING - DEVICEBOX_SPACING);
+							channelOffset = (receiverHeight - deviceHeight) / 2;
+							int txHeight = deviceHeight * channel.Transmitters.Count + (channel.Transmitters.Count * DEVICEBOX_SPACING - DEVICEBOX_SPACING);
 							transmitterOffset = (receiverHeight - txHeight) / 2;
 						}
 						if (channel.Transmitters.Count > channel.Receivers.Count)
 						{
-							int transmitterHeight = nvxHeight * channel.Transmitters.Count + (channel.Transmitters.Count * DEVICEBOX_SPACING - DEVICEBOX_SPACING);
-							channelOffset = (transmitterHeight - nvxHeight) / 2;
-							int rxHeight = nvxHeight * channel.Receivers.Count + (channel.Receivers.Count * DEVICEBOX_SPACING - DEVICEBOX_SPACING);
+							int transmitterHeight = deviceHeight * channel.Transmitters.Count + (channel.Transmitters.Count * DEVICEBOX_SPACING - DEVICEBOX_SPACING);
+							channelOffset = (transmitterHeight - deviceHeight) / 2;
+							int rxHeight = deviceHeight * channel.Receivers.Count + (channel.Receivers.Count * DEVICEBOX_SPACING - DEVICEBOX_SPACING);
 							receiverOffset = (transmitterHeight - rxHeight) / 2;
 						}
 						if (channel.Transmitters.Count == channel.Receivers.Count)
 						{
-							channelOffset = (nvxHeight * channel.Transmitters.Count + (channel.Transmitters.Count * DEVICEBOX_SPACING - DEVICEBOX_SPACING) - nvxHeight) / 2;
+							channelOffset = (deviceHeight * channel.Transmitters.Count + (channel.Transmitters.Count * DEVICEBOX_SPACING - DEVICEBOX_SPACING) - deviceHeight) / 2;
 						}
 					}
 
-					Panel nvxPanel = new Panel();
-					nvxPanel.Paint += new PaintEventHandler(this.Panel_Paint);
-					nvxPanel.AutoSize = true;
+					Panel channelPanel = new Panel();
+					channelPanel.Paint += new PaintEventHandler(this.Panel_Paint);
+					channelPanel.AutoSize = true;
 
-					nvxPanel.Margin = new Padding(STD_SPACING, STD_SPACING, STD_SPACING, NAME_WIDTH);
+					channelPanel.Margin = new Padding(STD_SPACING, STD_SPACING, STD_SPACING, NAME_WIDTH);
 
-					this.AppendReceivers(nvxPanel, channel.Receivers, 0, receiverOffset);
-					this.AppendChannel(nvxPanel, channel.Channel, COLUMN_SPACING + nvxWidth, channelOffset);
-					this.AppendTransmitters(nvxPanel, channel.Transmitters, (COLUMN_SPACING + nvxWidth) * 2, transmitterOffset);
+					this.AppendReceivers(channelPanel, channel.Receivers, 0, receiverOffset);
+					this.AppendChannel(channelPanel, channel.Channel, COLUMN_SPACING + deviceWidth, channelOffset);
+					this.AppendTransmitters(channelPanel, channel.Transmitters, (COLUMN_SPACING + deviceWidth) * 2, transmitterOffset);
 
 					try
 					{
-						this.pnlActiveChannels.Controls.Add(nvxPanel);
+						this.pnlActiveChannels.Controls.Add(channelPanel);
 					}
 					catch
 					{

@@ -23,52 +23,52 @@ namespace AIM_Controller.Forms
             {
                 if (_api != null)
                 {
-                    Channel chn = null;
+                    Channel channel = null;
                     foreach (var item in _api.Channels)
                     {
                         if (item.Id == _listview.SelectedItems[0].SubItems[1].Text)
                         {
-                            chn = item;
+                            channel = item;
                             break;
                         }
                     }
 
-                    if (chn != null)
+                    if (channel != null)
                     {
                         lvDetails.Items.Clear();
                         ListViewGroup lvg = new ListViewGroup();
                         lvg.Header = StringTable.Get(8311);
                         lvDetails.Groups.Add(lvg);
-                        AddItem(lvg, StringTable.Get(2323), chn.Id);
-                        AddItem(lvg, StringTable.Get(2608), chn.Name);
-                        AddItem(lvg, StringTable.Get(2749), chn.Description);
-                        AddItem(lvg, StringTable.Get(10896), chn.Location);
-                        AddItem(lvg, StringTable.Get(10913), chn.Favourite);
-                        AddItem(lvg, StringTable.Get(10932), chn.Sensitive.ToString());
-                        AddItem(lvg, StringTable.Get(8347), chn.ChannelOnline.ToString());
+                        AddItem(lvg, StringTable.Get(2323), channel.Id);
+                        AddItem(lvg, StringTable.Get(2608), channel.Name);
+                        AddItem(lvg, StringTable.Get(2749), channel.Description);
+                        AddItem(lvg, StringTable.Get(10896), channel.Location);
+                        AddItem(lvg, StringTable.Get(10913), channel.Favourite);
+                        AddItem(lvg, StringTable.Get(10932), channel.Sensitive.ToString());
+                        AddItem(lvg, StringTable.Get(8347), channel.ChannelOnline.ToString());
 
-                        if (chn.Video1_TXId != string.Empty || chn.Video2_TXId != string.Empty)
+                        if (channel.Video1_TXId != string.Empty || channel.Video2_TXId != string.Empty)
                         {
                             lvg = new ListViewGroup();
                             lvg.Header = StringTable.Get(10951);
                             lvDetails.Groups.Add(lvg);
-                            AddItem(lvg, StringTable.Get(10974), FormatTransmitter(chn.Video1_TXId));
-                            AddItem(lvg, StringTable.Get(11001), chn.Video1_Head);
-                            AddItem(lvg, StringTable.Get(11026), FormatTransmitter(chn.Video2_TXId));
-                            AddItem(lvg, StringTable.Get(11053), chn.Video2_Head);
-                            AddItem(lvg, StringTable.Get(11078), FormatTransmitter(chn.Audio_TXId));
-                            AddItem(lvg, StringTable.Get(11101), FormatTransmitter(chn.USB_TXId));
-                            AddItem(lvg, StringTable.Get(11120), FormatTransmitter(chn.Serial_TXId));
+                            AddItem(lvg, StringTable.Get(10974), FormatTransmitter(channel.Video1_TXId));
+                            AddItem(lvg, StringTable.Get(11001), channel.Video1_Head);
+                            AddItem(lvg, StringTable.Get(11026), FormatTransmitter(channel.Video2_TXId));
+                            AddItem(lvg, StringTable.Get(11053), channel.Video2_Head);
+                            AddItem(lvg, StringTable.Get(11078), FormatTransmitter(channel.Audio_TXId));
+                            AddItem(lvg, StringTable.Get(11101), FormatTransmitter(channel.USB_TXId));
+                            AddItem(lvg, StringTable.Get(11120), FormatTransmitter(channel.Serial_TXId));
                         }
 
-                        rtbXML.Text = XMLTools.FormatXML(StringTable.Get(11145) + chn.Xml + StringTable.Get(11164));
+                        rtbXML.Text = XMLTools.FormatXML(StringTable.Get(11145) + channel.Xml + StringTable.Get(11164));
                         rtbXML.Rtf = XMLTools.FormatRTF(rtbXML.Rtf);
                     }
 
                     var devs = new List<Device>();
                     foreach (var rx in _api.Receivers)
                     {
-                        if (chn != null && rx.ChannelName == chn.Name)
+                        if (channel != null && rx.ChannelName == channel.Name)
                         {
                             if (rx.ConnnectionEndTime == string.Empty)
                                 devs.Add(rx);

@@ -177,29 +177,29 @@ namespace AIM_Controller.Forms
             else
             {
                 // Check the settings to save the preset
-                ConnectionMode cm = 0;
+                ConnectionMode connectionMode = 0;
                 if (!checkBoxPlugins.Checked)
                 {
                     if (checkBoxHandle.Checked)
                     {
-                        cm |= ConnectionMode.Handle;
+                        connectionMode |= ConnectionMode.Handle;
                     }
                     if (checkBoxIdItems.Checked)
                     {
-                        cm |= ConnectionMode.ID_Items;
+                        connectionMode |= ConnectionMode.ID_Items;
                     }
                     if (checkBoxLayouts.Checked)
                     {
-                        cm |= ConnectionMode.Layouts;
+                        connectionMode |= ConnectionMode.Layouts;
                     }
                     if (checkBoxTimers.Checked)
                     {
-                        cm |= ConnectionMode.Timers;
+                        connectionMode |= ConnectionMode.Timers;
                     }
                 }
 
                 // Save the preset
-                if (_api.CreatePreset(textBoxPresetName.Text, textBoxPluginPreset.Text, presetSelector.PresetPairs, cm))
+                if (_api.CreatePreset(textBoxPresetName.Text, textBoxPluginPreset.Text, presetSelector.PresetPairs, connectionMode))
                 {
                     // Close the form
                     Close();

@@ -18,11 +18,11 @@ namespace AIM_Controller.Forms
 {
     public class frmDeviceInfo : frmDisplayInfo
     {
-        Data.DeviceType captionHeader;
+        Data.DeviceType deviceType;
 
         public Data.DeviceType DeviceType
         {
-            set { this.captionHeader = value; }
+            set { this.deviceType = value; }
         }
 
         public frmDeviceInfo()
@@ -53,136 +53,136 @@ namespace AIM_Controller.Forms
             {
                 if (_api != null)
                 {
-                    Device fnd = null;
+                    Device device = null;
 
-                    ObservableCollection<Device> oc = null;
+                    ObservableCollection<Device> devices = null;
 
-                    if (captionHeader == Data.DeviceType.Receiver)
+                    if (deviceType == Data.DeviceType.Receiver)
                     {
-                        oc = _api.Receivers;
+                        devices = _api.Receivers;
                     }
-                    if (captionHeader == Data.DeviceType.Transmitter)
+                    if (deviceType == Data.DeviceType.Transmitter)
                     {
-                        oc = _api.Transmitters;
+                        devices = _api.Transmitters;
                     }
 
-                    foreach (Device dvc in oc)
+                    foreach (Device item in devices)
                     {
-                        if (dvc.Id == _listview.SelectedItems[0].SubItems[1].Text)
+                        if (item.Id == _listview.SelectedItems[0].SubItems[1].Text)
                         {
-                            fnd = dvc;
+                            device = item;
                             break;
                         }
                     }
 
-                    if (fnd != null)
+                    if (device != null)
                     {
                         this.lvDetails.Items.Clear();
 
-                        ListViewGroup lg = new ListViewGroup();
+                        ListViewGroup systemGroup = new ListViewGroup();
 
-                        lg.Header = "System";
+                        systemGroup.Header = "System";
 
-                        this.lvDetails.Groups.Add(lg);
-                        this.AddItem(lg, "ID", fnd.Id);
-                        this.AddItem(lg, "Name", fnd.Name);
-                        this.AddItem(lg, "Description", fnd.Description);
-                        this.AddItem(lg, "Location", fnd.Location);
-                        this.AddItem(lg, "Serial Number", fnd.SerialNumber);
+                        this.lvDetails.Groups.Add(systemGroup);
+                        this.AddItem(systemGroup, "ID", device.Id);
+                        this.AddItem(systemGroup, "Name", device.Name);
+                        this.AddItem(systemGroup, "Description", device.Description);
+                        this.AddItem(systemGroup, "Location", device.Location);
+                        this.AddItem(systemGroup, "Serial Number", device.SerialNumber);
 
-                        ListViewGroup lg3 = new ListViewGroup();
+                        ListViewGroup deviceGroup = new ListViewGroup();
 
-                        lg3.Header = "Device";
+                        deviceGroup.Header = "Device";
 
-                        this.lvDetails.Groups.Add(lg3);
+                        this.lvDetails.Groups.Add(deviceGroup);
 
-                        this.AddItem(lg3, "Model", fnd.DeviceInfo.Model);
+                        this.AddItem(deviceGroup, "Model", device.DeviceInfo.Model);
 
-                        this.AddItem(lg3, "Type", fnd.Type.ToString());
-                        this.AddItem(lg3, "Version", fnd.Version);
-                        this.AddItem(lg3, "Variant", fnd.Variant);
-                        this.AddItem(lg3, "Configured", fnd.Configured.ToString());
-                        if (fnd.Type == Data.DeviceType.Transmitter)
+                        this.AddItem(deviceGroup, "Type", device.Type.ToString());
+                        this.AddItem(deviceGroup, "Version", device.Version);
+                        this.AddItem(deviceGroup, "Variant", device.Variant);
+                        this.AddItem(deviceGroup, "Configured", device.Configured.ToString());
+                        if (device.Type == Data.DeviceType.Transmitter)
                         {
-                            this.AddItem(lg3, "Video Heads", fnd.DeviceInfo.VideoHeads.ToString());
+                            this.AddItem(deviceGroup, "Video Heads", device.DeviceInfo.VideoHeads.ToString());
                         }
                         else
                         {
-                            this.AddItem(lg3, "Display Heads", fnd.DeviceInfo.VideoHeads.ToString());
+                            this.AddItem(deviceGroup, "Display Heads", device.DeviceInfo.VideoHeads.ToString());
                         }
 
-                        this.AddItem(lg3, "Date Added", fnd.DateAdded);
+                        this.AddItem(deviceGroup, "Date Added", device.DateAdded);
 
-                        ListViewGroup lg2 = new ListViewGroup();
+                        ListViewGroup firmwareGroup = new ListViewGroup();
 
-                        lg2.Header = "Firmware";
+                        firmwareGroup.Header = "Firmware";
 
-                        this.lvDetails.Groups.Add(lg2);
+                        this.lvDetails.Groups.Add(firmwareGroup);
 
-                        this.AddItem(lg2, "Main", fnd.FirmwareMain);
-                        this.AddItem(lg2, "Backup", fnd.FirmwareBackup);
-                        this.AddItem(lg2, "Main Valid", fnd.ValidFirmware.ToString());
-                        this.AddItem(lg2, "Backup Valid", fnd.ValidBackupFirmware.ToString());
+                        this.AddItem(firmwareGroup, "Main", device.FirmwareMain);
+                        this.AddItem(firmwareGroup, "Backup", device.FirmwareBackup);
+                        this.AddItem(firmwareGroup, "Main Valid", device.ValidFirmware.ToString());
+                        this.AddItem(firmwareGroup, "Backup Valid", device.ValidBackupFirmware.ToString());
 
-                        ListViewGroup lg4 = new ListViewGroup();
+                        ListViewGroup networkGroup = new ListViewGroup();
 
-                        lg4.Header = "Network";
+                        networkGroup.Header = "Network";
 
-                        this.lvDetails.Groups.Add(lg4);
+                        this.lvDetails.Groups.Add(networkGroup);
 
-                        this.AddItem(lg4, "IP Address 1", fnd.IPAddress1);
-                        this.AddItem(lg4, "IP Address 2", fnd.IPAddress2);
-                        this.AddItem(lg4, "Mac Address 0", fnd.MacAddress0.ToUpper());
-                        this.AddItem(lg4, "Mac Address 1", fnd.MacAddress1.ToUpper());
-                        this.AddItem(lg4, "Mac Address 2", fnd.MacAddress2.ToUpper());
-                        this.AddItem(lg4, "Online 1", fnd.Online1.ToString());
-                        this.AddItem(lg4, "Online 2", fnd.Online2.ToString());
-                        this.AddItem(lg4, "Preferred IP", fnd.PreferredIPAddress);
+                        this.AddItem(networkGroup, "IP Address 1", device.IPAddress1);
+                        this.AddItem(networkGroup, "IP Address 2", device.IPAddress2);
+                        this.AddItem(networkGroup, "Mac Address 0", device.MacAddress0.ToUpper());
+                        this.AddItem(networkGroup, "Mac Address 1", device.MacAddress1.ToUpper());
+                        this.AddItem(networkGroup, "Mac Address 2", device.MacAddress2.ToUpper());
+                        this.AddItem(networkGroup, "Online 1", device.Online1.ToString());
+                        this.AddItem(networkGroup, "Online 2", device.Online2.ToString());
+                        this.AddItem(networkGroup, "Preferred IP", device.PreferredIPAddress);
 
-                        if (fnd.Type == Data.DeviceType.Transmitter)
+                        if (device.Type == Data.DeviceType.Transmitter)
                         {
-                            ListViewGroup lg5 = new ListViewGroup();
+                            ListViewGroup typeGroup = new ListViewGroup();
 
-                            lg5.Header = "Transmitter";
+                            typeGroup.Header = "Transmitter";
 
-                            this.lvDetails.Groups.Add(lg5);
+                            this.lvDetails.Groups.Add(typeGroup);
 
-                            this.AddItem(lg5, "Channels", fnd.CountTransmitterChannels.ToString());
-                            this.AddItem(lg5, "Presets", fnd.CountTransmitterPresets.ToString());
+                            this.AddItem(typeGroup, "Channels", device.CountTransmitterChannels.ToString());
+                            this.AddItem(typeGroup, "Presets", device.CountTransmitterPresets.ToString());
 
-                            this.rtbXML.Text = XMLTools.FormatXML("<Device>" + fnd.Xml + "</Device>");
+                            this.rtbXML.Text = XMLTools.FormatXML("<Device>" + device.Xml + "</Device>");
                             this.rtbXML.Rtf = XMLTools.FormatRTF(this.rtbXML.Rtf);
                         }
 
-                        if (fnd.Type == Data.DeviceType.Receiver)
+                        if (device.Type == Data.DeviceType.Receiver)
                         {
-                            ListViewGroup lg5 = new ListViewGroup();
+                            ListViewGroup typeGroup = new ListViewGroup();
 
-                            lg5.Header = "Receiver";
+                            typeGroup.Header = "Receiver";
 
-                            this.lvDetails.Groups.Add(lg5);
+                            this.lvDetails.Groups.Add(typeGroup);
 
-                            this.AddItem(lg5, "Access", fnd.ConnectionExclusive.ToString());
-                            this.AddItem(lg5, "Control", fnd.ConnectionControl.ToString());
-                            this.AddItem(lg5, "Starts (UTC)", fnd.ConnectionStartTime);
-                            this.AddItem(lg5, "Ends (UTC)", fnd.ConnnectionEndTime);
+                            this.AddItem(typeGroup, "Access", device.ConnectionExclusive.ToString());
+                            this.AddItem(typeGroup, "Control", device.ConnectionControl.ToString());
+                            this.AddItem(typeGroup, "Starts (UTC)", device.ConnectionStartTime);
+                            this.AddItem(typeGroup, "Ends (UTC)", device.ConnnectionEndTime);
 
-                            this.AddItem(lg5, "Username", fnd.Username);
-                            this.AddItem(lg5, "UserId", fnd.UserId);
-                            this.AddItem(lg5, "Count", fnd.CountUsers.ToString());
+                            this.AddItem(typeGroup, "Username", device.Username);
+                            this.AddItem(typeGroup, "UserId", device.UserId);
+                            this.AddItem(typeGroup, "Count", device.CountUsers.ToString());
 
-                            this.AddItem(lg5, "Channel", fnd.ChannelName);
+                            this.AddItem(typeGroup, "Channel", device.ChannelName);
 
-                            ListViewGroup lg6 = new ListViewGroup();
+                            ListViewGroup countsGroup = new ListViewGroup();
 
-                            lg6.Header = "Transmitter";
+                            countsGroup.Header = "Transmitter";
 
-                            this.lvDetails.Groups.Add(lg6);
+                            this.lvDetails.Groups.Add(countsGroup);
 
-                            this.AddItem(lg6, "Groups", fnd.CountReceiverGroups.ToString());
-                            this.AddItem(lg6, "Presets", fnd.CountReceiverPresets.ToString());
+                            this.AddItem(countsGroup, "Groups", device.CountReceiverGroups.ToString());
+                            this.AddItem(countsGroup, "Presets", device.CountReceiverPresets.ToString());
 
-                            this.rtbXML.Text = XMLTools.FormatXML("<Device>" + fnd.Xml + "</Device>");
+                            this.rtbXML.Text = XMLTools.FormatXML("<Device>" + device.Xml + "</Device>");
                             this.rtbXML.Rtf = XMLTools.FormatRTF(this.rtbXML.Rtf);
                         }
 
@@ -192,7 +192,7 @@ namespace AIM_Controller.Forms
             }
         }
 
-        #region Vital Plugin code
+        #region Designer code
 
         #region Variables
 

@@ -21,39 +21,39 @@ namespace AIM_Controller.Forms
             {
                 if (_api != null)
                 {
-                    Preset cart = null;
+                    Preset preset = null;
                     foreach (var item in _api.Presets)
                     {
                         if (item.Id == _listview.SelectedItems[0].SubItems[1].Text)
                         {
-                            cart = item;
+                            preset = item;
                             break;
                         }
                     }
 
-                    if (cart != null)
+                    if (preset != null)
                     {
                         lvDetails.Items.Clear();
                         ListViewGroup lvg = new ListViewGroup();
                         lvg.Header = StringTable.Get(8311);
                         lvDetails.Groups.Add(lvg);
-                        AddItem(lvg, StringTable.Get(2323), cart.Id);
-                        AddItem(lvg, StringTable.Get(2608), cart.Name);
-                        AddItem(lvg, StringTable.Get(2749), cart.Description);
-                        AddItem(lvg, StringTable.Get(10536), cart.Pairs.ToString());
-                        AddItem(lvg, StringTable.Get(10579), cart.ProblemPairs.ToString());
-                        AddItem(lvg, StringTable.Get(10630), cart.RXCount.ToString());
-                        AddItem(lvg, StringTable.Get(10671), cart.Active.ToString());
+                        AddItem(lvg, StringTable.Get(2323), preset.Id);
+                        AddItem(lvg, StringTable.Get(2608), preset.Name);
+                        AddItem(lvg, StringTable.Get(2749), preset.Description);
+                        AddItem(lvg, StringTable.Get(10536), preset.Pairs.ToString());
+                        AddItem(lvg, StringTable.Get(10579), preset.ProblemPairs.ToString());
+                        AddItem(lvg, StringTable.Get(10630), preset.RXCount.ToString());
+                        AddItem(lvg, StringTable.Get(10671), preset.Active.ToString());
 
                         lvg = new ListViewGroup();
                         lvg.Header = StringTable.Get(10684);
                         lvDetails.Groups.Add(lvg);
-                        AddItem(lvg, StringTable.Get(10711), cart.ViewButton.ToString());
-                        AddItem(lvg, StringTable.Get(10734), cart.SharedButton.ToString());
-                        AddItem(lvg, StringTable.Get(10761), cart.ExclusiveButton.ToString());
-                        AddItem(lvg, StringTable.Get(10794), cart.ControlButton.ToString());
+                        AddItem(lvg, StringTable.Get(10711), preset.ViewButton.ToString());
+                        AddItem(lvg, StringTable.Get(10734), preset.SharedButton.ToString());
+                        AddItem(lvg, StringTable.Get(10761), preset.ExclusiveButton.ToString());
+                        AddItem(lvg, StringTable.Get(10794), preset.ControlButton.ToString());
 
-                        rtbXML.Text = XMLTools.FormatXML(StringTable.Get(10823) + cart.Xml + StringTable.Get(10840));
+                        rtbXML.Text = XMLTools.FormatXML(StringTable.Get(10823) + preset.Xml + StringTable.Get(10840));
                         rtbXML.Rtf = XMLTools.FormatRTF(rtbXML.Rtf);
                     }
                     SetNavigationButtonState();

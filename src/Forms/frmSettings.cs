@@ -14,19 +14,19 @@ namespace AIM_Controller.Forms
     {
         private const string NO_BROWSER_INITIALIZED = "[None]";
 
-        private bool AccessLocal=false;
+        private bool supportMode=false;
         private TabControlEx MainTabControl;
         private LogListView LogList;
-        private bool OnlineCategory=false;
-        private AIMAPI.API GenAPI;
-        private List<ManageListView> ManageListView = new List<ManageListView>();
+        private bool online=false;
+        private AIMAPI.API api;
+        private List<ManageListView> listViews = new List<ManageListView>();
 
         public frmSettings(bool online):base()
         {
             InitializeComponent();
             AIM_Controller.Global.ShowNumbersUnderMono(this);
 
-            this.OnlineCategory = online;
+            this.online = online;
             this.OptAutoUpdateTime.Maximum = 50000;
             this.OptAutoUpdateTime.Minimum = 5000;
         }
@@ -35,7 +35,7 @@ namespace AIM_Controller.Forms
         {
             set
             {
-                GenAPI = value;
+                api = value;
             }
         }
 
@@ -59,7 +59,7 @@ namespace AIM_Controller.Forms
         {
             set
             {
-                AccessLocal = value;
+                supportMode = value;
             }
         }
 
@@ -67,11 +67,11 @@ namespace AIM_Controller.Forms
         {
             get
             {
-                return ManageListView;
+                return listViews;
             }
             set
             {
-                ManageListView = value;
+                listViews = value;
             }
         }
 
@@ -90,20 +90,20 @@ namespace AIM_Controller.Forms
             ChkSysTray.Checked = Classes.RegistrySettings.MinimiseToSystemTray;
             ChkRememberWindowStates.Checked=Classes.RegistrySettings.RememberWindowStates;
 
-            OptAutoUpdateTime.Value = (int)GenAPI.AutoUpdateInterval;
+            OptAutoUpdateTime.Value = (int)api.AutoUpdateInterval;
             OptMaxLogMessages.Value = LogList.LogSizeLimit;
-            NumPort.Value = GenAPI.HTTPPort;
-            NumRetries.Value = GenAPI.HTTPRetries;
-            NumTimeout.Value = GenAPI.HTTPTimeout;
+            NumPort.Value = api.HTTPPort;
+            NumRetries.Value = api.HTTPRetries;
+            NumTimeout.Value = api.HTTPTimeout;
 
             if (MainTabControl != null)
             {
-                foreach (TabPage TP in MainTabControl.AllTabPages)
+                foreach (TabPage page in MainTabControl.AllTabPages)
                 {
                     CheckBox C = new CheckBox();
-                    C.Text = Regex.Replace(TP.Text, @"\([\d]+\)", string.Empty).Trim();
-                    C.Tag = TP;
-                    C.Checked = MainTabControl.TabPageVisible(TP);
+                    C.Text = Regex.Replace(page.Text, @"\([\d]+\)", string.Empty).Trim();
+                    C.Tag = page;
+                    C.Checked = MainTabControl.TabPageVisible(page);
                     C.CheckedChanged+=Toggle_Show_Tabs;
                     panelTabs.Controls.Add(C);
                 }
@@ -113,7 +113,7 @@ namespace AIM_Controller.Forms
 
             ChkUseProxy.Checked=false;
 
-            if (AccessLocal)
+            if (supportMode)
             {
                 ChkUseProxy.Checked = Classes.RegistrySettings.UseProxy;
                 CboIPAddress.Text = Classes.RegistrySettings.ProxyIPAddress;
@@ -135,7 +135,7 @@ namespace AIM_Controller.Forms
             CboIPAddress.Enabled = ChkUseProxy.Checked;
             NumProxyPort.Enabled = ChkUseProxy.Checked;
 
-            if (OnlineCategory)
+            if (online)
             {
                 groupBoxMain.Enabled = false;
                 groupBoxMain.Text += " (Can only be set when offline)";
@@ -175,14 +175,14 @@ namespace AIM_Controller.Forms
             Classes.RegistrySettings.MinimiseToSystemTray = ChkSysTray.Checked;
             Classes.RegistrySettings.RememberWindowStates = ChkRememberWindowStates.Checked;
 
-            if (!GenAPI.IsConnected)
+            if (!api.IsConnected)
             {
                 Classes.RegistrySettings.HTTPPort = (int)NumPort.Value;
                 Classes.RegistrySettings.UseSSL = ChkSSL.Checked;
                 Classes.RegistrySettings.HTTPRetries = (int)NumRetries.Value;
                 Classes.RegistrySettings.HTTPTimeOut = (int)NumTimeout.Value;
 
-                if (AccessLocal)
+                if (supportMode)
                 {
                     if(Tools.IsValidIP4(CboIPAddress.Text))
                     {
@@ -194,31 +194,31 @@ namespace AIM_Controller.Forms
                 }
             }
 
-            if (AccessLocal)
+            if (supportMode)
             {
                 Classes.RegistrySettings.WebBrowserPathNormal = LoadWebBrowsers(CbMainWeb);
                 Classes.RegistrySettings.WebBrowserPathProxy = LoadWebBrowsers(CbProxyed);         
             }
 
-            if (GenAPI != null)
+            if (api != null)
             {
-                GenAPI.AutoUpdateInterval = (double)OptAutoUpdateTime.Value;
+                api.AutoUpdateInterval = (double)OptAutoUpdateTime.Value;
                 if (groupBoxMain.Enabled)
                 {
-                    GenAPI.HTTPPort = (int)NumPort.Value;
-                    GenAPI.UseSSL = ChkSSL.Checked;
-                    GenAPI.HTTPRetries = (int)NumRetries.Value;
-                    GenAPI.HTTPTimeout = (int)NumTimeout.Value;
+                    api.HTTPPort = (int)NumPort.Value;
+                    api.UseSSL = ChkSSL.Checked;
+                    api.HTTPRetries = (int)NumRetries.Value;
+                    api.HTTPTimeout = (int)NumTimeout.Value;
                 }
 
                 if (groupBoxSocks5.Enabled && groupBoxSocks5.Visible)
                 {
-                    GenAPI.UseSocks5Proxy = ChkUseProxy.Checked;
+                    api.UseSocks5Proxy = ChkUseProxy.Checked;
                     if (Tools.IsValidIP4(CboIPAddress.Text))
                     {
-                        GenAPI.Socks5ProxyIPAddress = CboIPAddress.Text;
+                        api.Socks5ProxyIPAddress = CboIPAddress.Text;
                     }
-                    GenAPI.Socks5ProxyPort = (int)NumProxyPort.Value;
+                    api.Socks5ProxyPort = (int)NumProxyPort.Value;
                 }
             }
 
@@ -277,11 +277,11 @@ namespace AIM_Controller.Forms
 
         private void ChkShowTabItemCount_CheckedChanged(object sender, EventArgs e)
         {
-            if (ManageListView != null)
+            if (listViews != null)
             {
-                foreach (ManageListView MLV in ManageListView)
+                foreach (ManageListView listView in listViews)
                 {
-                    MLV.ShowCount = ChkShowTabItemCount.Checked;
+                    listView.ShowCount = ChkShowTabItemCount.Checked;
                 }
             }
         }

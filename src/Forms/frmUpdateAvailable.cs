@@ -33,7 +33,7 @@ namespace AIM_Controller.Forms
         private string TempDownloadName = string.Empty; 
         private string fileName = string.Empty;
 
-        private void frmAppInfo_Load(Object sender, EventArgs e)
+        private void frmUpdateAvailable_Load(Object sender, EventArgs e)
         {
             if (Updates.Count > 0)
             {
@@ -356,7 +356,7 @@ namespace AIM_Controller.Forms
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.Text = "Driver Updates";
-            this.Load += new System.EventHandler(this.frmAppInfo_Load);
+            this.Load += new System.EventHandler(this.frmUpdateAvailable_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 

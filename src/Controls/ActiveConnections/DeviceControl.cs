@@ -52,11 +52,11 @@ namespace AIM_Controller.Controls.ActiveConnections {
             // clear out pre-filled values for design-time
             lblIPAddress.Text = "";
 
-            var rma = new ToolStripMenuItem();
-            rma.Text = "Flag Device Control Window";
-            rma.Click += tsmFlag_Click;
+            var flagMenuItem = new ToolStripMenuItem();
+            flagMenuItem.Text = "Flag Device Control Window";
+            flagMenuItem.Click += tsmFlag_Click;
 
-            cmsDevice.Items.Insert(0, rma);
+            cmsDevice.Items.Insert(0, flagMenuItem);
             diagnosticsMenu = new DiagnosticsMenuAddon(cmsDevice, ShowSeperators.Above);
         }
 
@@ -188,12 +188,12 @@ namespace AIM_Controller.Controls.ActiveConnections {
         }
 
         public void tsmFlag_Click(object sender, EventArgs e) {
-            var itsm = (ToolStripMenuItem) sender;
+            var menuItem = (ToolStripMenuItem) sender;
             Flag = !Flag;
             if (flagged) {
-                itsm.Text = "Unflag Device Control";
+                menuItem.Text = "Unflag Device Control";
             } else {
-                itsm.Text = "Flag Device Control Window";
+                menuItem.Text = "Flag Device Control Window";
             }
         }
 
