@@ -623,7 +623,7 @@ namespace AIM_Controller.Forms
             this.separator6,
             this.toggleToolbarButton});
             this.toolStrip.Location = new System.Drawing.Point(0, 0);
-            this.toolStrip.Name = "rootData";
+            this.toolStrip.Name = "toolStrip";
             this.toolStrip.Size = new System.Drawing.Size(661, 25);
             this.toolStrip.TabIndex = 0;
             // 
@@ -632,7 +632,7 @@ namespace AIM_Controller.Forms
             this.addButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.addButton.Image = global::AIMController.Icons.greenplus;
             this.addButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.addButton.Name = "previousWindow";
+            this.addButton.Name = "addButton";
             this.addButton.Size = new System.Drawing.Size(23, 22);
             this.addButton.ToolTipText = "Add Button";
             this.addButton.Click += new System.EventHandler(this.addButtonClick);
@@ -642,14 +642,14 @@ namespace AIM_Controller.Forms
             this.deleteButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.deleteButton.Image = global::AIMController.Icons.redcross;
             this.deleteButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.deleteButton.Name = "activeFilter";
+            this.deleteButton.Name = "deleteButton";
             this.deleteButton.Size = new System.Drawing.Size(23, 22);
             this.deleteButton.ToolTipText = "Delete Button";
             this.deleteButton.Click += new System.EventHandler(this.deleteSelectedTile);
             // 
             // separator1
             // 
-            this.separator1.Name = "captionInstance";
+            this.separator1.Name = "separator1";
             this.separator1.Size = new System.Drawing.Size(6, 25);
             // 
             // editButton
@@ -657,7 +657,7 @@ namespace AIM_Controller.Forms
             this.editButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.editButton.Image = global::AIMController.Icons.edit;
             this.editButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.editButton.Name = "optionsEnabled";
+            this.editButton.Name = "editButton";
             this.editButton.Size = new System.Drawing.Size(23, 22);
             this.editButton.Text = "Edit Button";
             this.editButton.ToolTipText = "Edit Button";
@@ -665,7 +665,7 @@ namespace AIM_Controller.Forms
             // 
             // separator2
             // 
-            this.separator2.Name = "dataAvailable";
+            this.separator2.Name = "separator2";
             this.separator2.Size = new System.Drawing.Size(6, 25);
             // 
             // clearButton
@@ -673,14 +673,14 @@ namespace AIM_Controller.Forms
             this.clearButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.clearButton.Image = global::AIMController.Icons.clear;
             this.clearButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.clearButton.Name = "firstWrapper";
+            this.clearButton.Name = "clearButton";
             this.clearButton.Size = new System.Drawing.Size(23, 22);
             this.clearButton.Text = "New Button Panel";
             this.clearButton.Click += new System.EventHandler(this.clearPanel);
             // 
             // separator3
             // 
-            this.separator3.Name = "fontCount";
+            this.separator3.Name = "separator3";
             this.separator3.Size = new System.Drawing.Size(6, 25);
             // 
             // runButton
@@ -688,14 +688,14 @@ namespace AIM_Controller.Forms
             this.runButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.runButton.Image = global::AIMController.Icons.run;
             this.runButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.runButton.Name = "outputInstance";
+            this.runButton.Name = "runButton";
             this.runButton.Size = new System.Drawing.Size(23, 22);
             this.runButton.ToolTipText = "Run Button";
             this.runButton.Click += new System.EventHandler(this.runSelectedTile);
             // 
             // separator4
             // 
-            this.separator4.Name = "rootCancel";
+            this.separator4.Name = "separator4";
             this.separator4.Size = new System.Drawing.Size(6, 25);
             // 
             // moveForwardButton
@@ -703,7 +703,7 @@ namespace AIM_Controller.Forms
             this.moveForwardButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.moveForwardButton.Image = global::AIMController.Icons.Down;
             this.moveForwardButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.moveForwardButton.Name = "session";
+            this.moveForwardButton.Name = "moveForwardButton";
             this.moveForwardButton.Size = new System.Drawing.Size(23, 22);
             this.moveForwardButton.ToolTipText = "Move Forward";
             this.moveForwardButton.Click += new System.EventHandler(this.moveForward);
@@ -713,22 +713,22 @@ namespace AIM_Controller.Forms
             this.moveBackButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.moveBackButton.Image = global::AIMController.Icons.Up;
             this.moveBackButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.moveBackButton.Name = "parentSession";
+            this.moveBackButton.Name = "moveBackButton";
             this.moveBackButton.Size = new System.Drawing.Size(23, 22);
             this.moveBackButton.ToolTipText = "Move Back";
             this.moveBackButton.Click += new System.EventHandler(this.moveBack);
             // 
             // separator5
             // 
-            this.separator5.Name = "valuesLength";
+            this.separator5.Name = "separator5";
             this.separator5.Size = new System.Drawing.Size(6, 25);
             // 
             // importButton
             // 
             this.importButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.importButton.Image = ((System.Drawing.Image)(resources.GetObject("windowList.Image")));
+            this.importButton.Image = ((System.Drawing.Image)(resources.GetObject("importButton.Image")));
             this.importButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.importButton.Name = "windowList";
+            this.importButton.Name = "importButton";
             this.importButton.Size = new System.Drawing.Size(23, 22);
             this.importButton.Text = "Import Button Panel";
             this.importButton.ToolTipText = "Import Button Panel";
@@ -739,7 +739,7 @@ namespace AIM_Controller.Forms
             this.exportButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.exportButton.Image = global::AIMController.Icons.save;
             this.exportButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.exportButton.Name = "currentUserData";
+            this.exportButton.Name = "exportButton";
             this.exportButton.Size = new System.Drawing.Size(23, 22);
             this.exportButton.Text = "Export Button Panel";
             this.exportButton.ToolTipText = "Export Button Panel";
@@ -747,7 +747,7 @@ namespace AIM_Controller.Forms
             // 
             // separator6
             // 
-            this.separator6.Name = "nextReason";
+            this.separator6.Name = "separator6";
             this.separator6.Size = new System.Drawing.Size(6, 25);
             // 
             // toggleToolbarButton
@@ -755,7 +755,7 @@ namespace AIM_Controller.Forms
             this.toggleToolbarButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.toggleToolbarButton.Image = global::AIMController.Icons.hide;
             this.toggleToolbarButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toggleToolbarButton.Name = "nameCount";
+            this.toggleToolbarButton.Name = "toggleToolbarButton";
             this.toggleToolbarButton.Size = new System.Drawing.Size(23, 22);
             this.toggleToolbarButton.ToolTipText = "Show/Hide Toolbar";
             this.toggleToolbarButton.Click += new System.EventHandler(this.toggleToolbar);
@@ -765,7 +765,7 @@ namespace AIM_Controller.Forms
             this.tilePanel.AutoScroll = true;
             this.tilePanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tilePanel.Location = new System.Drawing.Point(0, 25);
-            this.tilePanel.Name = "valuesMap";
+            this.tilePanel.Name = "tilePanel";
             this.tilePanel.Padding = new System.Windows.Forms.Padding(5);
             this.tilePanel.Size = new System.Drawing.Size(661, 113);
             this.tilePanel.TabIndex = 1;
@@ -784,7 +784,7 @@ namespace AIM_Controller.Forms
             // 
             // statusLabel
             // 
-            this.statusLabel.Name = "lastColor";
+            this.statusLabel.Name = "statusLabel";
             this.statusLabel.Size = new System.Drawing.Size(0, 17);
             // 
             // frmButtonPanel

@@ -316,7 +316,7 @@ namespace AIM_Controller.Forms
 			// 
 			this.lblId.AutoSize = true;
 			this.lblId.Location = new System.Drawing.Point(12, 22);
-			this.lblId.Name = "firstManager";
+			this.lblId.Name = "lblId";
 			this.lblId.Size = new System.Drawing.Size(19, 13);
 			this.lblId.TabIndex = 1;
 			this.lblId.Text = "ID:";
@@ -325,7 +325,7 @@ namespace AIM_Controller.Forms
 			// 
 			this.txtId.BackColor = System.Drawing.SystemColors.Window;
 			this.txtId.Location = new System.Drawing.Point(37, 19);
-			this.txtId.Name = "parentCategory";
+			this.txtId.Name = "txtId";
 			this.txtId.ReadOnly = true;
 			this.txtId.Size = new System.Drawing.Size(57, 20);
 			this.txtId.TabIndex = 2;
@@ -334,7 +334,7 @@ namespace AIM_Controller.Forms
 			// 
 			this.lblName.AutoSize = true;
 			this.lblName.Location = new System.Drawing.Point(108, 22);
-			this.lblName.Name = "rootUserData";
+			this.lblName.Name = "lblName";
 			this.lblName.Size = new System.Drawing.Size(38, 13);
 			this.lblName.TabIndex = 3;
 			this.lblName.Text = "Name:";
@@ -343,7 +343,7 @@ namespace AIM_Controller.Forms
 			// 
 			this.txtName.BackColor = System.Drawing.SystemColors.Window;
 			this.txtName.Location = new System.Drawing.Point(152, 19);
-			this.txtName.Name = "generatorInstance";
+			this.txtName.Name = "txtName";
 			this.txtName.ReadOnly = true;
 			this.txtName.Size = new System.Drawing.Size(289, 20);
 			this.txtName.TabIndex = 4;
@@ -355,7 +355,7 @@ namespace AIM_Controller.Forms
 			this.grpDevice.Controls.Add(this.lblId);
 			this.grpDevice.Controls.Add(this.lblName);
 			this.grpDevice.Location = new System.Drawing.Point(12, 12);
-			this.grpDevice.Name = "outputCount";
+			this.grpDevice.Name = "grpDevice";
 			this.grpDevice.Size = new System.Drawing.Size(466, 53);
 			this.grpDevice.TabIndex = 5;
 			this.grpDevice.TabStop = false;
@@ -368,7 +368,7 @@ namespace AIM_Controller.Forms
 			this.grpConnection.Controls.Add(this.cboChannel);
 			this.grpConnection.Controls.Add(this.lblChannel);
 			this.grpConnection.Location = new System.Drawing.Point(12, 80);
-			this.grpConnection.Name = "messageID";
+			this.grpConnection.Name = "grpConnection";
 			this.grpConnection.Size = new System.Drawing.Size(466, 86);
 			this.grpConnection.TabIndex = 6;
 			this.grpConnection.TabStop = false;
@@ -378,7 +378,7 @@ namespace AIM_Controller.Forms
 			// 
 			this.lblMode.AutoSize = true;
 			this.lblMode.Location = new System.Drawing.Point(12, 58);
-			this.lblMode.Name = "fontCount";
+			this.lblMode.Name = "lblMode";
 			this.lblMode.Size = new System.Drawing.Size(37, 13);
 			this.lblMode.TabIndex = 3;
 			this.lblMode.Text = "Mode:";
@@ -390,7 +390,7 @@ namespace AIM_Controller.Forms
 			this.pnlMode.Controls.Add(this.rdoShared);
 			this.pnlMode.Controls.Add(this.rdoView);
 			this.pnlMode.Location = new System.Drawing.Point(67, 52);
-			this.pnlMode.Name = "activeFilter";
+			this.pnlMode.Name = "pnlMode";
 			this.pnlMode.Size = new System.Drawing.Size(294, 28);
 			this.pnlMode.TabIndex = 2;
 			// 
@@ -398,7 +398,7 @@ namespace AIM_Controller.Forms
 			// 
 			this.rdoExclusive.AutoSize = true;
 			this.rdoExclusive.Location = new System.Drawing.Point(230, 4);
-			this.rdoExclusive.Name = "captionInstance";
+			this.rdoExclusive.Name = "rdoExclusive";
 			this.rdoExclusive.Size = new System.Drawing.Size(58, 17);
 			this.rdoExclusive.TabIndex = 3;
 			this.rdoExclusive.Text = "Exclusive";
@@ -408,7 +408,7 @@ namespace AIM_Controller.Forms
 			// 
 			this.rdoControl.AutoSize = true;
 			this.rdoControl.Location = new System.Drawing.Point(154, 4);
-			this.rdoControl.Name = "currentUserData";
+			this.rdoControl.Name = "rdoControl";
 			this.rdoControl.Size = new System.Drawing.Size(70, 17);
 			this.rdoControl.TabIndex = 2;
 			this.rdoControl.Text = "Control";
@@ -419,7 +419,7 @@ namespace AIM_Controller.Forms
 			this.rdoShared.AutoSize = true;
 			this.rdoShared.Checked = true;
 			this.rdoShared.Location = new System.Drawing.Point(89, 4);
-			this.rdoShared.Name = "nextVersion";
+			this.rdoShared.Name = "rdoShared";
 			this.rdoShared.Size = new System.Drawing.Size(59, 17);
 			this.rdoShared.TabIndex = 1;
 			this.rdoShared.TabStop = true;
@@ -430,7 +430,7 @@ namespace AIM_Controller.Forms
 			// 
 			this.rdoView.AutoSize = true;
 			this.rdoView.Location = new System.Drawing.Point(7, 4);
-			this.rdoView.Name = "optionsEnabled";
+			this.rdoView.Name = "rdoView";
 			this.rdoView.Size = new System.Drawing.Size(72, 17);
 			this.rdoView.TabIndex = 0;
 			this.rdoView.Text = "Observed";
@@ -441,7 +441,7 @@ namespace AIM_Controller.Forms
 			this.cboChannel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cboChannel.FormattingEnabled = true;
 			this.cboChannel.Location = new System.Drawing.Point(67, 25);
-			this.cboChannel.Name = "parentManager";
+			this.cboChannel.Name = "cboChannel";
 			this.cboChannel.Size = new System.Drawing.Size(374, 21);
 			this.cboChannel.TabIndex = 1;
 			this.cboChannel.SelectedIndexChanged += new System.EventHandler(this.cboChannel_SelectedIndexChanged);
@@ -450,7 +450,7 @@ namespace AIM_Controller.Forms
 			// 
 			this.lblChannel.AutoSize = true;
 			this.lblChannel.Location = new System.Drawing.Point(12, 28);
-			this.lblChannel.Name = "rootData";
+			this.lblChannel.Name = "lblChannel";
 			this.lblChannel.Size = new System.Drawing.Size(49, 13);
 			this.lblChannel.TabIndex = 0;
 			this.lblChannel.Text = "Channel:";
@@ -458,7 +458,7 @@ namespace AIM_Controller.Forms
 			// btnConnect
 			// 
 			this.btnConnect.Location = new System.Drawing.Point(322, 172);
-			this.btnConnect.Name = "valuesMap";
+			this.btnConnect.Name = "btnConnect";
 			this.btnConnect.Size = new System.Drawing.Size(75, 23);
 			this.btnConnect.TabIndex = 7;
 			this.btnConnect.Text = "Connect";
@@ -468,7 +468,7 @@ namespace AIM_Controller.Forms
 			// btnCancel
 			// 
 			this.btnCancel.Location = new System.Drawing.Point(403, 172);
-			this.btnCancel.Name = "previousWindow";
+			this.btnCancel.Name = "btnCancel";
 			this.btnCancel.Size = new System.Drawing.Size(75, 23);
 			this.btnCancel.TabIndex = 8;
 			this.btnCancel.Text = "Cancel";

@@ -31,19 +31,19 @@ namespace AIM_Controller.Forms
 
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.SplitContainer splitMain;
-		private System.Windows.Forms.TextBox txtLength;
-		private System.Windows.Forms.Label lblLength;
-		private System.Windows.Forms.Label lblContent;
-		private System.Windows.Forms.TextBox txtContent;
-		private System.Windows.Forms.Label lblRoot;
-		private System.Windows.Forms.TextBox txtRoot;
+		private System.Windows.Forms.TextBox txtType;
+		private System.Windows.Forms.Label lblType;
+		private System.Windows.Forms.Label lblAction;
+		private System.Windows.Forms.TextBox txtAction;
+		private System.Windows.Forms.Label lblTime;
+		private System.Windows.Forms.TextBox txtTime;
 		private System.Windows.Forms.SplitContainer splitBody;
-		private System.Windows.Forms.RichTextBox rtbMessage;
+		private System.Windows.Forms.RichTextBox rtbDetail;
 		private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog;
 		private System.Windows.Forms.SplitContainer splitNavigation;
 		private System.Windows.Forms.Button btnClose;
-		private System.Windows.Forms.Label lblStatus;
-		private System.Windows.Forms.TextBox txtStatus;
+		private System.Windows.Forms.Label lblDate;
+		private System.Windows.Forms.TextBox txtDate;
 		private System.Windows.Forms.Button btnPrevious;
 		private System.Windows.Forms.Button btnNext;
 		private System.Windows.Forms.Label lblPosition;
@@ -110,13 +110,13 @@ namespace AIM_Controller.Forms
 					{
 						ListViewItem item = listView.SelectedItems[0];
 
-						txtStatus.Text = item.SubItems[
+						txtDate.Text = item.SubItems[
 							ColumnIndex(StringTable.Get(2190))].Text;
-						txtRoot.Text = item.SubItems[
+						txtTime.Text = item.SubItems[
 							ColumnIndex(StringTable.Get(2199))].Text;
-						txtContent.Text = item.SubItems[
+						txtAction.Text = item.SubItems[
 							ColumnIndex(StringTable.Get(2208))].Text;
-						txtLength.Text = item.SubItems[
+						txtType.Text = item.SubItems[
 							ColumnIndex(StringTable.Get(2221))].Text;
 						SetMessage(item.SubItems[
 							ColumnIndex(StringTable.Get(2230))].Text);
@@ -211,18 +211,18 @@ namespace AIM_Controller.Forms
 		{
 			if (message.Contains(StringTable.Get(18951)))
 			{
-				rtbMessage.Text = XMLTools.FormatXML(message);
-				rtbMessage.Rtf = XMLTools.FormatRTF(rtbMessage.Rtf);
+				rtbDetail.Text = XMLTools.FormatXML(message);
+				rtbDetail.Rtf = XMLTools.FormatRTF(rtbDetail.Rtf);
 			}
 			else if (message.StartsWith(StringTable.Get(18960)))
 			{
-				rtbMessage.Text = message;
-				rtbMessage.Rtf = FormatHTTPRTF(rtbMessage.Rtf);
+				rtbDetail.Text = message;
+				rtbDetail.Rtf = FormatHTTPRTF(rtbDetail.Rtf);
 			}
 			else
 			{
-				rtbMessage.Rtf = String.Empty;
-				rtbMessage.Text = message;
+				rtbDetail.Rtf = String.Empty;
+				rtbDetail.Text = message;
 			}
 		}
 
@@ -581,16 +581,16 @@ namespace AIM_Controller.Forms
 		private void InitializeComponent()
 		{
 			this.splitMain = new System.Windows.Forms.SplitContainer();
-			this.lblStatus = new System.Windows.Forms.Label();
-			this.txtStatus = new System.Windows.Forms.TextBox();
-			this.txtLength = new System.Windows.Forms.TextBox();
-			this.lblLength = new System.Windows.Forms.Label();
-			this.lblContent = new System.Windows.Forms.Label();
-			this.txtContent = new System.Windows.Forms.TextBox();
-			this.lblRoot = new System.Windows.Forms.Label();
-			this.txtRoot = new System.Windows.Forms.TextBox();
+			this.lblDate = new System.Windows.Forms.Label();
+			this.txtDate = new System.Windows.Forms.TextBox();
+			this.txtType = new System.Windows.Forms.TextBox();
+			this.lblType = new System.Windows.Forms.Label();
+			this.lblAction = new System.Windows.Forms.Label();
+			this.txtAction = new System.Windows.Forms.TextBox();
+			this.lblTime = new System.Windows.Forms.Label();
+			this.txtTime = new System.Windows.Forms.TextBox();
 			this.splitBody = new System.Windows.Forms.SplitContainer();
-			this.rtbMessage = new System.Windows.Forms.RichTextBox();
+			this.rtbDetail = new System.Windows.Forms.RichTextBox();
 			this.splitNavigation = new System.Windows.Forms.SplitContainer();
 			this.lblPosition = new System.Windows.Forms.Label();
 			this.btnLast = new System.Windows.Forms.Button();
@@ -624,14 +624,14 @@ namespace AIM_Controller.Forms
 			// 
 			// splitMain.Panel1
 			// 
-			this.splitMain.Panel1.Controls.Add(this.lblStatus);
-			this.splitMain.Panel1.Controls.Add(this.txtStatus);
-			this.splitMain.Panel1.Controls.Add(this.txtLength);
-			this.splitMain.Panel1.Controls.Add(this.lblLength);
-			this.splitMain.Panel1.Controls.Add(this.lblContent);
-			this.splitMain.Panel1.Controls.Add(this.txtContent);
-			this.splitMain.Panel1.Controls.Add(this.lblRoot);
-			this.splitMain.Panel1.Controls.Add(this.txtRoot);
+			this.splitMain.Panel1.Controls.Add(this.lblDate);
+			this.splitMain.Panel1.Controls.Add(this.txtDate);
+			this.splitMain.Panel1.Controls.Add(this.txtType);
+			this.splitMain.Panel1.Controls.Add(this.lblType);
+			this.splitMain.Panel1.Controls.Add(this.lblAction);
+			this.splitMain.Panel1.Controls.Add(this.txtAction);
+			this.splitMain.Panel1.Controls.Add(this.lblTime);
+			this.splitMain.Panel1.Controls.Add(this.txtTime);
 			// 
 			// splitMain.Panel2
 			// 
@@ -640,77 +640,77 @@ namespace AIM_Controller.Forms
 			this.splitMain.SplitterDistance = 36;
 			this.splitMain.TabIndex = 8;
 			// 
-			// lblStatus
+			// lblDate
 			// 
-			this.lblStatus.AutoSize = true;
-			this.lblStatus.Location = new System.Drawing.Point(9, 12);
-			this.lblStatus.Name = StringTable.Get(6118);
-			this.lblStatus.Size = new System.Drawing.Size(33, 13);
-			this.lblStatus.TabIndex = 15;
-			this.lblStatus.Text = StringTable.Get(19340);
+			this.lblDate.AutoSize = true;
+			this.lblDate.Location = new System.Drawing.Point(9, 12);
+			this.lblDate.Name = StringTable.Get(6118);
+			this.lblDate.Size = new System.Drawing.Size(33, 13);
+			this.lblDate.TabIndex = 15;
+			this.lblDate.Text = StringTable.Get(19340);
 			// 
-			// txtStatus
+			// txtDate
 			// 
-			this.txtStatus.BackColor = System.Drawing.SystemColors.Window;
-			this.txtStatus.Location = new System.Drawing.Point(48, 9);
-			this.txtStatus.Name = StringTable.Get(19351);
-			this.txtStatus.ReadOnly = true;
-			this.txtStatus.Size = new System.Drawing.Size(68, 20);
-			this.txtStatus.TabIndex = 1;
+			this.txtDate.BackColor = System.Drawing.SystemColors.Window;
+			this.txtDate.Location = new System.Drawing.Point(48, 9);
+			this.txtDate.Name = StringTable.Get(19351);
+			this.txtDate.ReadOnly = true;
+			this.txtDate.Size = new System.Drawing.Size(68, 20);
+			this.txtDate.TabIndex = 1;
 			// 
-			// txtLength
+			// txtType
 			// 
-			this.txtLength.BackColor = System.Drawing.SystemColors.Window;
-			this.txtLength.Location = new System.Drawing.Point(496, 9);
-			this.txtLength.Name = StringTable.Get(19366);
-			this.txtLength.ReadOnly = true;
-			this.txtLength.Size = new System.Drawing.Size(37, 20);
-			this.txtLength.TabIndex = 4;
+			this.txtType.BackColor = System.Drawing.SystemColors.Window;
+			this.txtType.Location = new System.Drawing.Point(496, 9);
+			this.txtType.Name = StringTable.Get(19366);
+			this.txtType.ReadOnly = true;
+			this.txtType.Size = new System.Drawing.Size(37, 20);
+			this.txtType.TabIndex = 4;
 			// 
-			// lblLength
+			// lblType
 			// 
-			this.lblLength.AutoSize = true;
-			this.lblLength.Location = new System.Drawing.Point(456, 12);
-			this.lblLength.Name = StringTable.Get(19381);
-			this.lblLength.Size = new System.Drawing.Size(34, 13);
-			this.lblLength.TabIndex = 12;
-			this.lblLength.Text = StringTable.Get(9820);
+			this.lblType.AutoSize = true;
+			this.lblType.Location = new System.Drawing.Point(456, 12);
+			this.lblType.Name = StringTable.Get(19381);
+			this.lblType.Size = new System.Drawing.Size(34, 13);
+			this.lblType.TabIndex = 12;
+			this.lblType.Text = StringTable.Get(9820);
 			// 
-			// lblContent
+			// lblAction
 			// 
-			this.lblContent.AutoSize = true;
-			this.lblContent.Location = new System.Drawing.Point(230, 12);
-			this.lblContent.Name = StringTable.Get(19396);
-			this.lblContent.Size = new System.Drawing.Size(40, 13);
-			this.lblContent.TabIndex = 11;
-			this.lblContent.Text = StringTable.Get(17173);
+			this.lblAction.AutoSize = true;
+			this.lblAction.Location = new System.Drawing.Point(230, 12);
+			this.lblAction.Name = StringTable.Get(19396);
+			this.lblAction.Size = new System.Drawing.Size(40, 13);
+			this.lblAction.TabIndex = 11;
+			this.lblAction.Text = StringTable.Get(17173);
 			// 
-			// txtContent
+			// txtAction
 			// 
-			this.txtContent.BackColor = System.Drawing.SystemColors.Window;
-			this.txtContent.Location = new System.Drawing.Point(276, 9);
-			this.txtContent.Name = StringTable.Get(19415);
-			this.txtContent.ReadOnly = true;
-			this.txtContent.Size = new System.Drawing.Size(167, 20);
-			this.txtContent.TabIndex = 3;
+			this.txtAction.BackColor = System.Drawing.SystemColors.Window;
+			this.txtAction.Location = new System.Drawing.Point(276, 9);
+			this.txtAction.Name = StringTable.Get(19415);
+			this.txtAction.ReadOnly = true;
+			this.txtAction.Size = new System.Drawing.Size(167, 20);
+			this.txtAction.TabIndex = 3;
 			// 
-			// lblRoot
+			// lblTime
 			// 
-			this.lblRoot.AutoSize = true;
-			this.lblRoot.Location = new System.Drawing.Point(128, 12);
-			this.lblRoot.Name = StringTable.Get(19434);
-			this.lblRoot.Size = new System.Drawing.Size(33, 13);
-			this.lblRoot.TabIndex = 9;
-			this.lblRoot.Text = StringTable.Get(19449);
+			this.lblTime.AutoSize = true;
+			this.lblTime.Location = new System.Drawing.Point(128, 12);
+			this.lblTime.Name = StringTable.Get(19434);
+			this.lblTime.Size = new System.Drawing.Size(33, 13);
+			this.lblTime.TabIndex = 9;
+			this.lblTime.Text = StringTable.Get(19449);
 			// 
-			// txtRoot
+			// txtTime
 			// 
-			this.txtRoot.BackColor = System.Drawing.SystemColors.Window;
-			this.txtRoot.Location = new System.Drawing.Point(167, 9);
-			this.txtRoot.Name = StringTable.Get(19460);
-			this.txtRoot.ReadOnly = true;
-			this.txtRoot.Size = new System.Drawing.Size(52, 20);
-			this.txtRoot.TabIndex = 2;
+			this.txtTime.BackColor = System.Drawing.SystemColors.Window;
+			this.txtTime.Location = new System.Drawing.Point(167, 9);
+			this.txtTime.Name = StringTable.Get(19460);
+			this.txtTime.ReadOnly = true;
+			this.txtTime.Size = new System.Drawing.Size(52, 20);
+			this.txtTime.TabIndex = 2;
 			// 
 			// splitBody
 			// 
@@ -723,7 +723,7 @@ namespace AIM_Controller.Forms
 			// 
 			// splitBody.Panel1
 			// 
-			this.splitBody.Panel1.Controls.Add(this.rtbMessage);
+			this.splitBody.Panel1.Controls.Add(this.rtbDetail);
 			this.splitBody.Panel1.Padding = new System.Windows.Forms.Padding(5, 0, 5, 0);
 			// 
 			// splitBody.Panel2
@@ -733,18 +733,18 @@ namespace AIM_Controller.Forms
 			this.splitBody.SplitterDistance = 199;
 			this.splitBody.TabIndex = 2;
 			// 
-			// rtbMessage
+			// rtbDetail
 			// 
-			this.rtbMessage.BackColor = System.Drawing.SystemColors.Window;
-			this.rtbMessage.DetectUrls = false;
-			this.rtbMessage.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.rtbMessage.Location = new System.Drawing.Point(5, 0);
-			this.rtbMessage.Name = StringTable.Get(19475);
-			this.rtbMessage.ReadOnly = true;
-			this.rtbMessage.ScrollBars = System.Windows.Forms.RichTextBoxScrollBars.ForcedVertical;
-			this.rtbMessage.Size = new System.Drawing.Size(534, 199);
-			this.rtbMessage.TabIndex = 5;
-			this.rtbMessage.Text = "";
+			this.rtbDetail.BackColor = System.Drawing.SystemColors.Window;
+			this.rtbDetail.DetectUrls = false;
+			this.rtbDetail.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.rtbDetail.Location = new System.Drawing.Point(5, 0);
+			this.rtbDetail.Name = StringTable.Get(19475);
+			this.rtbDetail.ReadOnly = true;
+			this.rtbDetail.ScrollBars = System.Windows.Forms.RichTextBoxScrollBars.ForcedVertical;
+			this.rtbDetail.Size = new System.Drawing.Size(534, 199);
+			this.rtbDetail.TabIndex = 5;
+			this.rtbDetail.Text = "";
 			// 
 			// splitNavigation
 			// 

@@ -105,7 +105,7 @@ namespace AIM_Controller.Forms
             base.SuspendLayout();
             this.lblScheduleName.AutoSize = true;
             this.lblScheduleName.Location = new System.Drawing.Point(13, 13);
-            this.lblScheduleName.Name = "name";
+            this.lblScheduleName.Name = "lblScheduleName";
             this.lblScheduleName.Size = new System.Drawing.Size(78, 13);
             this.lblScheduleName.TabIndex = 0;
             this.lblScheduleName.Text = "Schedule Name:";
@@ -117,7 +117,7 @@ namespace AIM_Controller.Forms
                 "The First"
             });
             this.cboScheduleName.Location = new System.Drawing.Point(97, 10);
-            this.cboScheduleName.Name = "captionHeader";
+            this.cboScheduleName.Name = "cboScheduleName";
             this.cboScheduleName.Size = new System.Drawing.Size(184, 21);
             this.cboScheduleName.TabIndex = 1;
             this.grpScheduleDetails.Controls.Add(this.nudEndTime);
@@ -130,14 +130,14 @@ namespace AIM_Controller.Forms
             this.grpScheduleDetails.Controls.Add(this.pnlPattern);
             this.grpScheduleDetails.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.grpScheduleDetails.Location = new System.Drawing.Point(11, 37);
-            this.grpScheduleDetails.Name = "firstManager";
+            this.grpScheduleDetails.Name = "grpScheduleDetails";
             this.grpScheduleDetails.Size = new System.Drawing.Size(600, 209);
             this.grpScheduleDetails.TabIndex = 2;
             this.grpScheduleDetails.TabStop = false;
             this.grpScheduleDetails.Text = "Schedule Details";
             this.grpPattern.Controls.Add(this.tabPatterns);
             this.grpPattern.Location = new System.Drawing.Point(108, 41);
-            this.grpPattern.Name = "fontCount";
+            this.grpPattern.Name = "grpPattern";
             this.grpPattern.Size = new System.Drawing.Size(476, 110);
             this.grpPattern.TabIndex = 3;
             this.grpPattern.TabStop = false;
@@ -149,7 +149,7 @@ namespace AIM_Controller.Forms
             this.tabPatterns.ItemSize = new System.Drawing.Size(0, 1);
             this.tabPatterns.Location = new System.Drawing.Point(3, 8);
             this.tabPatterns.Margin = new System.Windows.Forms.Padding(0);
-            this.tabPatterns.Name = "previousWindow";
+            this.tabPatterns.Name = "tabPatterns";
             this.tabPatterns.SelectedIndex = 0;
             this.tabPatterns.Size = new System.Drawing.Size(470, 100);
             this.tabPatterns.TabIndex = 3;

@@ -59,7 +59,7 @@ namespace AIM_Controller.Forms
         #endregion
 
 
-        private void DriverAdded(Object sender, EventArgs e)
+        private void DetailsChanged(Object sender, EventArgs e)
         {
             Enable_disable_OK();
         }
@@ -171,7 +171,7 @@ namespace AIM_Controller.Forms
             this.txtLocationAddress.Name = "txtLocationAddress";
             this.txtLocationAddress.Size = new System.Drawing.Size(201, 20);
             this.txtLocationAddress.TabIndex = 7;
-            this.txtLocationAddress.TextChanged += new System.EventHandler(this.DriverAdded);
+            this.txtLocationAddress.TextChanged += new System.EventHandler(this.DetailsChanged);
             // 
             // lblDriverId
             // 
@@ -205,7 +205,7 @@ namespace AIM_Controller.Forms
             this.txtDescription.Name = "txtDescription";
             this.txtDescription.Size = new System.Drawing.Size(201, 20);
             this.txtDescription.TabIndex = 5;
-            this.txtDescription.TextChanged += new System.EventHandler(this.DriverAdded);
+            this.txtDescription.TextChanged += new System.EventHandler(this.DetailsChanged);
             // 
             // frmUpdateDevice
             // 

@@ -116,12 +116,12 @@ namespace AIMController.Tests
                 string[] seen = null;
                 Ui.OnForm<frmLogDetail>(form =>
                 {
-                    string first = Ui.Get<TextBox>(form, "txtContent").Text + "|" + Ui.Get<Label>(form, "lblPosition").Text;
+                    string first = Ui.Get<TextBox>(form, "txtAction").Text + "|" + Ui.Get<Label>(form, "lblPosition").Text;
                     main.Api.DisconnectChannel("98");
                     string grown = Ui.Get<Label>(form, "lblPosition").Text;
                     Ui.Get<Button>(form, "btnLast").PerformClick();
-                    string last = Ui.Get<TextBox>(form, "txtContent").Text + "|" + Ui.Get<Label>(form, "lblPosition").Text
-                        + "|" + Ui.Get<RichTextBox>(form, "rtbMessage").Text + "|" + Ui.Get<TextBox>(form, "txtLength").Text;
+                    string last = Ui.Get<TextBox>(form, "txtAction").Text + "|" + Ui.Get<Label>(form, "lblPosition").Text
+                        + "|" + Ui.Get<RichTextBox>(form, "rtbDetail").Text + "|" + Ui.Get<TextBox>(form, "txtType").Text;
                     Ui.Get<Button>(form, "btnPrevious").PerformClick();
                     seen = new[] { first, grown, last, Ui.Get<Label>(form, "lblPosition").Text };
                     form.Close();

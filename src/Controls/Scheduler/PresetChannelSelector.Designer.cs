@@ -39,14 +39,14 @@ namespace AIM_Controller.Controls.Scheduler
             this.cbConnection.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbConnection.FormattingEnabled = true;
             this.cbConnection.Location = new System.Drawing.Point(575, 1);
-            this.cbConnection.Name = "parentSession";
+            this.cbConnection.Name = "cbConnection";
             this.cbConnection.Size = new System.Drawing.Size(105, 21);
             this.cbConnection.TabIndex = 23;
             
             this.cbSource.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbSource.FormattingEnabled = true;
             this.cbSource.Location = new System.Drawing.Point(111, 1);
-            this.cbSource.Name = "cbSelection";
+            this.cbSource.Name = "cbSource";
             this.cbSource.Size = new System.Drawing.Size(226, 21);
             this.cbSource.TabIndex = 22;
             this.cbSource.SelectedIndexChanged += new System.EventHandler(this.OnSourceSelectedIndexChanged);
@@ -54,14 +54,14 @@ namespace AIM_Controller.Controls.Scheduler
             this.cbType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbType.FormattingEnabled = true;
             this.cbType.Location = new System.Drawing.Point(0, 1);
-            this.cbType.Name = "session";
+            this.cbType.Name = "cbType";
             this.cbType.Size = new System.Drawing.Size(105, 21);
             this.cbType.TabIndex = 21;
             this.cbType.SelectedIndexChanged += new System.EventHandler(this.OnTypeSelectedIndexChanged);
             
             this.btnDown.Image = global::AIMController.Icons.Down;
             this.btnDown.Location = new System.Drawing.Point(688, 113);
-            this.btnDown.Name = "previousWindow";
+            this.btnDown.Name = "btnDown";
             this.btnDown.Size = new System.Drawing.Size(24, 23);
             this.btnDown.TabIndex = 28;
             this.btnDown.UseVisualStyleBackColor = true;
@@ -69,7 +69,7 @@ namespace AIM_Controller.Controls.Scheduler
             
             this.btnUp.Image = global::AIMController.Icons.Up;
             this.btnUp.Location = new System.Drawing.Point(688, 84);
-            this.btnUp.Name = "buttonActivateAll";
+            this.btnUp.Name = "btnUp";
             this.btnUp.Size = new System.Drawing.Size(24, 23);
             this.btnUp.TabIndex = 27;
             this.btnUp.UseVisualStyleBackColor = true;
@@ -77,7 +77,7 @@ namespace AIM_Controller.Controls.Scheduler
             
             this.btnAdd.Image = global::AIMController.Icons.greenplus;
             this.btnAdd.Location = new System.Drawing.Point(688, 0);
-            this.btnAdd.Name = "buttonAddChannel";
+            this.btnAdd.Name = "btnAdd";
             this.btnAdd.Size = new System.Drawing.Size(24, 23);
             this.btnAdd.TabIndex = 26;
             this.btnAdd.UseVisualStyleBackColor = true;
@@ -85,7 +85,7 @@ namespace AIM_Controller.Controls.Scheduler
             
             this.btnRemove.Image = ((System.Drawing.Image)(resources.GetObject("btnRemove.Image")));
             this.btnRemove.Location = new System.Drawing.Point(688, 31);
-            this.btnRemove.Name = "deleteRemoteLocal";
+            this.btnRemove.Name = "btnRemove";
             this.btnRemove.Size = new System.Drawing.Size(24, 23);
             this.btnRemove.TabIndex = 25;
             this.btnRemove.UseVisualStyleBackColor = true;
@@ -94,7 +94,7 @@ namespace AIM_Controller.Controls.Scheduler
             this.cbReceiver.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbReceiver.FormattingEnabled = true;
             this.cbReceiver.Location = new System.Drawing.Point(343, 1);
-            this.cbReceiver.Name = "buttonHelp";
+            this.cbReceiver.Name = "cbReceiver";
             this.cbReceiver.Size = new System.Drawing.Size(226, 21);
             this.cbReceiver.TabIndex = 29;
             this.cbReceiver.SelectedIndexChanged += new System.EventHandler(this.OnReceiverSelectedIndexChanged);
@@ -104,7 +104,7 @@ namespace AIM_Controller.Controls.Scheduler
             this.colPreset,
             this.colReceiver});
             this.lvPresets.Location = new System.Drawing.Point(0, 31);
-            this.lvPresets.Name = "listEventPresets";
+            this.lvPresets.Name = "lvPresets";
             this.lvPresets.Size = new System.Drawing.Size(680, 139);
             this.lvPresets.SmartVerticalScroll = false;
             this.lvPresets.TabIndex = 24;
