@@ -100,6 +100,7 @@ namespace AIMController.Tests
                 ListViewItem[] rows = main.Log._lvlistview.Items.Cast<ListViewItem>().ToArray();
                 Assert.Equal(3, rows.Length);
                 Assert.Equal("Connect channel 21 to receiver 1", Ui.Cell(rows[1], "Log Action"));
+                Assert.Contains(rows[1].BackColor, new[] { System.Drawing.Color.FromArgb(240, 255, 233), System.Drawing.Color.FromArgb(226, 255, 211) });
                 Assert.Equal("Unknown id 99", Ui.Cell(rows[2], "Log Message"));
                 Assert.Equal(DateTime.Now.ToShortDateString(), rows[2].Text);
                 Assert.Contains(rows[2].BackColor, new[] { System.Drawing.Color.FromArgb(255, 237, 240), System.Drawing.Color.FromArgb(255, 186, 197) });

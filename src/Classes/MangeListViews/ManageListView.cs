@@ -196,7 +196,6 @@ namespace AIM_Controller.Classes.MangeListViews
             lock (_lvlistview)
             {
                 _lvlistview.Items.AddRange(items.ToArray());
-                ColourItems();
 
                 // Update the title count
                 UpdateTitle();
